@@ -1,0 +1,376 @@
+using System;
+using System.Windows.Forms;
+
+using IDListMgr.ClsGen;
+
+namespace IDListMgr
+{
+    public partial class CFrmSysKeyDataEdit : Form
+    {
+        private CSysKeyData m_skData;
+        private bool m_bNew;
+
+        public CFrmSysKeyDataEdit()
+        {
+            InitializeComponent();
+        }
+
+        public CFrmSysKeyDataEdit(CSysKeyData skData, bool bNew)
+        {
+            InitializeComponent();
+
+            m_skData = skData;
+            m_bNew = bNew;
+        }
+
+        /// <summary>
+        /// キャンセルボタンが押下された時の処理
+        /// </summary>
+        /// <param name="sender"></param>
+        /// <param name="e"></param>
+        private void rdbCancel_Click(object sender, System.EventArgs e)
+        {
+            Close();
+        }
+
+        /// <summary>
+        /// 作成ボタンが押下された時の処理
+        /// </summary>
+        /// <param name="sender"></param>
+        /// <param name="e"></param>
+        private void btnCreate_Click(object sender, System.EventArgs e)
+        {
+            if (rdbTab.Checked)
+            {
+                m_skData.iOrder = 10;
+                m_skData.iCount = Int32.Parse(txtCount.Text);
+            }
+            else if (rdbEnter.Checked)
+            {
+                m_skData.iOrder = 20;
+                m_skData.iCount = Int32.Parse(txtCount.Text);
+            }
+            else if (rdbSpace.Checked)
+            {
+                m_skData.iOrder = 21;
+                m_skData.iCount = Int32.Parse(txtCount.Text);
+            }
+            else if (rdbDelete.Checked)
+            {
+                m_skData.iOrder = 22;
+                m_skData.iCount = Int32.Parse(txtCount.Text);
+            }
+            else if (rdbBackSpace.Checked)
+            {
+                m_skData.iOrder = 23;
+                m_skData.iCount = Int32.Parse(txtCount.Text);
+            }
+            else if (rdbHome.Checked)
+            {
+                m_skData.iOrder = 24;
+                m_skData.iCount = Int32.Parse(txtCount.Text);
+            }
+            else if (rdbEnd.Checked)
+            {
+                m_skData.iOrder = 25;
+                m_skData.iCount = Int32.Parse(txtCount.Text);
+            }
+            else if (rdbEsc.Checked)
+            {
+                m_skData.iOrder = 26;
+                m_skData.iCount = Int32.Parse(txtCount.Text);
+            }
+            else if (rdbLeft.Checked)
+            {
+                m_skData.iOrder = 27;
+                m_skData.iCount = Int32.Parse(txtCount.Text);
+            }
+            else if (rdbRight.Checked)
+            {
+                m_skData.iOrder = 28;
+                m_skData.iCount = Int32.Parse(txtCount.Text);
+            }
+            else if (rdbUp.Checked)
+            {
+                m_skData.iOrder = 29;
+                m_skData.iCount = Int32.Parse(txtCount.Text);
+            }
+            else if (rdbDown.Checked)
+            {
+                m_skData.iOrder = 30;
+                m_skData.iCount = Int32.Parse(txtCount.Text);
+            }
+            else if (rdbPageUp.Checked)
+            {
+                m_skData.iOrder = 31;
+                m_skData.iCount = Int32.Parse(txtCount.Text);
+            }
+            else if (rdbPageDown.Checked)
+            {
+                m_skData.iOrder = 32;
+                m_skData.iCount = Int32.Parse(txtCount.Text);
+            }
+            else if (rdbWait.Checked)
+            {
+                m_skData.iOrder = 200;
+                m_skData.iCount = Int32.Parse(txtMSec.Text);
+            }
+            else if (rdbOtherKey.Checked)
+            {
+                m_skData.iOrder = 100;
+                m_skData.strKey = txtKey.Text;
+                m_skData.iCount = Int32.Parse(txtCount.Text);
+            }
+            else if (rdbDirect.Checked)
+            {
+                m_skData.iOrder = 300;
+                m_skData.strKey = txtDirect.Text;
+                m_skData.iCount = 0;
+            }
+            m_skData.bSamePressAlt = chkSameAlt.Checked;
+            m_skData.bSamePressShift = chkSameShift.Checked;
+            m_skData.bSamePressCtrl = chkSameCtrl.Checked;
+        }
+
+        /// <summary>
+        /// フォームロード処理
+        /// </summary>
+        /// <param name="sender"></param>
+        /// <param name="e"></param>
+        private void CFrmSysKeyDataEdit_Load(object sender, System.EventArgs e)
+        {
+            if (String.Compare(this.Text, Properties.Resources.Title_Key_Other_Edit) == 0)
+            {
+                btnCreate.Text = Properties.Resources.btn_Edit;
+            }
+
+            if (m_bNew)
+            {
+                rdbTab.Checked = true;
+                return;
+            }
+
+            if (m_skData.iOrder == 10)
+            {
+                rdbTab.Checked = true;
+                txtCount.Enabled = true;
+                txtMSec.Enabled = false;
+                txtKey.Enabled = false;
+                txtCount.Text = m_skData.iCount.ToString();
+            }
+            else if (m_skData.iOrder == 20)
+            {
+                rdbEnter.Checked = true;
+                txtCount.Enabled = true;
+                txtMSec.Enabled = false;
+                txtKey.Enabled = false;
+                txtCount.Text = m_skData.iCount.ToString();
+            }
+            else if (m_skData.iOrder == 21)
+            {
+                rdbSpace.Checked = true;
+                txtCount.Enabled = true;
+                txtMSec.Enabled = false;
+                txtKey.Enabled = false;
+                txtCount.Text = m_skData.iCount.ToString();
+            }
+            else if (m_skData.iOrder == 22)
+            {
+                rdbDelete.Checked = true;
+                txtCount.Enabled = true;
+                txtMSec.Enabled = false;
+                txtKey.Enabled = false;
+                txtCount.Text = m_skData.iCount.ToString();
+            }
+            else if (m_skData.iOrder == 23)
+            {
+                rdbBackSpace.Checked = true;
+                txtCount.Enabled = true;
+                txtMSec.Enabled = false;
+                txtKey.Enabled = false;
+                txtCount.Text = m_skData.iCount.ToString();
+            }
+            else if (m_skData.iOrder == 24)
+            {
+                rdbHome.Checked = true;
+                txtCount.Enabled = true;
+                txtMSec.Enabled = false;
+                txtKey.Enabled = false;
+                txtCount.Text = m_skData.iCount.ToString();
+            }
+            else if (m_skData.iOrder == 25)
+            {
+                rdbEnd.Checked = true;
+                txtCount.Enabled = true;
+                txtMSec.Enabled = false;
+                txtKey.Enabled = false;
+                txtCount.Text = m_skData.iCount.ToString();
+            }
+            else if (m_skData.iOrder == 26)
+            {
+                rdbEsc.Checked = true;
+                txtCount.Enabled = true;
+                txtMSec.Enabled = false;
+                txtKey.Enabled = false;
+                txtCount.Text = m_skData.iCount.ToString();
+            }
+            else if (m_skData.iOrder == 27)
+            {
+                rdbLeft.Checked = true;
+                txtCount.Enabled = true;
+                txtMSec.Enabled = false;
+                txtKey.Enabled = false;
+                txtCount.Text = m_skData.iCount.ToString();
+            }
+            else if (m_skData.iOrder == 28)
+            {
+                rdbRight.Checked = true;
+                txtCount.Enabled = true;
+                txtMSec.Enabled = false;
+                txtKey.Enabled = false;
+                txtCount.Text = m_skData.iCount.ToString();
+            }
+            else if (m_skData.iOrder == 29)
+            {
+                rdbUp.Checked = true;
+                txtCount.Enabled = true;
+                txtMSec.Enabled = false;
+                txtKey.Enabled = false;
+                txtCount.Text = m_skData.iCount.ToString();
+            }
+            else if (m_skData.iOrder == 30)
+            {
+                rdbDown.Checked = true;
+                txtCount.Enabled = true;
+                txtMSec.Enabled = false;
+                txtKey.Enabled = false;
+                txtCount.Text = m_skData.iCount.ToString();
+            }
+            else if (m_skData.iOrder == 31)
+            {
+                rdbPageUp.Checked = true;
+                txtCount.Enabled = true;
+                txtMSec.Enabled = false;
+                txtKey.Enabled = false;
+                txtCount.Text = m_skData.iCount.ToString();
+            }
+            else if (m_skData.iOrder == 32)
+            {
+                rdbPageDown.Checked = true;
+                txtCount.Enabled = true;
+                txtMSec.Enabled = false;
+                txtKey.Enabled = false;
+                txtCount.Text = m_skData.iCount.ToString();
+            }
+            else if (m_skData.iOrder == 200)
+            {
+                rdbWait.Checked = true;
+                txtCount.Enabled = false;
+                txtMSec.Enabled = true;
+                txtKey.Enabled = false;
+                txtMSec.Text = m_skData.iCount.ToString();
+            }
+            else if (m_skData.iOrder == 100)
+            {
+                rdbOtherKey.Checked = true;
+                txtCount.Enabled = true;
+                txtMSec.Enabled = false;
+                txtKey.Enabled = true;
+                txtKey.Text = m_skData.strKey;
+                txtCount.Text = m_skData.iCount.ToString();
+            }
+            else if (m_skData.iOrder == 300)
+            {
+                rdbDirect.Checked = true;
+                txtCount.Enabled = false;
+                txtMSec.Enabled = false;
+                txtKey.Enabled = false;
+                txtDirect.Text = m_skData.strKey;
+                btnCreate.Enabled = true;
+            }
+            chkSameAlt.Checked = m_skData.bSamePressAlt;
+            chkSameShift.Checked = m_skData.bSamePressShift;
+            chkSameCtrl.Checked = m_skData.bSamePressCtrl;
+        }
+
+        private void rdbBtn_CheckedChanged(object sender, System.EventArgs e)
+        {
+            RadioButton rdb = (RadioButton)sender;
+            if (((String.Compare(rdb.Name, "rdbTab") == 0))
+                || ((String.Compare(rdb.Name, "rdbEnter") == 0))
+                || ((String.Compare(rdb.Name, "rdbSpace") == 0))
+                || ((String.Compare(rdb.Name, "rdbDelete") == 0))
+                || ((String.Compare(rdb.Name, "rdbBackSpace") == 0))
+                || ((String.Compare(rdb.Name, "rdbHome") == 0))
+                || ((String.Compare(rdb.Name, "rdbEnd") == 0))
+                || ((String.Compare(rdb.Name, "rdbEsc") == 0))
+                || ((String.Compare(rdb.Name, "rdbLeft") == 0))
+                || ((String.Compare(rdb.Name, "rdbRight") == 0))
+                || ((String.Compare(rdb.Name, "rdbUp") == 0))
+                || ((String.Compare(rdb.Name, "rdbDown") == 0))
+                || ((String.Compare(rdb.Name, "rdbPageUp") == 0))
+                || ((String.Compare(rdb.Name, "rdbPageDown") == 0))
+            )
+            {
+                txtCount.Enabled = true;
+                txtMSec.Enabled = false;
+                txtKey.Enabled = false;
+                txtDirect.Enabled = false;
+                chkSameAlt.Enabled = true;
+                chkSameShift.Enabled = true;
+                chkSameCtrl.Enabled = true;
+                txtCount.Text = "1";
+            }
+            else if (String.Compare(rdb.Name, "rdbWait") == 0)
+            {
+                txtCount.Enabled = false;
+                txtMSec.Enabled = true;
+                txtKey.Enabled = false;
+                txtDirect.Enabled = false;
+                chkSameAlt.Enabled = false;
+                chkSameShift.Enabled = false;
+                chkSameCtrl.Enabled = false;
+                txtMSec.Text = "50";
+            }
+            else if (String.Compare(rdb.Name, "rdbOtherKey") == 0)
+            {
+                txtCount.Enabled = true;
+                txtMSec.Enabled = false;
+                txtKey.Enabled = true;
+                txtDirect.Enabled = false;
+                chkSameAlt.Enabled = true;
+                chkSameShift.Enabled = true;
+                chkSameCtrl.Enabled = true;
+            }
+            else if (String.Compare(rdb.Name, "rdbDirect") == 0)
+            {
+                txtCount.Enabled = false;
+                txtMSec.Enabled = false;
+                txtKey.Enabled = false;
+                txtDirect.Enabled = true;
+                chkSameAlt.Enabled = false;
+                chkSameShift.Enabled = false;
+                chkSameCtrl.Enabled = false;
+                btnCreate.Enabled = true;
+            }
+        }
+
+        private void txtCount_TextChanged(object sender, System.EventArgs e)
+        {
+            TextBox tb = (TextBox)sender;
+            if (String.IsNullOrEmpty(tb.Text))
+            {
+                btnCreate.Enabled = false;
+            }
+            else
+            {
+                btnCreate.Enabled = true;
+            }
+        }
+
+        private void btnKeyList_Click(object sender, System.EventArgs e)
+        {
+            System.Diagnostics.Process.Start("http://manual.example/soft/idlistmgr/manual/SendString.html");
+        }
+    }
+}
