@@ -1,4 +1,3 @@
-using IDListMgr.ClsGen.MgrData;
 using System;
 using System.Collections.Generic;
 using System.Drawing;

@@ -1,5 +1,4 @@
 using IDListMgr.ClsGen;
-using IDListMgr.IDReadWriteTab;
 using IDListMgr.Properties;
 using System;
 using System.Drawing;
