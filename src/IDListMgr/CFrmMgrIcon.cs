@@ -28,7 +28,7 @@ namespace IDListMgr
                             "|全種類(*.*)|*.*";
 
             string strRootPath = System.IO.Path.GetDirectoryName(Assembly.GetEntryAssembly().Location);
-            ofdIcon.InitialDirectory = strRootPath + "\\icon";
+            ofdIcon.InitialDirectory = System.IO.Path.Combine(strRootPath, "icon");
 
             if (ofdIcon.ShowDialog() ==  DialogResult.OK)
             {
@@ -63,7 +63,7 @@ namespace IDListMgr
                 string strNewFileName = System.IO.Path.ChangeExtension(strFileName, "png");
                 Bitmap imgIconDest = new Bitmap(imgIconSrc, new Size(ICON_SIZE_WIDTH, ICON_SIZE_HEIGHT));
                 imgIconSrc.Dispose();
-                imgIconDest.Save(strRootPath + "\\icon\\" + strNewFileName, pngCodec, eps);
+                imgIconDest.Save(System.IO.Path.Combine(strRootPath, "icon", strNewFileName), pngCodec, eps);
                 imgIconDest.Dispose();
             }
         }
@@ -83,7 +83,9 @@ namespace IDListMgr
 
             string[] lstIconPath;
 
-            lstIconPath = System.IO.Directory.GetFiles(System.IO.Path.GetDirectoryName(Assembly.GetEntryAssembly().Location) + "\\icon", "*.png");
+            string strIconDir = System.IO.Path.Combine(System.IO.Path.GetDirectoryName(Assembly.GetEntryAssembly().Location), "icon");
+            System.IO.Directory.CreateDirectory(strIconDir);
+            lstIconPath = System.IO.Directory.GetFiles(strIconDir, "*.png");
             ImageList lstIconImg = new ImageList();
             lsvIcon.LargeImageList = lstIconImg;
             lstIconImg.ImageSize = new Size(ICON_SIZE_WIDTH,ICON_SIZE_HEIGHT);
@@ -106,7 +108,7 @@ namespace IDListMgr
                 string strRootPath = System.IO.Path.GetDirectoryName(Assembly.GetEntryAssembly().Location);
                 foreach (ListViewItem lsvItem in lsvIcon.SelectedItems)
                 {
-                    string strFilePath = strRootPath + "\\icon\\" + lsvItem.Text + ".png";
+                    string strFilePath = System.IO.Path.Combine(strRootPath, "icon", lsvItem.Text + ".png");
                     if (System.IO.File.Exists(strFilePath))
                     {
                         System.IO.File.Delete(strFilePath);

@@ -72,7 +72,7 @@ namespace IDListMgr.ClsGen {
             m_imglstIconOther.ImageSize = new Size(ICON_OTHER_SIZE, ICON_OTHER_SIZE);
             m_imglstIconOther.ColorDepth = ColorDepth.Depth32Bit;
             
-            ReadIconOther(ICON_OTHER_PATH);
+            ReadIconOther(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, ICON_OTHER_PATH));
         }
         /// <summary>
         /// Picture list
@@ -547,7 +547,7 @@ namespace IDListMgr.ClsGen {
 
 
             // ★ファイルから読み込む
-            String[] strFiles = Directory.GetFiles(strIconFolder, "*.*");
+            String[] strFiles = Directory.Exists(strIconFolder) ? Directory.GetFiles(strIconFolder, "*.*") : new String[0];
             foreach (String strFile in strFiles) {
                 if (strFile.EndsWith(".png") || strFile.EndsWith(".jpg") || strFile.EndsWith(".jpeg") || strFile.EndsWith(".gif")) {
                     img = CPicData.GetImageFromPath(strFile);
