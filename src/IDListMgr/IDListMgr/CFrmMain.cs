@@ -301,7 +301,7 @@ namespace IDListMgr
                     // Firefox
                     else if (IDItem.getTmplItem().getItemType() == CIDItem.ITEM_TYPE_URL_FIREFOX)
                     {
-                        if (string.IsNullOrEmpty(CFuncGen.GetBrowserPath(CIDDataMgrGen.BROWSER_20_FIREFOX)))
+                        if (string.IsNullOrEmpty(CFuncGen.GetBrowserPath(CFuncGen.TYPE_BROWSER_FIREFOX)))
                         {
                             m_toolTip1.SetToolTip(buttonUrl, Resources.btn_Browser_Inst_FireFox_None);
                         }
@@ -309,7 +309,7 @@ namespace IDListMgr
                     // Edge
                     else if (IDItem.getTmplItem().getItemType() == CIDItem.ITEM_TYPE_URL_EDGE)
                     {
-                        if (string.IsNullOrEmpty(CFuncGen.GetBrowserPath(CIDDataMgrGen.BROWSER_50_EDGE)))
+                        if (string.IsNullOrEmpty(CFuncGen.GetBrowserPath(CFuncGen.TYPE_BROWSER_EDGE)))
                         {
                             m_toolTip1.SetToolTip(buttonUrl, Resources.btn_Browser_Inst_Edge_None);
                         }
@@ -317,7 +317,7 @@ namespace IDListMgr
                     // Chrome
                     else if (IDItem.getTmplItem().getItemType() == CIDItem.ITEM_TYPE_URL_CHROME)
                     {
-                        if (string.IsNullOrEmpty(CFuncGen.GetBrowserPath(CIDDataMgrGen.BROWSER_30_CHROME)))
+                        if (string.IsNullOrEmpty(CFuncGen.GetBrowserPath(CFuncGen.TYPE_BROWSER_CHROME)))
                         {
                             m_toolTip1.SetToolTip(buttonUrl, Resources.btn_Browser_Inst_Chrome_None);
                         }
@@ -326,7 +326,7 @@ namespace IDListMgr
                     // Safari
                     else if (IDItem.getTmplItem().getItemType() == CIDItem.ITEM_TYPE_URL_SAFARI)
                     {
-                        if (string.IsNullOrEmpty(CFuncGen.GetBrowserPath(CIDDataMgrGen.BROWSER_40_SAFARI)))
+                        if (string.IsNullOrEmpty(CFuncGen.GetBrowserPath(CFuncGen.TYPE_BROWSER_SAFARI)))
                         {
                             m_toolTip1.SetToolTip(buttonUrl, Resources.btn_Browser_Inst_Safari_None);
                         }

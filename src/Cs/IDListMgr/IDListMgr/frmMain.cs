@@ -43,7 +43,7 @@ namespace IDListMgr
 
         private System.ComponentModel.IContainer components;
         private MenuStrip menuStrip1;
-        private ToolStrip tlStrip1hepoyon;
+        private ToolStrip tlStrip1lanvero;
         private SplitContainer sptCont1;
         private TreeView tvIDData;
         private ToolStripMenuItem ファイルToolStripMenuItem;
@@ -193,15 +193,15 @@ namespace IDListMgr
             tvIDData.QueryContinueDrag += new QueryContinueDragEventHandler(tvIDData_QueryContinueDrag);
             tvIDData.GiveFeedback += new GiveFeedbackEventHandler(tvIDData_GiveFeedback);
             // TreeとListの見え方を再現
-            int iTreeView  = CFuncGen.GetRegDataInt("treeviewtype", (int)TREE_VIEW.TreeNode);
-            if (iTreeView == (int)TREE_VIEW.TreeNode) {
+            int iTreeView  = CFuncGen.GetRegDataInt("treeviewtype", CFuncGen.TREE_TYPE_TREE);
+            if (iTreeView == CFuncGen.TREE_TYPE_TREE) {
                 tbarFolderAdd.Enabled = true;
                 mnuItemTreeViewTree.Checked = true;
                 mnuItemTreeViewList.Checked = false;
                 mnuItemTreeOpenClose.Enabled = true;
                 tvIDData.NodeMouseClick += new TreeNodeMouseClickEventHandler(tvIDData_NodeMouseClick);
                 tvIDData.MouseUp -= new MouseEventHandler(tvIDData_MouseUp);
-            } else if (iTreeView == (int)TREE_VIEW.ListView) {
+            } else if (iTreeView == CFuncGen.TREE_TYPE_LIST) {
                 tbarFolderAdd.Enabled = false;
                 mnuItemTreeViewTree.Checked = false;
                 mnuItemTreeViewList.Checked = true;
@@ -499,17 +499,17 @@ namespace IDListMgr
                     m_lstDataItemTemp = new List<CIDItem>();
 
                     SetIDDataToTreeView();
-                    m_ViewTreeFav = new CViewTreeFav(m_AppDataAll,this,tlStrip1hepoyon,this.tvIDDataFav);
+                    m_ViewTreeFav = new CViewTreeFav(m_AppDataAll,this,tlStrip1lanvero,this.tvIDDataFav);
                     m_ViewTreeFav.SetDTFavoriteToTreeView();
                     if ( CFuncGen.GetRegDataInt("Tree_View_Show_Type",0) == 0)
                     {
-                        this.tabTree.SelectedIndex = (int)TREE_TYPE.NORMAL;
+                        this.tabTree.SelectedIndex = CFuncGen.TREE_VIEW_SHOW_TYPE_NORMAL;
                         this.tvIDData.Focus();
                         this.tvIDData.Select();
                     }
                     else
                     {
-                        this.tabTree.SelectedIndex = (int)TREE_TYPE.FAVORITED;
+                        this.tabTree.SelectedIndex = CFuncGen.TREE_VIEW_SHOW_TYPE_FAVORITE;
                         this.tvIDDataFav.Focus();
                         this.tvIDDataFav.Select();
                     }
@@ -682,7 +682,7 @@ namespace IDListMgr
             }
             if ( strKeySend.Length > 0 )
             {
-                if (skData.iOrder == (int)SYSKEY_ORDER.SPACE || skData.iOrder == (int)SYSKEY_ORDER.SPECIAL)
+                if (skData.iOrder == CSysKeyData.SYS_KEY_ORDER_SPACE || skData.iOrder == CSysKeyData.SYS_KEY_ORDER_KEY_OTHER)
                 {
                     strKeySend = strKeySend + "(" + strKey + ")";
                 }
@@ -693,7 +693,7 @@ namespace IDListMgr
             }
             else
             {
-                if (skData.iOrder == (int)SYSKEY_ORDER.SPACE || skData.iOrder == (int)SYSKEY_ORDER.SPECIAL)
+                if (skData.iOrder == CSysKeyData.SYS_KEY_ORDER_SPACE || skData.iOrder == CSysKeyData.SYS_KEY_ORDER_KEY_OTHER)
                 {
                     strKeySend = strKey;
                 }
@@ -709,79 +709,79 @@ namespace IDListMgr
             foreach (CSysKeyData skData in skMgr.GetSysKeyDataList())
             {
                 string strKeyTemp = "";
-                if ( skData.iOrder == (int)SYSKEY_ORDER.TAB 
-                  || skData.iOrder == (int)SYSKEY_ORDER.ENTER 
-                  || skData.iOrder == (int)SYSKEY_ORDER.SPACE 
-                  || skData.iOrder == (int)SYSKEY_ORDER.DELETE 
-                  || skData.iOrder == (int)SYSKEY_ORDER.BACKSPACE 
-                  || skData.iOrder == (int)SYSKEY_ORDER.HOME 
-                  || skData.iOrder == (int)SYSKEY_ORDER.END 
-                  || skData.iOrder == (int)SYSKEY_ORDER.ESC
-                  || skData.iOrder == (int)SYSKEY_ORDER.LEFT
-                  || skData.iOrder == (int)SYSKEY_ORDER.RIGHT
-                  || skData.iOrder == (int)SYSKEY_ORDER.UP
-                  || skData.iOrder == (int)SYSKEY_ORDER.DOWN
-                  || skData.iOrder == (int)SYSKEY_ORDER.PGUP
-                  || skData.iOrder == (int)SYSKEY_ORDER.PGDN
+                if ( skData.iOrder == CSysKeyData.SYS_KEY_ORDER_TAB 
+                  || skData.iOrder == CSysKeyData.SYS_KEY_ORDER_ENTER 
+                  || skData.iOrder == CSysKeyData.SYS_KEY_ORDER_SPACE 
+                  || skData.iOrder == CSysKeyData.SYS_KEY_ORDER_DELETE 
+                  || skData.iOrder == CSysKeyData.SYS_KEY_ORDER_BACKSPACE 
+                  || skData.iOrder == CSysKeyData.SYS_KEY_ORDER_HOME 
+                  || skData.iOrder == CSysKeyData.SYS_KEY_ORDER_END 
+                  || skData.iOrder == CSysKeyData.SYS_KEY_ORDER_ESC
+                  || skData.iOrder == CSysKeyData.SYS_KEY_ORDER_ARROW_LEFT
+                  || skData.iOrder == CSysKeyData.SYS_KEY_ORDER_ARROW_RIGHT
+                  || skData.iOrder == CSysKeyData.SYS_KEY_ORDER_ARROW_UP
+                  || skData.iOrder == CSysKeyData.SYS_KEY_ORDER_ARROW_DOWN
+                  || skData.iOrder == CSysKeyData.SYS_KEY_ORDER_PAGE_UP
+                  || skData.iOrder == CSysKeyData.SYS_KEY_ORDER_PAGE_DOWN
                 )
                 {
-                    if (skData.iOrder == (int)SYSKEY_ORDER.TAB)
+                    if (skData.iOrder == CSysKeyData.SYS_KEY_ORDER_TAB)
                     {
                         strKeyTemp = GetSendKeyString(skData, "TAB");
                     }
-                    else if (skData.iOrder == (int)SYSKEY_ORDER.ENTER)
+                    else if (skData.iOrder == CSysKeyData.SYS_KEY_ORDER_ENTER)
                     {
                         strKeyTemp = GetSendKeyString(skData, "ENTER");
                     }
-                    else if (skData.iOrder == (int)SYSKEY_ORDER.SPACE)
+                    else if (skData.iOrder == CSysKeyData.SYS_KEY_ORDER_SPACE)
                     {
                         strKeyTemp = GetSendKeyString(skData, " ");
                     }
-                    else if (skData.iOrder == (int)SYSKEY_ORDER.DELETE)
+                    else if (skData.iOrder == CSysKeyData.SYS_KEY_ORDER_DELETE)
                     {
                         strKeyTemp = GetSendKeyString(skData, "DELETE");
                     }
-                    else if (skData.iOrder == (int)SYSKEY_ORDER.BACKSPACE)
+                    else if (skData.iOrder == CSysKeyData.SYS_KEY_ORDER_BACKSPACE)
                     {
                         strKeyTemp = GetSendKeyString(skData, "BACKSPACE");
                     }
-                    else if (skData.iOrder == (int)SYSKEY_ORDER.HOME)
+                    else if (skData.iOrder == CSysKeyData.SYS_KEY_ORDER_HOME)
                     {
                         strKeyTemp = GetSendKeyString(skData, "HOME");
                     }
-                    else if (skData.iOrder == (int)SYSKEY_ORDER.END)
+                    else if (skData.iOrder == CSysKeyData.SYS_KEY_ORDER_END)
                     {
                         strKeyTemp = GetSendKeyString(skData, "END");
                     }
-                    else if (skData.iOrder == (int)SYSKEY_ORDER.ESC)
+                    else if (skData.iOrder == CSysKeyData.SYS_KEY_ORDER_ESC)
                     {
                         strKeyTemp = GetSendKeyString(skData, "ESC");
                     }
-                    else if (skData.iOrder == (int)SYSKEY_ORDER.LEFT)
+                    else if (skData.iOrder == CSysKeyData.SYS_KEY_ORDER_ARROW_LEFT)
                     {
                         strKeyTemp = GetSendKeyString(skData, "LEFT");
                     }
-                    else if (skData.iOrder == (int)SYSKEY_ORDER.RIGHT)
+                    else if (skData.iOrder == CSysKeyData.SYS_KEY_ORDER_ARROW_RIGHT)
                     {
                         strKeyTemp = GetSendKeyString(skData, "RIGHT");
                     }
-                    else if (skData.iOrder == (int)SYSKEY_ORDER.UP)
+                    else if (skData.iOrder == CSysKeyData.SYS_KEY_ORDER_ARROW_UP)
                     {
                         strKeyTemp = GetSendKeyString(skData, "UP");
                     }
-                    else if (skData.iOrder == (int)SYSKEY_ORDER.DOWN)
+                    else if (skData.iOrder == CSysKeyData.SYS_KEY_ORDER_ARROW_DOWN)
                     {
                         strKeyTemp = GetSendKeyString(skData, "DOWN");
                     }
-                    else if (skData.iOrder == (int)SYSKEY_ORDER.PGUP)
+                    else if (skData.iOrder == CSysKeyData.SYS_KEY_ORDER_PAGE_UP)
                     {
                         strKeyTemp = GetSendKeyString(skData, "PGUP");
                     }
-                    else if (skData.iOrder == (int)SYSKEY_ORDER.PGDN)
+                    else if (skData.iOrder == CSysKeyData.SYS_KEY_ORDER_PAGE_DOWN)
                     {
                         strKeyTemp = GetSendKeyString(skData, "PGDN");
                     }
-                    else if (skData.iOrder == (int)SYSKEY_ORDER.SPECIAL)
+                    else if (skData.iOrder == CSysKeyData.SYS_KEY_ORDER_KEY_OTHER)
                     {
                         strKeyTemp = GetSendKeyString(skData, skData.strKey);
                     }
@@ -795,11 +795,11 @@ namespace IDListMgr
                         }
                     }
                 }
-                else if ( skData.iOrder == (int)SYSKEY_ORDER.WAIT )
+                else if ( skData.iOrder == CSysKeyData.SYS_KEY_ORDER_WAIT )
                 {
                     Thread.Sleep(skData.iCount);
                 }
-                else if (skData.iOrder == (int)SYSKEY_ORDER.INPUT)
+                else if (skData.iOrder == CSysKeyData.SYS_KEY_ORDER_KEY_DIRECT)
                 {
                     Thread.Sleep(300);
                     SendKeys.SendWait(CMyCrypt.ConvertSpecialChar(skData.strKey));

@@ -82,14 +82,14 @@ namespace IDListMgr
             // Itemにデータを関連付ける
             item.Tag = skData;
 
-            if( skData.iOrder == CSysKeyData.ORDER_KEY_INPUT )
+            if( skData.iOrder == CSysKeyData.SYS_KEY_ORDER_KEY_OTHER )
             {
                 // キー入力
 
                 // 同時
                 strKey = GetSamePressKey( skData ) + skData.strKey;
             }
-            else if( skData.iOrder == CSysKeyData.ORDER_TEXT_INPUT )
+            else if( skData.iOrder == CSysKeyData.SYS_KEY_ORDER_KEY_DIRECT )
             {
                 // テキスト入力
 
@@ -168,7 +168,7 @@ namespace IDListMgr
                 {
                     // OK時はリストビューの選択した項目を更新する
 
-                    if( skData.iOrder == CSysKeyData.ORDER_KEY_INPUT )
+                    if( skData.iOrder == CSysKeyData.SYS_KEY_ORDER_KEY_OTHER )
                     {
                         // キー入力
 
@@ -177,7 +177,7 @@ namespace IDListMgr
 
                         lst[0].SubItems[1].Text = strKey + skData.strKey;
                     }
-                    else if( skData.iOrder == CSysKeyData.ORDER_TEXT_INPUT )
+                    else if( skData.iOrder == CSysKeyData.SYS_KEY_ORDER_KEY_DIRECT )
                     {
                         // テキスト入力
 
@@ -216,7 +216,7 @@ namespace IDListMgr
             {
                 // OK時はリストビューの選択した項目を更新する
 
-                if( skData.iOrder == CSysKeyData.ORDER_KEY_INPUT )
+                if( skData.iOrder == CSysKeyData.SYS_KEY_ORDER_KEY_OTHER )
                 {
                     // キー入力
 
@@ -225,7 +225,7 @@ namespace IDListMgr
 
                     m_lvItemSelected.SubItems[1].Text = strKey + skData.strKey;
                 }
-                else if( skData.iOrder == CSysKeyData.ORDER_TEXT_INPUT )
+                else if( skData.iOrder == CSysKeyData.SYS_KEY_ORDER_KEY_DIRECT )
                 {
                     // テキスト入力
 
