@@ -1,0 +1,20 @@
+using System;
+
+namespace IDListMgr
+{
+    /* マウスのグローバルフック (フックを持っていれば外す) */
+    public static class GlobalMouseCapture
+    {
+        // フックのハンドル (今のコードはフックしない)
+        private static IntPtr m_hHook = IntPtr.Zero;
+
+        public static void UnhookMouse()
+        {
+            if (m_hHook != IntPtr.Zero)
+            {
+                CWinApi.UnhookWindowsHookEx(m_hHook);
+                m_hHook = IntPtr.Zero;
+            }
+        }
+    }
+}
