@@ -34,6 +34,7 @@ namespace SHDocVw
     [System.Runtime.InteropServices.TypeLibTypeAttribute(((short)(4160)))]
     [System.Reflection.DefaultMemberAttribute("Name")]
     [System.Runtime.InteropServices.ComVisibleAttribute(true)]
+    [System.Runtime.InteropServices.InterfaceTypeAttribute(System.Runtime.InteropServices.ComInterfaceType.InterfaceIsIDispatch)]
     public interface IWebBrowser2 : IWebBrowserApp
     {
 
@@ -192,5 +193,64 @@ namespace SHDocVw
         READYSTATE_LOADED = 2,
         READYSTATE_INTERACTIVE = 3,
         READYSTATE_COMPLETE = 4
+    }
+
+    /// <summary>
+    /// IWebBrowser (IWebBrowserApp の基底インターフェース)
+    /// </summary>
+    [System.Runtime.InteropServices.ComImportAttribute()]
+    [System.Runtime.InteropServices.GuidAttribute("EAB22AC1-30C1-11CF-A7EB-0000C05BAE0B")]
+    [System.Runtime.InteropServices.TypeLibTypeAttribute(((short)(4176)))]
+    [System.Runtime.InteropServices.ComVisibleAttribute(true)]
+    public interface IWebBrowser
+    {
+    }
+
+    /// <summary>
+    /// InternetExplorer (既定のインターフェースは IWebBrowser2)
+    /// </summary>
+    [System.Runtime.InteropServices.ComImportAttribute()]
+    [System.Runtime.InteropServices.GuidAttribute("D30C1661-CDAF-11D0-8A3E-00C04FC9E26E")]
+    [System.Runtime.InteropServices.CoClassAttribute(typeof(InternetExplorerClass))]
+    public interface InternetExplorer : IWebBrowser2
+    {
+    }
+
+    [System.Runtime.InteropServices.ComImportAttribute()]
+    [System.Runtime.InteropServices.GuidAttribute("0002DF01-0000-0000-C000-000000000046")]
+    [System.Runtime.InteropServices.ClassInterfaceAttribute(System.Runtime.InteropServices.ClassInterfaceType.None)]
+    public class InternetExplorerClass
+    {
+    }
+
+    /// <summary>
+    /// ShellWindows (開いている IE / エクスプローラのウィンドウ一覧)
+    /// </summary>
+    [System.Runtime.InteropServices.ComImportAttribute()]
+    [System.Runtime.InteropServices.GuidAttribute("85CB6900-4D95-11CF-960C-0080C7F4EE85")]
+    [System.Runtime.InteropServices.CoClassAttribute(typeof(ShellWindowsClass))]
+    public interface ShellWindows : IShellWindows
+    {
+        [System.Runtime.InteropServices.DispIdAttribute(1610743808)]
+        new int Count
+        {
+            [System.Runtime.InteropServices.DispIdAttribute(1610743808)]
+            get;
+        }
+
+        [System.Runtime.InteropServices.DispIdAttribute(0)]
+        [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.IDispatch)]
+        new InternetExplorer Item([System.Runtime.InteropServices.InAttribute()] [System.Runtime.InteropServices.OptionalAttribute()] [System.Runtime.InteropServices.MarshalAsAttribute(System.Runtime.InteropServices.UnmanagedType.Struct)] object index);
+
+        [System.Runtime.InteropServices.DispIdAttribute(-4)]
+        [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.CustomMarshaler, MarshalTypeRef = typeof(System.Runtime.InteropServices.CustomMarshalers.EnumeratorToEnumVariantMarshaler))]
+        new System.Collections.IEnumerator GetEnumerator();
+    }
+
+    [System.Runtime.InteropServices.ComImportAttribute()]
+    [System.Runtime.InteropServices.GuidAttribute("9BA05972-F6A8-11CF-A442-00A0C90A8F39")]
+    [System.Runtime.InteropServices.ClassInterfaceAttribute(System.Runtime.InteropServices.ClassInterfaceType.None)]
+    public class ShellWindowsClass
+    {
     }
 }
