@@ -613,7 +613,7 @@ namespace IDListMgr.ClsGen
                                     PicMgr.AddPic(PicData);
 
                                     PicData.setPicFileSize(iSize);
-                                    PicData.setPicState((int)CPicData.PIC_STATE.ADD_010);
+                                    PicData.setPicState(CPicData.PIC_STATE_PLAN_INCLUDE);
 
                                     byte[] b = System.Convert.FromBase64String(xmlElmCur.InnerText);
 
@@ -675,7 +675,7 @@ namespace IDListMgr.ClsGen
                                     FileMgr.AddFile(FileData);
 
                                     FileData.setFileSize(iSize);
-                                    FileData.setFileState((int)CFileData.FILE_STATE.ADD_010);
+                                    FileData.setFileState(CFileData.FILE_STATE_PLAN_INCLUDE);
 
                                     byte[] b = System.Convert.FromBase64String(xmlElmCur.InnerText);
 
@@ -1182,8 +1182,8 @@ namespace IDListMgr.ClsGen
                         PicData = PicMgr.GetPictureData(lID);
                         if (PicData != null)
                         {
-                            if ((PicData.getPicState() == (int)CPicData.PIC_STATE.UPDATE_011)
-                                || (PicData.getPicState() == (int)CPicData.PIC_STATE.UPDATE_015))
+                            if ((PicData.getPicState() == CPicData.PIC_STATE_INCLUDED)
+                                || (PicData.getPicState() == CPicData.PIC_STATE_INCLUDED_EXISTS))
                             {
                                 XmlElement elmChildWork = doc.CreateElement("inpic");
                                 elmChildWork.SetAttribute("id", PicData.getID().ToString());
@@ -1266,8 +1266,8 @@ namespace IDListMgr.ClsGen
                         FileData = FileMgr.GetFileData(lID);
                         if (FileData != null)
                         {
-                            if ((FileData.getFileState() == (int)CFileData.FILE_STATE.UPDATE_011)
-                                || (FileData.getFileState() == (int)CFileData.FILE_STATE.UPDATE_015))
+                            if ((FileData.getFileState() == CFileData.FILE_STATE_INCLUDED)
+                                || (FileData.getFileState() == CFileData.FILE_STATE_INCLUDED_EXISTS))
                             {
                                 XmlElement elmChildWork = doc.CreateElement("infile");
                                 elmChildWork.SetAttribute("id", FileData.getID().ToString());
@@ -1707,7 +1707,7 @@ namespace IDListMgr.ClsGen
         {
             StringBuilder sb = new StringBuilder();
 
-            CTmplDataMgr TmplDataMgr = m_AppDataAll.GetTmplMgr().getTmplDataMgr();
+            CTmplDataCore TmplDataMgr = m_AppDataAll.GetTmplMgr().getTmplDataMgr();
 
             foreach (CIDData IDData in m_lstIDData)
             {

@@ -836,6 +836,7 @@ namespace IDListMgr.ClsGen
                             DateTime dt = lciReaderB.ReadDate();
                             dtaa[iLoopDate] = dt;
                         }
+                        IDData.setDateMod(dtaa);
                     }
 
                     // 所属ＩＤＩｔｅｍの読み込み

@@ -246,7 +246,7 @@ namespace IDListMgr
                                 fs.Write(rawData, 0, rawData.Length);
                                 fs.Close();
 
-                                picData.setPicState(CPicData.PIC_STATE_SAVED_FILE_ABORTED);
+                                picData.setPicState(CPicData.PIC_STATE_EXCLUDED);
                                 picData.setPicInclude(false);
                                 chkPicInclude.CheckedChanged -= new EventHandler(chkPicInclude_CheckedChanged);
                                 chkPicInclude.Checked = false;
@@ -299,7 +299,7 @@ namespace IDListMgr
                         else
                             picboxPic.BackgroundImageLayout = ImageLayout.Center;
 
-                        picData.setPicState(CPicData.PIC_STATE_ADD);
+                        picData.setPicState(CPicData.PIC_STATE_PLAN_INCLUDE);
                     }
                     else
                     {
@@ -358,7 +358,7 @@ namespace IDListMgr
                         {
                             strShortName = Path.GetFileName(picData.GetFileName());
                             idItem.setData(strShortName);
-                            picData.setPicState(CPicData.PIC_STATE_ADD);
+                            picData.setPicState(CPicData.PIC_STATE_PLAN_INCLUDE);
                         }
                         picData.setPicInclude(chkPicInclude.Checked);
                         idItem.SetPicInclude(chkPicInclude.Checked);
@@ -378,11 +378,11 @@ namespace IDListMgr
                             idItem.SetPicInclude(chkPicInclude.Checked);
                             picData.setPicInclude(chkPicInclude.Checked);
                             if (chkPicInclude.Checked)
-                                picData.setPicState(CPicData.PIC_STATE_READED);
+                                picData.setPicState(CPicData.PIC_STATE_INCLUDED);
                             else
                             {
                                 idItem.SetPicNo(-1);
-                                picData.setPicState(CPicData.PIC_STATE_SAVED_FILE_ABORTED);
+                                picData.setPicState(CPicData.PIC_STATE_EXCLUDED);
                             }
                             idItem.setData(strFullData);
                             picData.SetFileName(strFullData);
@@ -413,14 +413,14 @@ namespace IDListMgr
                             fs.Write(rawData, 0, rawData.Length);
                             fs.Close();
 
-                            picData.setPicState(CPicData.PIC_STATE_SAVED_FILE_ABORTED);
+                            picData.setPicState(CPicData.PIC_STATE_EXCLUDED);
                             picData.setPicInclude(false);
                             picData.SetFileName(this.saveFDlg.FileName);
                             idItem.SetPicInclude(chkPicInclude.Checked);
                             idItem.setData(this.saveFDlg.FileName);
                             idItem.SetPicNo(-1);
                             picData.setPicInclude(chkPicInclude.Checked);
-                            picData.setPicState(CPicData.PIC_STATE_SAVED_FILE_ABORTED);
+                            picData.setPicState(CPicData.PIC_STATE_EXCLUDED);
                             txtPicData.Text = this.saveFDlg.FileName;
                             this.m_PicMgr.RemoveAtPic(picData);
                             txtPicData.Enabled = true;
@@ -514,7 +514,7 @@ namespace IDListMgr
 
                                 fileData.SetFileName(this.saveFDlg.FileName);
                                 fileData.setFileInclude(false);
-                                fileData.setFileState(CFileData.FILE_STATE_SAVED_FILE_ABORTED);
+                                fileData.setFileState(CFileData.FILE_STATE_EXCLUDED);
 
                                 txtFileData.Text = this.saveFDlg.FileName;
 
@@ -554,7 +554,7 @@ namespace IDListMgr
                         string strShortName = Path.GetFileName(this.openFDlg.SafeFileName);
                         idItem.setData(strShortName);
                         fileData.SetFileName(strShortName);
-                        fileData.setFileState(CFileData.FILE_STATE_ADD);
+                        fileData.setFileState(CFileData.FILE_STATE_PLAN_INCLUDE);
 
                         txtFileData.Text = strShortName;
                     }
@@ -614,7 +614,7 @@ namespace IDListMgr
                             fileData.setFileInclude(chkFileInclude.Checked);
                             //지정한 파일에 대한 정보로 변경된 것을 표시함.
                             idItem.setData(Path.GetFileName(fileData.GetFileName()));
-                            fileData.setFileState(CFileData.FILE_STATE_ADD);
+                            fileData.setFileState(CFileData.FILE_STATE_PLAN_INCLUDE);
 
                             txtFile.Text = Path.GetFileName(fileData.GetFileName());
                         }
@@ -632,11 +632,11 @@ namespace IDListMgr
                             idItem.setFileInclude(chkFileInclude.Checked);
                             fileData.setFileInclude(chkFileInclude.Checked);
                             if (chkFileInclude.Checked)
-                                fileData.setFileState(CFileData.FILE_STATE_READED);
+                                fileData.setFileState(CFileData.FILE_STATE_INCLUDED);
                             else
                             {
                                 idItem.setFileNo(-1);
-                                fileData.setFileState(CFileData.FILE_STATE_SAVED_FILE_ABORTED);
+                                fileData.setFileState(CFileData.FILE_STATE_EXCLUDED);
                             }
                             idItem.setData(strFullData);
                             fileData.SetFileName(strFullData);
