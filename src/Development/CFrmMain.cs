@@ -670,7 +670,7 @@ namespace IDListMgr
             {
                 String strDirName = CFuncGen.GetRegDataString("pathdatadb", "");
                 String strFileName = CFuncGen.GetRegDataString("DBFileName", "");
-                if (CIDDataCore.isPassValid(strDirName + "\\" + strFileName, iFrmPass.m_strPass))
+                if (CIDDataCore.isPassValid(System.IO.Path.Combine(strDirName, strFileName), iFrmPass.m_strPass))
                 {
                     //csvファイルを選んでもらう。
                     this.saveFDlg.InitialDirectory = strDirName;

@@ -746,7 +746,7 @@ namespace IDListMgr
                 //check pass(checking must be valid password)
                 string strDBPath = CFuncGen.GetRegDataString("pathdatadb", "");
                 string strDBFile = CFuncGen.GetRegDataString("DBFileName", "");
-                if (CIDDataCore.isPassValid(strDBPath + "\\" + strDBFile, frmChkPass.m_strPass))
+                if (CIDDataCore.isPassValid(System.IO.Path.Combine(strDBPath, strDBFile), frmChkPass.m_strPass))
                 {
                     string strDeskTopPath = CIDDataCore.GetDefaultMntPath();
                     saveFDlg.InitialDirectory = strDeskTopPath;
@@ -776,7 +776,8 @@ namespace IDListMgr
         }
         private void mnuTmplTypeList_Click(object sender, EventArgs e)
         {
-
+            CFrmTmplItemTypeList frmTmplItemTypeList = new CFrmTmplItemTypeList(m_AppDataAll);
+            frmTmplItemTypeList.ShowDialog();
         }
 
         private void mnuDBChange_Click(object sender, EventArgs e)
