@@ -29,7 +29,7 @@ namespace IDListMgr
                     CTmplItem TmplItem = TmplData.GetTmplItemList()[0];
                     ListViewItem lsvItem = lsvTmplItem.Items.Add(TmplItem.getName(), CPicMgr.GetPicKeyNameFromID(TmplItem.getIconNo()));
                     lsvItem.Tag = TmplItem;
-                    lsvItem.Selected = (TmplItem == IDItem.getTmplItem());
+                    lsvItem.Selected = (TmplItem.getItemType() == IDItem.getItemType());
                 }
             }
         }
@@ -43,15 +43,21 @@ namespace IDListMgr
                 return;
             }
             CTmplItem TmplItem = (CTmplItem)lsvTmplItem.SelectedItems[0].Tag;
-            if (TmplItem == m_IDItem.getTmplItem())
+            if (TmplItem.getItemType() == m_IDItem.getItemType())
             {
                 MessageBox.Show(Resources.Msg_Wran_CtrlType_Same, Resources.Title_Warn, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 DialogResult = DialogResult.None;
                 return;
             }
 
-            // 種別を適用（名称と値はそのまま）
-            // TODO: apply
+            // 種別の設定を適用（名称、値、並び順、送信キーはそのまま）
+            CIDItem IDItemOld = new CIDItem();
+            IDItemOld.setCopyData(m_IDItem);
+            m_IDItem.SetIDItemFromTmplItem(TmplItem, m_AppDataAll.GetPicMgr(), m_AppDataAll.GetFileMgr());
+            m_IDItem.setName(IDItemOld.getName());
+            m_IDItem.setDataList(IDItemOld.getDataList());
+            m_IDItem.setSortNo(IDItemOld.getSortNo());
+            m_IDItem.SetSysKeyMgr(IDItemOld.GetSysKeyMgr());
         }
     }
 }

@@ -44,6 +44,7 @@ namespace IDListMgr
             TmplItem.SetTmplItemTypeInsert(TmplItemTypeInsert);
             TmplItem.setTmplItemTypeInsert(TmplItemTypeInsert);
             TmplItem.setName(txtName.Text);
+            TmplItem.setTmplDataParent(m_TmplData);
             TmplItem.setDateCreated(DateTime.Now);
             TmplItem.setSortNo((m_TmplData.GetTmplItemList().Count + 1) * 10);
             m_TmplData.AddItem(TmplItem);
