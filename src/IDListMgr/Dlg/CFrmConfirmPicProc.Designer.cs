@@ -33,7 +33,7 @@ namespace IDListMgr
             // 
             this.lblMsg.Location = new System.Drawing.Point(12, 12);
             this.lblMsg.Name = "lblMsg";
-            this.lblMsg.Size = new System.Drawing.Size(360, 44);
+            this.lblMsg.Size = new System.Drawing.Size(390, 44);
             this.lblMsg.TabIndex = 0;
             this.lblMsg.Text = "取り込み済みのデータがあります。\r\n新しく取り込む前に、取り込み済みのデータをどうしますか？";
             // 
@@ -42,7 +42,7 @@ namespace IDListMgr
             this.btnSave.DialogResult = System.Windows.Forms.DialogResult.Yes;
             this.btnSave.Location = new System.Drawing.Point(12, 66);
             this.btnSave.Name = "btnSave";
-            this.btnSave.Size = new System.Drawing.Size(130, 25);
+            this.btnSave.Size = new System.Drawing.Size(160, 25);
             this.btnSave.TabIndex = 1;
             this.btnSave.Text = "ファイルに保存して置換";
             this.btnSave.UseVisualStyleBackColor = true;
@@ -50,7 +50,7 @@ namespace IDListMgr
             // btnDel
             // 
             this.btnDel.DialogResult = System.Windows.Forms.DialogResult.OK;
-            this.btnDel.Location = new System.Drawing.Point(148, 66);
+            this.btnDel.Location = new System.Drawing.Point(178, 66);
             this.btnDel.Name = "btnDel";
             this.btnDel.Size = new System.Drawing.Size(130, 25);
             this.btnDel.TabIndex = 2;
@@ -60,7 +60,7 @@ namespace IDListMgr
             // btnCancel
             // 
             this.btnCancel.DialogResult = System.Windows.Forms.DialogResult.Cancel;
-            this.btnCancel.Location = new System.Drawing.Point(284, 66);
+            this.btnCancel.Location = new System.Drawing.Point(314, 66);
             this.btnCancel.Name = "btnCancel";
             this.btnCancel.Size = new System.Drawing.Size(88, 25);
             this.btnCancel.TabIndex = 3;
@@ -72,7 +72,7 @@ namespace IDListMgr
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.BackColor = System.Drawing.Color.AliceBlue;
             this.CancelButton = this.btnCancel;
-            this.ClientSize = new System.Drawing.Size(384, 103);
+            this.ClientSize = new System.Drawing.Size(414, 103);
             this.Controls.Add(this.btnCancel);
             this.Controls.Add(this.btnDel);
             this.Controls.Add(this.btnSave);
