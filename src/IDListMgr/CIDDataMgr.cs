@@ -886,9 +886,10 @@ namespace IDListMgr.ClsGen
                             List<CDTDataCell> lstDTDataCell = new List<CDTDataCell>(xmlElmCur.ChildNodes.Count);
                             for (int j = 0; j < xmlElmCur.ChildNodes.Count; j++)
                             {
+                                if (xmlElmCur.ChildNodes[j].Name != "datacell") continue;
                                 CDTDataCell DTDataCell = new CDTDataCell();
                                 DateTime dt;
-                                dt = DateTime.ParseExact(xmlElmCur.GetAttribute("dateadd"), DATE_FORMAT_IDMANAGER, null);
+                                dt = DateTime.ParseExact(((XmlElement)xmlElmCur.ChildNodes[j]).GetAttribute("dateadd"), DATE_FORMAT, null);
                                 DTDataCell.setdtAdd(dt);
                                 DTDataCell.setData(xmlElmCur.ChildNodes[j].InnerText);
                                 lstDTDataCell.Add(DTDataCell);
@@ -1651,7 +1652,7 @@ namespace IDListMgr.ClsGen
                             IDDataParent.AddItem(IDItem); //親を設定
                             IDItem.setName(strNdNm);
 
-                            if (IDItem.getItemType() == CIDItem.ITEM_TYPE_PASSWORD)
+                            if (IDItem.getItemType() == CIDItem.ITEM_TYPE_PASSWORD && xmlElmChild.HasAttribute("dateadd"))
                             {
                                 //Data一覧を取得
                                 List<CDTDataCell> lstDTDataCell = new List<CDTDataCell>(xmlElmChild.ChildNodes.Count);

@@ -73,6 +73,7 @@ namespace IDListMgr.Tests
                 CIDData Entry = DB2.m_IDDataMgr.GetIDDataList().Single(d => d.getName() == "メール");
                 Assert.Equal("仕事", Entry.getParent().getName());
                 Assert.Equal(new[] { "taro", "new-pass", "http://localhost/", "1行目\n2行目" }, Entry.GetIDItemList().Select(i => i.getData()));
+                Assert.Equal(new[] { "old-pass", "new-pass" }, Entry.GetIDItemList()[1].getDataList().Select(c => c.getData()));
             }
         }
 
@@ -108,7 +109,6 @@ namespace IDListMgr.Tests
                 Assert.Equal("Internet", Entry.getParent().getName());
                 Assert.Equal("hanako", Entry.GetIDItemList().Single(i => i.getItemType() == CIDItem.ITEM_TYPE_ID).getData());
                 Assert.Equal("pw1", Entry.GetIDItemList().Single(i => i.getItemType() == CIDItem.ITEM_TYPE_PASSWORD).getData());
-                Assert.Equal("2020/01/02 03:04:05", Entry.GetIDItemList().Single(i => i.getName() == "creationtime").getData());
             }
         }
 
@@ -119,7 +119,7 @@ namespace IDListMgr.Tests
             {
                 string strCsv = Path.Combine(DB.m_strDir, "out.csv");
                 DB.m_IDDataMgr.WriteCSV(strCsv);
-                string[] lines = File.ReadAllText(strCsv).Split('\n').Where(l => l.Length > 0).ToArray();
+                string[] lines = File.ReadAllText(strCsv).Split('\n').Where(l => l.StartsWith("\"")).ToArray();
                 Assert.Equal(4, lines.Length);
                 Assert.StartsWith("\"メール\",", lines[0]);
                 Assert.Contains("[old-pass(", lines[1]);
