@@ -33,6 +33,7 @@ namespace IDListMgr
             this.mnuAppEnd = new System.Windows.Forms.ToolStripMenuItem();
             this.テンプレートToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.mnuTmplList = new System.Windows.Forms.ToolStripMenuItem();
+            this.mnuTmplTypeList = new System.Windows.Forms.ToolStripMenuItem();
             this.tsmItemVisible = new System.Windows.Forms.ToolStripMenuItem();
             this.ツリービューToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.mnuItemTreeViewTree = new System.Windows.Forms.ToolStripMenuItem();
@@ -277,7 +278,8 @@ namespace IDListMgr
             // テンプレートToolStripMenuItem
             // 
             this.テンプレートToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
-            this.mnuTmplList});
+            this.mnuTmplList,
+            this.mnuTmplTypeList});
             this.テンプレートToolStripMenuItem.Name = "テンプレートToolStripMenuItem";
             resources.ApplyResources(this.テンプレートToolStripMenuItem, "テンプレートToolStripMenuItem");
             // 
@@ -286,6 +288,12 @@ namespace IDListMgr
             this.mnuTmplList.Name = "mnuTmplList";
             resources.ApplyResources(this.mnuTmplList, "mnuTmplList");
             this.mnuTmplList.Click += new System.EventHandler(this.mnuTmplList_Click);
+            // 
+            // mnuTmplTypeList
+            // 
+            this.mnuTmplTypeList.Name = "mnuTmplTypeList";
+            resources.ApplyResources(this.mnuTmplTypeList, "mnuTmplTypeList");
+            this.mnuTmplTypeList.Click += new System.EventHandler(this.mnuTmplTypeList_Click);
             // 
             // tsmItemVisible
             // 

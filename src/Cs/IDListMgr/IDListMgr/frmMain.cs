@@ -62,6 +62,7 @@ namespace IDListMgr
         private ToolStripMenuItem mnuOption;
         private ToolStripMenuItem テンプレートToolStripMenuItem;
         private ToolStripMenuItem mnuTmplList;
+        private ToolStripMenuItem mnuTmplTypeList;
         private ToolStripButton tbarDBChange;
         private ToolStripButton tbarDBSave;
         private ToolStripSeparator toolStripSeparator1;
