@@ -176,6 +176,10 @@ namespace IDListMgr
             {
                 txtPass.Text = "";
             }
+            else
+            {
+                DialogResult = DialogResult.OK;
+            }
         }
 
         private void CFrmLogin_FormClosing(object sender, FormClosingEventArgs e)

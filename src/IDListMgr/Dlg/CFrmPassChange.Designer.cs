@@ -86,7 +86,6 @@ namespace IDListMgr
             // 
             // btnOK
             // 
-            this.btnOK.DialogResult = System.Windows.Forms.DialogResult.OK;
             this.btnOK.Enabled = false;
             this.btnOK.Location = new System.Drawing.Point(154, 110);
             this.btnOK.Name = "btnOK";

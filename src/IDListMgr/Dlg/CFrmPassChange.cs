@@ -30,13 +30,11 @@ namespace IDListMgr
             if (txtPassOld.Text.CompareTo(strPassOld) != 0)
             {
                 MessageBox.Show(Resources.Msg_Error_Pass_Wrong_Now, Resources.Title_Error, MessageBoxButtons.OK, MessageBoxIcon.Error);
-                DialogResult = DialogResult.None;
                 return;
             }
             if (txtPassNew.Text.CompareTo(txtPassNew2.Text) != 0)
             {
-                MessageBox.Show(Resources.Msg_Error_DB_Pass_Invalid, Resources.Title_Error, MessageBoxButtons.OK, MessageBoxIcon.Error);
-                DialogResult = DialogResult.None;
+                MessageBox.Show("新しいパスワードが一致しません。", Resources.Title_Error, MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return;
             }
 
@@ -44,6 +42,7 @@ namespace IDListMgr
             try
             {
                 m_IDDataMgr.ChangePasswordWriteData(strPassOld);
+                DialogResult = DialogResult.OK;
             }
             catch (Exception ex)
             {
@@ -51,7 +50,6 @@ namespace IDListMgr
                 m_IDDataMgr.setPass(strPassOld);
                 CFuncGen.d("ChangePasswordWriteData", ex.ToString());
                 MessageBox.Show(ex.Message, Resources.Title_Error, MessageBoxButtons.OK, MessageBoxIcon.Error);
-                DialogResult = DialogResult.None;
             }
         }
     }

@@ -28,11 +28,11 @@ namespace IDListMgr
             if (!long.TryParse(txtParentID.Text, out lTmp) || !long.TryParse(txtID.Text, out lTmp))
             {
                 MessageBox.Show(Resources.Msg_Error_Value_Enter_None, Resources.Title_Error, MessageBoxButtons.OK, MessageBoxIcon.Hand);
-                DialogResult = DialogResult.None;
                 return;
             }
             m_txtParentID = txtParentID.Text;
             m_txtID = txtID.Text;
+            DialogResult = DialogResult.OK;
         }
     }
 }
