@@ -62,6 +62,7 @@ namespace IDListMgr
             this.txtDBPath.ReadOnly = true;
             this.txtDBPath.Size = new System.Drawing.Size(336, 20);
             this.txtDBPath.TabIndex = 3;
+            this.txtDBPath.TabStop = false;
             // 
             // btnOK
             // 
