@@ -1,0 +1,89 @@
+using System;
+using System.Reflection;
+using System.Windows.Forms;
+using IDListMgr.ClsGen;
+using Xunit;
+
+// 画面を使うので並列に動かさない
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace IDListMgr.Tests
+{
+    // 画面をプログラムと同じつなぎ方で動かすための道具
+    public static class UI
+    {
+        // 次に開くフォーム T を（モーダルループの中で）操作する
+        public static void OnForm<T>(Action<T> action) where T : Form
+        {
+            Timer timer = new Timer { Interval = 50 };
+            timer.Tick += (s, e) =>
+            {
+                foreach (Form frm in Application.OpenForms)
+                {
+                    if (frm is T frmT && frm.Visible)
+                    {
+                        timer.Stop();
+                        timer.Dispose();
+                        action(frmT);
+                        return;
+                    }
+                }
+            };
+            timer.Start();
+        }
+
+        // private メンバーを名前で取り出す
+        public static T Get<T>(object obj, string strName)
+        {
+            for (Type type = obj.GetType(); type != null; type = type.BaseType)
+            {
+                FieldInfo field = type.GetField(strName, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public);
+                if (field != null)
+                {
+                    return (T)field.GetValue(obj);
+                }
+            }
+            throw new MissingFieldException(obj.GetType().Name, strName);
+        }
+
+        // private メソッドを名前で呼ぶ（イベントハンドラーなど）
+        public static object Call(object obj, string strName, params object[] args)
+        {
+            for (Type type = obj.GetType(); type != null; type = type.BaseType)
+            {
+                foreach (MethodInfo method in type.GetMethods(BindingFlags.Instance | BindingFlags.Static | BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.DeclaredOnly))
+                {
+                    if (method.Name == strName && method.GetParameters().Length == args.Length)
+                    {
+                        return method.Invoke(obj, args);
+                    }
+                }
+            }
+            throw new MissingMethodException(obj.GetType().Name, strName);
+        }
+
+        // イベントハンドラーを sender と EventArgs.Empty で呼ぶ
+        public static void Click(object frm, string strHandler, object sender = null)
+        {
+            Call(frm, strHandler, sender, EventArgs.Empty);
+        }
+
+        // 保存済みのテストDBをレジストリで選び、ログイン画面にパスワードを入れてメイン画面を開く
+        public static CFrmMain LoginMain(TestDB DB, string strPass = "pass123")
+        {
+            DB.m_IDDataMgr.SaveData();
+            CFuncGen.WriteRegDataString("pathdatadb", DB.m_strDir);
+            CFuncGen.WriteRegDataString("DBFileName", "test.d3b");
+            CFuncGen.WriteRegDataString("TmplDir", DB.m_strDir);
+            CFrmMain frmMain = new CFrmMain();
+            OnForm<CFrmLogin>(frmLogin =>
+            {
+                Get<TextBox>(frmLogin, "txtPass").Text = strPass;
+                Get<Button>(frmLogin, "btnOK").PerformClick();
+            });
+            frmMain.Show();
+            Application.DoEvents();
+            return frmMain;
+        }
+    }
+}
