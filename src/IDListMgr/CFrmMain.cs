@@ -276,6 +276,7 @@ namespace IDListMgr
             ctrlIDDataInfoView.Anchor = (AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right);
             ctrlIDDataInfoView.Size = new Size(panelIDItem.ClientSize.Width, ctrlIDDataInfoView.Size.Height);
             panelIDItem.Controls.Add(ctrlIDDataInfoView);
+            m_CtrlCordinateMgr.iYDataCtrlPrev = ctrlIDDataInfoView.Height;   // アイテムはヘッダーの下から
 
             Button btnItemAdd = (Button)ctrlIDDataInfoView.Controls["btnItemAdd"];
             m_toolTip1 = new System.Windows.Forms.ToolTip();

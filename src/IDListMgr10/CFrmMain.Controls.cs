@@ -60,7 +60,7 @@ namespace IDListMgr
             else
             {
                 //type of msecond DateTime time
-                cFind = panelIDItem.Controls.Find("panelDataTime-" + strName, false);
+                cFind = panelIDItem.Controls.Find("panelDateTime-" + strName, false);
                 if ((cFind != null) && (cFind.Length > 0))
                 {
                     Panel panelDateTimeItem = (Panel)cFind[0];

@@ -236,6 +236,7 @@ namespace IDListMgr
                 }
 
                 timePicker.Bounds = new Rectangle(81, 23, 100, 20);
+                timePicker.Tag = IDItem;
                 timePicker.ValueChanged += new EventHandler(dtpData_ValueChanged);
             }
 
