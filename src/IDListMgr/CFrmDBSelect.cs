@@ -100,7 +100,8 @@ namespace IDListMgr
                 {
                     if (LviSel.SubItems[2].Text.CompareTo(Resources.Title_DB_Folder) != 0)
                     {
-                        strDBFileName = Path.Combine(LviSel.SubItems[1].Text, LviSel.Text + ".d3b");
+                        strDBFileName = Path.Combine(LviSel.SubItems[1].Text, LviSel.Text);
+                        strDBFullPath = strDBFileName;
                     }
                     if (File.Exists(strDBFullPath))
                     {
@@ -200,7 +201,10 @@ namespace IDListMgr
             List<string> lstExistsDBFilePath = new List<string>();
 
             FileStream fs = new FileStream(strFullPath, FileMode.Open, FileAccess.Read);
-            byte[] iv = CMyCrypt.ReadIV(fs);
+            byte[] ivSize = new byte[4];
+            fs.Read(ivSize, 0, ivSize.Length);
+            byte[] iv = new byte[BitConverter.ToInt32(ivSize, 0)];
+            fs.Read(iv, 0, iv.Length);
             string strPath = string.Empty;
             CMyCrypt myCrypt = new CMyCrypt(CMyCrypt.PASS_GENERAL, iv);
             int ii = myCrypt.ReadInt(fs);
@@ -268,7 +272,7 @@ namespace IDListMgr
         #region その他ＤＢファイルパスリストの保存
         private void WriteDBPathOtherList(string strFullPath, List<string> lstExistsFilePath)
         {
-            CMyCrypt myCrypt = new CMyCrypt(CMyCrypt.PASS_GENERAL);
+            CMyCrypt myCrypt = new CMyCrypt(CMyCrypt.PASS_GENERAL, true);
             byte[] iv = myCrypt.GetIV();
             FileStream fs = new FileStream(strFullPath, FileMode.Create, FileAccess.Write);
             byte[] ivSize = BitConverter.GetBytes(iv.Length);
@@ -432,9 +436,10 @@ namespace IDListMgr
                         try
                         {
                             File.Move(strNameOldFull, strNameNowFull);
-                            if (string.Compare(CFuncGen.GetRegDataString("DBFileName", string.Empty), strNameOld, true) == 0)
+                            lvDB.FocusedItem.Tag = e.Label + ".d3b";
+                            if (string.Compare(CFuncGen.GetRegDataString("DBFileName", string.Empty), strNameOld + ".d3b", true) == 0)
                             {
-                                CFuncGen.WriteRegDataString("DBFileName", e.Label);
+                                CFuncGen.WriteRegDataString("DBFileName", e.Label + ".d3b");
                             }
                         }
                         catch (Exception ex)
