@@ -194,7 +194,7 @@ namespace IDListMgr
                 if (this.m_tvNodeSelected != null)
                 {
                     CIDData IDDataParent = (CIDData)this.m_tvNodeSelected.Tag;
-                    if (IDDataParent.isFolder())
+                    if (IDDataParent == null || IDDataParent.isFolder())
                     {
                         this.ItemAdd(IDDataParent);
                     }
