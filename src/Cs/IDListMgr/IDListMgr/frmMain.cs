@@ -268,6 +268,7 @@ namespace IDListMgr
                             this.m_IDDataMgr.AddIDDataFromFile(idcopynew);
                             idcopynew.setID(m_IDDataMgr.GetEmptyID());
                             cloneNode.Tag = idcopynew;
+                            tmpIDData.setParent((CIDData)sourceNode.Parent.Tag);	//コピー元は元の場所に残す
                         }
 	                    m_bChange = true;
 	                    SaveData();
@@ -395,7 +396,7 @@ namespace IDListMgr
             // ドラッグを開始
             if ((treeView.DoDragDrop(e.Item, DragDropEffects.All) & System.Windows.Forms.DragDropEffects.Move) == System.Windows.Forms.DragDropEffects.Move) {
                 // 移動する場合はドロップ先にコピーした時点でドラッグ元のノードを削除
-                treeView.Nodes.Remove((TreeNode)e.Item);
+                ((TreeNode)e.Item).Remove();
             }
         }
 
