@@ -231,6 +231,10 @@ namespace IDListMgr
 
         private void mnuIDDataAllDel_Click(object sender, EventArgs e)
         {
+            if (this.m_IDDataSelected == null)
+            {
+                return;    //項目をまだ選んでいない
+            }
             this.panelIDItem.SuspendLayout();
             this.m_IDDataSelected.RemoveItemAll();
             this.m_IDDataMgr.SetNodeSelected(null);
