@@ -75,13 +75,6 @@ namespace IDListMgr
                 iGenType |= 0x08;
             }
             txtPass.Text = CMyCrypt.GeneratePassword((int)numLen.Value, iGenType, "");
-
-            // 設定を保存
-            CFuncGen.WriteRegDataInt("passgenlen", (int)numLen.Value);
-            CFuncGen.WriteRegDataBool("passgenalpnum", chkNum.Checked);
-            CFuncGen.WriteRegDataBool("passgenalplow", chkLow.Checked);
-            CFuncGen.WriteRegDataBool("passgenalpup", chkUp.Checked);
-            CFuncGen.WriteRegDataBool("passgenalpmark", chkMark.Checked);
         }
 
         private void btnGen_Click(object sender, EventArgs e)
