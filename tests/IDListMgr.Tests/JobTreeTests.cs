@@ -1,0 +1,277 @@
+using System;
+using System.Drawing;
+using System.Linq;
+using System.Windows.Forms;
+using IDListMgr.ClsGen;
+using Xunit;
+
+namespace IDListMgr.Tests
+{
+    // ジョブ 8〜12：項目のツリー
+    public class JobTreeTests
+    {
+        [Fact]
+        public void Job08_AddCopyDeleteFoldersAndEntries()
+        {
+            using (TestDB DB = new TestDB())
+            {
+                DB.AddItem(DB.Add("既存", false), CIDItem.ITEM_TMPL_ID.ACCOUNT_110004, "taro");
+                Run(DB, (frmMain, tv) =>
+                {
+                    CIDData Old = Find(frmMain, "既存");
+                    UI.Click(frmMain, "mnuIDDataAllDel_Click");    // まだ何も選んでいない：何もしない
+                    UI.Click(frmMain, "tbarItemAdd_Click");        // Root を選んだまま
+                    CIDData Entry = Selected(tv);
+                    Assert.Null(Entry.getParent());
+                    Assert.Same(tv.Nodes[0], tv.SelectedNode.Parent);
+
+                    tv.SelectedNode = tv.Nodes[0];
+                    UI.Click(frmMain, "contmnuCatAdd_Click");
+                    CIDData Folder = Selected(tv);
+                    Assert.True(Folder.isFolder());
+                    UI.Click(frmMain, "contmnuItemAdd_Click");
+                    CIDData Child = Selected(tv);
+                    Assert.Same(Folder, Child.getParent());
+                    UI.Click(frmMain, "contmnuItemCopy_Click");
+                    CIDData Copy = Selected(tv);
+                    Assert.Equal(Child.getName() + "_CP", Copy.getName());
+                    Assert.Same(Folder, Copy.getParent());
+                    UI.Click(frmMain, "contmnuItemDel_Click");
+                    Assert.DoesNotContain(Copy, Mgr(frmMain).GetIDDataList());
+
+                    tv.SelectedNode = Node(tv, Folder);
+                    UI.Click(frmMain, "contmnuCatDel_Click");
+                    Assert.Null(Node(tv, Folder));
+
+                    tv.SelectedNode = Node(tv, Old);
+                    UI.Click(frmMain, "mnuIDDataAllDel_Click");
+                    Assert.Empty(Old.GetIDItemList());
+                });
+                using (TestDB DB2 = DB.Reopen())
+                {
+                    Assert.Equal(new[] { "既存", "項目1" }, DB2.m_IDDataMgr.GetIDDataList().Select(d => d.getName()).OrderBy(s => s));
+                }
+            }
+        }
+
+        [Fact]
+        public void Job09_DragDropMovesOrCopies_MoveCanBeForbidden_ParentChangesByID()
+        {
+            using (TestDB DB = new TestDB())
+            {
+                DB.Add("フォルダ", true);
+                DB.Add("項目", false);
+                DB.Add("別", false);
+                Run(DB, (frmMain, tv) =>
+                {
+                    CIDData Folder = Find(frmMain, "フォルダ"), Entry = Find(frmMain, "項目"), Other = Find(frmMain, "別");
+                    Drop(frmMain, tv, Node(tv, Entry), Node(tv, Folder), DragDropEffects.Move);
+                    Assert.Same(Folder, Entry.getParent());
+                    Assert.Same(Entry, Node(tv, Folder).Nodes[0].Tag);
+
+                    // Root へコピー：元は フォルダ に残る
+                    Drop(frmMain, tv, Node(tv, Folder).Nodes[0], tv.Nodes[0], DragDropEffects.Copy);
+                    Assert.Same(Folder, Entry.getParent());
+                    Assert.Single(Mgr(frmMain).GetIDDataList(), d => d.getName() == "項目" && d.getParent() == null);
+
+                    // フォルダでないところへは落とせない
+                    Drop(frmMain, tv, Node(tv, Other), Node(tv, Entry), DragDropEffects.Move);
+                    Assert.Null(Other.getParent());
+
+                    UI.Click(frmMain, "mnuitemNodeMove_Click");
+                    try
+                    {
+                        Assert.True(CFuncGen.GetRegDataBool("NodeMoveAllow", false));
+                        UI.Call(frmMain, "tvIDData_ItemDrag", tv, new ItemDragEventArgs(MouseButtons.Left, Node(tv, Other)));
+                        Assert.False(UI.Get<bool>(frmMain, "m_bDragging"));
+                    }
+                    finally
+                    {
+                        UI.Click(frmMain, "mnuitemNodeMove_Click");
+                    }
+
+                    tv.SelectedNode = Node(tv, Other);
+                    UI.OnForm<frmChangeID>(frm =>
+                    {
+                        UI.Get<TextBox>(frm, "txtParentID").Text = Folder.getID().ToString();
+                        UI.Get<Button>(frm, "btnOK").PerformClick();
+                    });
+                    UI.Click(frmMain, "mnuChangeParentID_Click");
+                    Assert.Same(Folder, Other.getParent());
+                    Assert.NotNull(Node(tv, Folder).Nodes.Cast<TreeNode>().SingleOrDefault(n => n.Tag == Other));
+                });
+            }
+        }
+
+        [Fact]
+        public void Job10_TreeOrList_OpenCloseAll_SortedByTheOptions()
+        {
+            using (TestDB DB = new TestDB())
+            {
+                DB.Add("C", false, DB.Add("B", true));
+                DB.Add("A", false);
+                Run(DB, (frmMain, tv) =>
+                {
+                    try
+                    {
+                        UI.Click(frmMain, "mnuItemTreeViewList_Click");
+                        Assert.Equal(new[] { "A", "C" }, tv.Nodes.Cast<TreeNode>().Select(n => n.Text));
+                        Assert.Equal(1, CFuncGen.GetRegDataInt("treeviewtype", 0));
+
+                        CFuncGen.WriteRegDataInt("SortTypeTree", CSortMgr.SORT_TYPE_DESC);
+                        UI.Click(frmMain, "mnuItemTreeViewTree_Click");
+                        Assert.Equal(new[] { "B", "A" }, tv.Nodes[0].Nodes.Cast<TreeNode>().Select(n => n.Text));
+                        CFuncGen.WriteRegDataInt("SortTypeTree", CSortMgr.SORT_TYPE_ASC);
+                        UI.Click(frmMain, "mnuItemTreeViewTree_Click");
+                        Assert.Equal(new[] { "A", "B" }, tv.Nodes[0].Nodes.Cast<TreeNode>().Select(n => n.Text));
+
+                        UI.Click(frmMain, "mnuTreeNodeCloseAll_Click");
+                        Assert.False(tv.Nodes[0].IsExpanded);
+                        UI.Click(frmMain, "mnuTreeNodeOpenAll_Click");
+                        Assert.True(Node(tv, Find(frmMain, "B")).IsExpanded);
+                    }
+                    finally
+                    {
+                        CFuncGen.WriteRegDataInt("treeviewtype", 0);
+                    }
+                });
+            }
+        }
+
+        [Fact]
+        public void Job11_FavoritesAddToRootAndFolder_Delete()
+        {
+            using (TestDB DB = new TestDB())
+            {
+                DB.Add("項目", false);
+                Run(DB, (frmMain, tv) =>
+                {
+                    CIDData Entry = Find(frmMain, "項目");
+                    CMgrFavorite MgrFav = UI.Get<CAppDataAll>(frmMain, "m_AppDataAll").GetMgrFavorite();
+                    TreeView tvFav = UI.Get<TreeView>(frmMain, "tvIDDataFav");
+                    tv.SelectedNode = Node(tv, Entry);
+                    AddFav(frmMain, null);                    // Root を選ぶ
+                    CDTFavorite Fav = MgrFav.GetDTFavoriteList().Single();
+                    Assert.Same(Entry, Fav.GetIDData());
+                    Assert.Null(Fav.getParent());
+                    Assert.Same(Fav, tvFav.Nodes[0].Nodes[0].Tag);
+
+                    UI.Get<TabControl>(frmMain, "tabTree").SelectedIndex = 1;
+                    tvFav.SelectedNode = tvFav.Nodes[0];
+                    UI.Click(frmMain, "contmnuFavCatAdd2_Click");
+                    CDTFavorite FavFolder = (CDTFavorite)tvFav.SelectedNode.Tag;
+                    Assert.True(FavFolder.isFolder());
+
+                    AddFav(frmMain, FavFolder);
+                    Assert.Same(FavFolder, MgrFav.GetDTFavoriteList().Last().getParent());
+
+                    tvFav.SelectedNode = tvFav.Nodes[0].Nodes[0];
+                    UI.Click(frmMain, "contmnuFavItemDel_Click");
+                    Assert.DoesNotContain(Fav, MgrFav.GetDTFavoriteList());
+                    Assert.Equal(2, MgrFav.GetDTFavoriteList().Count);
+                    UI.Get<TabControl>(frmMain, "tabTree").SelectedIndex = 0;
+                });
+            }
+        }
+
+        [Fact]
+        public void Job12_HideEntry_ShowHidden_RestoreFromList()
+        {
+            using (TestDB DB = new TestDB())
+            {
+                DB.Add("隠す", false);
+                Run(DB, (frmMain, tv) =>
+                {
+                    CIDData Entry = Find(frmMain, "隠す");
+                    tv.SelectedNode = Node(tv, Entry);
+                    Panel panel = UI.Get<Panel>(frmMain, "panelIDItem");
+                    ((CheckBox)panel.Controls["CCtrlIDDataInfoView"].Controls["chkVisibleNone"]).Checked = true;
+                    Assert.True(Entry.isIDVisibleNone());
+                    Assert.Null(Node(tv, Entry));
+
+                    UI.Click(frmMain, "mnuItemVisibleNoneFlag_Click");
+                    Assert.NotNull(Node(tv, Entry));
+                    UI.Click(frmMain, "mnuItemVisibleNoneFlag_Click");
+                    Assert.Null(Node(tv, Entry));
+
+                    UI.OnForm<CFrmNoShowItemList>(frm =>
+                    {
+                        ListView lsv = UI.Get<ListView>(frm, "lsvNoShowItem");
+                        Assert.Single(lsv.Items);
+                        lsv.Items[0].Checked = true;
+                        UI.Get<Button>(frm, "btnOK").PerformClick();
+                    });
+                    UI.Click(frmMain, "mnuItemInVisibleItemList_Click");
+                    Assert.False(Entry.isIDVisibleNone());
+                    Assert.NotNull(Node(tv, Entry));
+                });
+                using (TestDB DB2 = DB.Reopen())
+                {
+                    Assert.False(DB2.m_IDDataMgr.GetIDDataList().Single().isIDVisibleNone());
+                }
+            }
+        }
+
+        // ログインしてメイン画面とツリーで操作する
+        private static void Run(TestDB DB, Action<CFrmMain, TreeView> action)
+        {
+            CFuncGen.WriteRegDataInt("treeviewtype", 0);
+            CFuncGen.WriteRegDataInt("VisibleNoneFlag", 0);
+            CFuncGen.WriteRegDataInt("SortTypeTree", CSortMgr.SORT_TYPE_ASC);
+            CFuncGen.WriteRegDataInt("FolderFirst", 0);
+            CFrmMain frmMain = UI.LoginMain(DB);
+            try
+            {
+                action(frmMain, UI.Get<TreeView>(frmMain, "tvIDData"));
+            }
+            finally
+            {
+                frmMain.Dispose();
+            }
+        }
+
+        private static CIDDataMgr Mgr(CFrmMain frmMain)
+        {
+            return UI.Get<CIDDataMgr>(frmMain, "m_IDDataMgr");
+        }
+
+        private static CIDData Find(CFrmMain frmMain, string strName)
+        {
+            return Mgr(frmMain).GetIDDataList().Single(d => d.getName() == strName);
+        }
+
+        private static CIDData Selected(TreeView tv)
+        {
+            return (CIDData)tv.SelectedNode.Tag;
+        }
+
+        private static TreeNode Node(TreeView tv, CIDData IDData)
+        {
+            return Flatten(tv.Nodes).FirstOrDefault(n => n.Tag == IDData);
+        }
+
+        private static TreeNode[] Flatten(TreeNodeCollection Nodes)
+        {
+            return Nodes.Cast<TreeNode>().SelectMany(n => new[] { n }.Concat(Flatten(n.Nodes))).ToArray();
+        }
+
+        // ItemDrag と同じく TreeNode を持たせ、落とす先のノードの画面座標で DragDrop を呼ぶ
+        private static void Drop(CFrmMain frmMain, TreeView tv, TreeNode Source, TreeNode Dest, DragDropEffects Effect)
+        {
+            Point pt = tv.PointToScreen(new Point(Dest.Bounds.X + 2, Dest.Bounds.Y + Dest.Bounds.Height / 2));
+            UI.Call(frmMain, "tvIDData_DragDrop", tv, new DragEventArgs(new DataObject(Source), 0, pt.X, pt.Y, DragDropEffects.All, Effect));
+        }
+
+        // お気に入り選択画面で親（null は Root）のノードを選んで登録する
+        private static void AddFav(CFrmMain frmMain, CDTFavorite Parent)
+        {
+            UI.OnForm<CFrmTreeFavoriteSelect>(frm =>
+            {
+                TreeView tvSel = UI.Get<TreeView>(frm, "tvFavSelect");
+                tvSel.SelectedNode = Flatten(tvSel.Nodes).First(n => n.Tag == Parent);
+                UI.Get<Button>(frm, "btnSave").PerformClick();
+            });
+            UI.Click(frmMain, "contmnuItemFavAdd_Click");
+        }
+    }
+}
