@@ -194,7 +194,7 @@ namespace IDListMgr
                 if (this.m_tvNodeSelected != null)
                 {
                     CIDData IDDataParent = (CIDData)this.m_tvNodeSelected.Tag;
-                    if (IDDataParent.isFolder())
+                    if (IDDataParent == null || IDDataParent.isFolder())
                     {
                         this.ItemAdd(IDDataParent);
                     }
@@ -231,6 +231,10 @@ namespace IDListMgr
 
         private void mnuIDDataAllDel_Click(object sender, EventArgs e)
         {
+            if (this.m_IDDataSelected == null)
+            {
+                return;    //項目をまだ選んでいない
+            }
             this.panelIDItem.SuspendLayout();
             this.m_IDDataSelected.RemoveItemAll();
             this.m_IDDataMgr.SetNodeSelected(null);
@@ -538,7 +542,7 @@ namespace IDListMgr
                 {
                     CDTFavorite iDTFaveNew = m_AppDataAll.GetMgrFavorite().AddDTFavorite(iIDData, iDTFaveParentSelect, false, true, false, DateTime.Now, null);
                     //treeviewに追加する。
-                    TreeNode iTVNodeFaveFolderParent = m_ViewTreeFav.SearchNode(tvIDDataFav.Nodes[0], iDTFaveParentSelect);
+                    TreeNode iTVNodeFaveFolderParent = m_ViewTreeFav.SearchNode(tvIDDataFav.Nodes[0], iDTFaveParentSelect) ?? tvIDDataFav.Nodes[0];	//Rootは検索対象外
                     TreeNode tvNodeNew = m_ViewTreeFav.AddChildNode(iTVNodeFaveFolderParent, iDTFaveParentSelect, iDTFaveNew);
                     if (iTVNodeFaveFolderParent != null)
                     {
