@@ -725,6 +725,7 @@ namespace IDListMgr
                   || skData.iOrder == CSysKeyData.SYS_KEY_ORDER_ARROW_DOWN
                   || skData.iOrder == CSysKeyData.SYS_KEY_ORDER_PAGE_UP
                   || skData.iOrder == CSysKeyData.SYS_KEY_ORDER_PAGE_DOWN
+                  || skData.iOrder == CSysKeyData.SYS_KEY_ORDER_KEY_OTHER
                 )
                 {
                     if (skData.iOrder == CSysKeyData.SYS_KEY_ORDER_TAB)
