@@ -22,15 +22,21 @@ namespace IDListMgr.Tests
 
         private static TreeNode Find(TreeNodeCollection Nodes, string strName)
         {
-            foreach (TreeNode Node in Nodes)
-            {
-                TreeNode Found = Node.Text == strName ? Node : Find(Node.Nodes, strName);
-                if (Found != null)
-                {
-                    return Found;
-                }
-            }
-            return null;
+            return All(Nodes).FirstOrDefault(n => n.Text == strName);
+        }
+
+        private static System.Collections.Generic.IEnumerable<TreeNode> All(TreeNodeCollection Nodes)
+        {
+            return Nodes.Cast<TreeNode>().SelectMany(n => new[] { n }.Concat(All(n.Nodes)));
+        }
+
+        // 別のノードを選んでから選び直し、パネルを作り直す
+        private static void Reselect(CFrmMain frmMain, string strEntry)
+        {
+            TreeView tvIDData = UI.Get<TreeView>(frmMain, "tvIDData");
+            tvIDData.SelectedNode = tvIDData.Nodes[0];
+            tvIDData.SelectedNode = Find(tvIDData.Nodes, strEntry);
+            Application.DoEvents();
         }
 
         // アイテム名のパネル
@@ -61,21 +67,33 @@ namespace IDListMgr.Tests
             });
         }
 
-        // Mono の MessageBox を閉じる
-        private static void OnMessageBox(Action<Form> action)
+        // Mono の内部フォーム（MessageBoxForm、ファイルダイアログの DialogForm）を操作して閉じる
+        private static Timer OnMonoForm(string strType, Action<Form> action)
         {
             Timer timer = new Timer { Interval = 50 };
             timer.Tick += (s, e) =>
             {
-                Form frm = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "MessageBoxForm" && f.Visible);
+                Form frm = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == strType && f.Visible);
                 if (frm != null)
                 {
                     timer.Stop();
-                    action(frm);
-                    frm.Close();
+                    try { action(frm); }
+                    finally { if (frm.Visible) frm.Close(); }
                 }
             };
             timer.Start();
+            return timer;
+        }
+
+        // ファイルダイアログにパスを入れて開く／保存する
+        private static void OnFileDialog(FileDialog Dlg, string strPath)
+        {
+            Dlg.InitialDirectory = System.IO.Path.GetDirectoryName(strPath);
+            OnMonoForm("DialogForm", frm =>
+            {
+                UI.Get<ComboBox>(Dlg, "fileNameComboBox").Text = strPath;
+                UI.Get<Button>(Dlg, "openSaveButton").PerformClick();
+            });
         }
 
         [Fact]
@@ -245,6 +263,260 @@ namespace IDListMgr.Tests
             System.Diagnostics.Stopwatch Watch = System.Diagnostics.Stopwatch.StartNew();
             UI.Call(frmMain, "SendDataToOtherApp", SysKeyMgr);
             Assert.True(Watch.ElapsedMilliseconds >= 600);
+        }
+    
+        [Fact]
+        public void Job17_OpeningAUrlOrMailWithoutABrowserShowsAnErrorAndDoesNotFail()
+        {
+            using (TestDB DB = new TestDB())
+            {
+                CIDData Entry = DB.Add("サイト", false);
+                DB.AddItem(Entry, CIDItem.ITEM_TMPL_ID.URL_110100, "http://localhost/");
+                DB.AddItem(Entry, CIDItem.ITEM_TMPL_ID.EMAIL_ADD_110025, "taro@localhost");
+                CFrmMain frmMain = Open(DB, "サイト");
+                try
+                {
+                    foreach (CIDItem IDItem in Entry.GetIDItemList())
+                    {
+                        Timer timer = OnMonoForm("MessageBoxForm", frm => { });
+                        Button btnUrl = Ctrl<Button>(frmMain, IDItem.getName(), "btnUrl-");
+                        Assert.True(btnUrl.Enabled);
+                        UI.Click(frmMain, IDItem.getItemType() == CIDItem.ITEM_TYPE_MAIL ? "btnMail_Click" : "btnUrl_Click", btnUrl);
+                        timer.Dispose();
+                    }
+                    Assert.True(frmMain.Visible);
+                }
+                finally
+                {
+                    frmMain.Dispose();
+                }
+            }
+        }
+
+        [Fact]
+        public void Job18_CalendarSetsTheDateOfADateAndADateTimeItem()
+        {
+            using (TestDB DB = new TestDB())
+            {
+                CIDData Entry = DB.Add("予定", false);
+                DB.AddItem(Entry, CIDItem.ITEM_TMPL_ID.DATE_110015, "2020/01/02 00:00:00");
+                DB.AddItem(Entry, CIDItem.ITEM_TMPL_ID.DATE_110010, "2020/01/02 03:04:05");
+                CFrmMain frmMain = Open(DB, "予定");
+                try
+                {
+                    foreach (CIDItem IDItem in Entry.GetIDItemList())
+                    {
+                        Dlg<CFrmCalender>(frm =>
+                        {
+                            UI.Get<MonthCalendar>(frm, "calDate").SetDate(new DateTime(2021, 3, 4));
+                            UI.Get<Button>(frm, "btnOK").PerformClick();
+                        });
+                        UI.Click(frmMain, "btnCalender_Click", Ctrl<Button>(frmMain, IDItem.getName(), "btnCalender-"));
+                    }
+                    CIDData Entry2 = Saved(frmMain, DB, "予定");
+                    Assert.All(Entry2.GetIDItemList(), i => Assert.StartsWith("2021/03/04", i.getData()));
+                }
+                finally
+                {
+                    frmMain.Dispose();
+                }
+            }
+        }
+
+        [Fact]
+        public void Job19_GeneratedPasswordIsSetAndAnEarlierOneCanBeTakenBack()
+        {
+            using (TestDB DB = new TestDB())
+            {
+                CIDData Entry = DB.Add("銀行", false);
+                CIDItem Pass = DB.AddItem(Entry, CIDItem.ITEM_TMPL_ID.PASSWORD_110005, "old-pass");
+                Pass.addDataPass("new-pass");
+                CFrmMain frmMain = Open(DB, "銀行");
+                try
+                {
+                    string strGen = null;
+                    Dlg<CFrmPassGen>(frm =>
+                    {
+                        UI.Get<Button>(frm, "btnGen").PerformClick();
+                        strGen = UI.Get<TextBox>(frm, "txtPass").Text;
+                        UI.Get<Button>(frm, "btnOK").PerformClick();
+                    });
+                    UI.Click(frmMain, "btnPassGen_Click", Ctrl<Button>(frmMain, "パスワード", "btnPassGen-"));
+                    Assert.False(string.IsNullOrEmpty(strGen));
+                    Assert.Equal(strGen, Ctrl<TextBox>(frmMain, "パスワード", "txtData-").Text);
+
+                    UI.Get<ContextMenuStrip>(frmMain, "ctmnuIDItemTools").Tag = Ctrl<Button>(frmMain, "パスワード", "btnShowIDItemTools-");
+                    Dlg<CFrmPassHistory>(frm =>
+                    {
+                        ListView lsvPass = UI.Get<ListView>(frm, "lsvPass");
+                        lsvPass.Items.Cast<ListViewItem>().Single(i => i.SubItems[1].Text == "old-pass").Selected = true;
+                        UI.Get<Button>(frm, "btnOK").PerformClick();
+                    });
+                    UI.Click(frmMain, "mnuPassHistory_Click");
+                    Assert.Equal("old-pass", Ctrl<TextBox>(frmMain, "パスワード", "txtData-").Text);
+                    Assert.Equal("old-pass", Saved(frmMain, DB, "銀行").GetIDItemList()[0].getData());
+                }
+                finally
+                {
+                    frmMain.Dispose();
+                }
+            }
+        }
+
+        [Fact]
+        public void Job20_PictureIsChosenIncludedShownFromTheDatabaseAndTakenOut()
+        {
+            using (TestDB DB = new TestDB())
+            {
+                string strPic = System.IO.Path.Combine(DB.m_strDir, "pic.png");
+                new System.Drawing.Bitmap(30, 20).Save(strPic, System.Drawing.Imaging.ImageFormat.Png);
+                CIDData Entry = DB.Add("写真", false);
+                DB.AddItem(Entry, (CIDItem.ITEM_TMPL_ID)110036, "");
+                CFrmMain frmMain = Open(DB, "写真");
+                try
+                {
+                    string strItem = Entry.GetIDItemList()[0].getName();
+                    OnFileDialog(UI.Get<OpenFileDialog>(frmMain, "openFDlg"), strPic);
+                    UI.Click(frmMain, "btnPic_Click", Ctrl<Button>(frmMain, strItem, "btnPic-"));
+                    Assert.Equal(strPic, Ctrl<TextBox>(frmMain, strItem, "txtData-").Text);
+                    Ctrl<CheckBox>(frmMain, strItem, "chkPicInclude-").Checked = true;
+                    CIDItem Saved1 = Saved(frmMain, DB, "写真").GetIDItemList()[0];
+                    Assert.True(Saved1.isPicInclude());
+                    Assert.Equal("pic.png", Saved1.getData());
+
+                    // 元のファイルが無くても、データベースの画像を見せる
+                    System.IO.File.Delete(strPic);
+                    Reselect(frmMain, "写真");
+                    Assert.Equal(30, Ctrl<PictureBox>(frmMain, strItem, "picboxPic-").BackgroundImage.Width);
+                    Dlg<CFrmPicShow>(frm => UI.Get<Button>(frm, "btnClose").PerformClick());
+                    UI.Click(frmMain, "picboxPic_Click", Ctrl<PictureBox>(frmMain, strItem, "picboxPic-"));
+
+                    string strOut = System.IO.Path.Combine(DB.m_strDir, "out.png");
+                    OnMonoForm("MessageBoxForm", frm => OnFileDialog(UI.Get<SaveFileDialog>(frmMain, "saveFDlg"), strOut));
+                    Ctrl<CheckBox>(frmMain, strItem, "chkPicInclude-").Checked = false;
+                    Assert.Equal(30, System.Drawing.Image.FromFile(strOut).Width);
+                    Assert.Equal(strOut, Saved(frmMain, DB, "写真").GetIDItemList()[0].getData());
+                }
+                finally
+                {
+                    frmMain.Dispose();
+                }
+            }
+        }
+
+        [Fact]
+        public void Job21_FileIsChosenIncludedInTheDatabaseAndTakenOut()
+        {
+            using (TestDB DB = new TestDB())
+            {
+                string strFile = System.IO.Path.Combine(DB.m_strDir, "memo.txt");
+                System.IO.File.WriteAllText(strFile, "中身");
+                CIDData Entry = DB.Add("書類", false);
+                DB.AddItem(Entry, CIDItem.ITEM_TMPL_ID.FILE_110035, "");
+                CFrmMain frmMain = Open(DB, "書類");
+                try
+                {
+                    string strItem = Entry.GetIDItemList()[0].getName();
+                    OnFileDialog(UI.Get<OpenFileDialog>(frmMain, "openFDlg"), strFile);
+                    UI.Click(frmMain, "btnFileInc_Click", Ctrl<Button>(frmMain, strItem, "btnFileInc-"));
+                    Assert.Equal(strFile, Ctrl<TextBox>(frmMain, strItem, "txtData-").Text);
+                    Ctrl<CheckBox>(frmMain, strItem, "chkFileInclude-").Checked = true;
+                    CIDItem Saved1 = Saved(frmMain, DB, "書類").GetIDItemList()[0];
+                    Assert.True(Saved1.isFileInclude());
+                    Assert.Equal("memo.txt", Saved1.getData());
+
+                    // 元のファイルが無くても、データベースから取り出せる
+                    System.IO.File.Delete(strFile);
+                    Reselect(frmMain, "書類");
+                    string strOut = System.IO.Path.Combine(DB.m_strDir, "out.txt");
+                    OnMonoForm("MessageBoxForm", frm => OnFileDialog(UI.Get<SaveFileDialog>(frmMain, "saveFDlg"), strOut));
+                    Ctrl<CheckBox>(frmMain, strItem, "chkFileInclude-").Checked = false;
+                    Assert.Equal("中身", System.IO.File.ReadAllText(strOut));
+                    Assert.Equal(strOut, Saved(frmMain, DB, "書類").GetIDItemList()[0].getData());
+                }
+                finally
+                {
+                    frmMain.Dispose();
+                }
+            }
+        }
+
+        [Fact]
+        public void Job22_ItemsAreAddedAtTheChosenPlaceFromATemplateChangedDeletedAndOrdered()
+        {
+            using (TestDB DB = new TestDB())
+            {
+                CIDData Entry = DB.Add("会員", false);
+                DB.AddItem(Entry, CIDItem.ITEM_TMPL_ID.ACCOUNT_110004, "taro").setSortNo(10);
+                DB.AddItem(Entry, CIDItem.ITEM_TMPL_ID.URL_110100, "http://localhost/").setSortNo(20);
+                CFrmMain frmMain = Open(DB, "会員");
+                try
+                {
+                    // 「ID」の後にテキストを追加
+                    Dlg<CFrmCtrlTypeSelectAdd>(frm =>
+                    {
+                        UI.Get<ListView>(frm, "lsvTmplItem").Items.Cast<ListViewItem>().First(i => ((CTmplItem)i.Tag).getItemType() == CIDItem.ITEM_TYPE_TEXT).Selected = true;
+                        UI.Get<ComboBox>(frm, "cmbAddPos").SelectedIndex = 1;
+                        UI.Get<Button>(frm, "btnOK").PerformClick();
+                    });
+                    UI.Click(frmMain, "btnItemAdd_Click");
+                    Assert.Equal(new[] { "ID", "テキスト", "URL" }, Names(frmMain));
+
+                    // テンプレート「ID・パスワード」から追加し、その二つ目（パスワード）の種別をテキストに変える
+                    Dlg<CFrmTmplDataList>(frm =>
+                    {
+                        TreeView tvTmplData = UI.Get<TreeView>(frm, "tvTmplData");
+                        tvTmplData.SelectedNode = All(tvTmplData.Nodes).First(n => n.Tag != null && ((CTmplData)n.Tag).GetTmplItemList().Count == 2);
+                        UI.Get<Button>(frm, "btnSelect").PerformClick();
+                    });
+                    UI.Click(frmMain, "btnItemAddFromTmpl_Click");
+                    Assert.Equal(5, Names(frmMain).Length);
+                    ContextMenuStrip ctmnuIDItemTools = UI.Get<ContextMenuStrip>(frmMain, "ctmnuIDItemTools");
+                    Panel panelPass = UI.Get<Panel>(frmMain, "panelIDItem").Controls.OfType<Panel>().Last();
+                    Assert.Equal(CIDItem.ITEM_TYPE_PASSWORD, ((CIDItem)panelPass.Tag).getItemType());
+                    ctmnuIDItemTools.Tag = panelPass.Controls.Cast<Control>().First(c => c.Name.StartsWith("btnShowIDItemTools-"));
+                    Dlg<CFrmCtrlChange>(frm =>
+                    {
+                        UI.Get<ListView>(frm, "lsvTmplItem").Items.Cast<ListViewItem>().First(i => ((CTmplItem)i.Tag).getItemType() == CIDItem.ITEM_TYPE_TEXT).Selected = true;
+                        UI.Get<Button>(frm, "btnOK").PerformClick();
+                    });
+                    UI.Click(frmMain, "mnuCtrlTypeChange_Click");
+                    Assert.Equal(CIDItem.ITEM_TYPE_TEXT, ((CIDItem)panelPass.Tag).getItemType());
+                    Assert.Equal(2, UI.Get<CIDData>(frmMain, "m_IDDataSelected").GetIDItemList().Count(i => i.getItemType() == CIDItem.ITEM_TYPE_ID));
+
+                    // 先頭（ID）を削除し、残りの最後を先頭へ並べ替える
+                    ctmnuIDItemTools.Tag = Ctrl<Button>(frmMain, "ID", "btnShowIDItemTools-");
+                    UI.Click(frmMain, "mnuIDItemDelete_Click");
+                    Assert.Equal(4, Names(frmMain).Length);
+                    Dlg<CFrmChangeItemPos>(frm =>
+                    {
+                        ListView lsvItem = UI.Get<ListView>(frm, "lsvItem");
+                        lsvItem.Items[lsvItem.Items.Count - 1].Selected = true;
+                        for (int i = 0; i < 3; i++)
+                        {
+                            UI.Get<Button>(frm, "btnUp").PerformClick();
+                        }
+                        UI.Get<Button>(frm, "btnOK").PerformClick();
+                    });
+                    UI.Click(frmMain, "btnItemSort_Click");
+                    string[] strOrder = Names(frmMain);
+                    CIDData Entry2 = Saved(frmMain, DB, "会員");
+                    Assert.Equal(strOrder, CSortMgr.SortIDItem(Entry2.GetIDItemList(), CSortMgr.SORT_TYPE_SORTNO_ASC).Select(i => i.getName()));
+
+                    UI.Click(frmMain, "btnItemAllDel_Click");
+                    Assert.Empty(Saved(frmMain, DB, "会員").GetIDItemList());
+                }
+                finally
+                {
+                    frmMain.Dispose();
+                }
+            }
+        }
+
+        // パネルに並ぶアイテム名（上から）
+        private static string[] Names(CFrmMain frmMain)
+        {
+            return UI.Get<Panel>(frmMain, "panelIDItem").Controls.OfType<Panel>().OrderBy(p => p.Top).Select(p => ((CIDItem)p.Tag).getName()).ToArray();
         }
     }
 }

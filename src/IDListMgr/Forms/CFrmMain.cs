@@ -689,7 +689,7 @@ namespace IDListMgr
                 {
                     CIDItem cIDItem = new CIDItem();
                     cIDItem.SetIDItemFromTmplItem(cTmplItem, m_AppDataAll.GetPicMgr(), m_AppDataAll.GetFileMgr());
-                    cIDItem.setID(m_IDDataSelected.GetEmptyID());
+                    cIDItem.setID(m_IDDataSelected.GetEmptyID() + nSortNo);   // 追加分はまだ項目に入っていないので番号をずらす
                     cIDItem.setSortNo(nSortNo*10);
                     m_lstDataItemTemp.Add(cIDItem);
                     CreateCtrlToPanel(cIDItem);
