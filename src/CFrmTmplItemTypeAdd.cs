@@ -113,7 +113,7 @@ namespace IDListMgr
 				this.m_bOK = false;
 				return;
 			}
-			CTmplItemTypeInsert tmplItemTypeInsert = this.m_AppDataAll.GetTmplMgr().GetTmplItemTypeInsert((long)this.cmbTmplTypeInsert.SelectedIndex);
+			CTmplItemTypeInsert tmplItemTypeInsert = this.m_AppDataAll.GetTmplMgr().GetTmplItemTypeInsertByIndex(this.cmbTmplTypeInsert.SelectedIndex);
 			this.m_TmplItem.setItemType(tmplItemTypeInsert.getID());
 			this.m_TmplItem.setName(text);
 			this.m_TmplItem.setData(this.txtTmplData.Text);
