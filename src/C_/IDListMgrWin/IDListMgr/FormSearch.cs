@@ -134,7 +134,7 @@ namespace IDListMgr
                     lsvItem.Tag = SrchResult.m_IDData ;
                     ListViewItem lsvWk = this.lsvResult.Items.Add( lsvItem );
 
-                    lsvWk.SubItems.Add( SrchResult.m_IDData.getParent().getName() );
+                    lsvWk.SubItems.Add( (SrchResult.m_IDData.getParent() != null ? SrchResult.m_IDData.getParent().getName() : Properties.Resources.Title_Cat_None) );
                     lsvWk.SubItems.Add( SrchResult.m_IDData.getName() );
                     lsvWk.SubItems.Add( Properties.Resources.Title_Cat );
                     if (SrchResult.m_IDData.isIDVisibleNone() == true)
@@ -158,7 +158,7 @@ namespace IDListMgr
                     lsvItem.Tag = SrchResult.m_IDData ;
                     ListViewItem lsvWk = this.lsvResult.Items.Add( lsvItem );
 
-                    lsvWk.SubItems.Add(SrchResult.m_IDData.getParent().getName());
+                    lsvWk.SubItems.Add((SrchResult.m_IDData.getParent() != null ? SrchResult.m_IDData.getParent().getName() : Properties.Resources.Title_Cat_None));
                     lsvWk.SubItems.Add(SrchResult.m_IDData.getName());
                     lsvWk.SubItems.Add(Properties.Resources.Title_Item);
                     if (SrchResult.m_IDData.isIDVisibleNone() == true)
@@ -182,7 +182,7 @@ namespace IDListMgr
                     lsvItem.Tag = SrchResult.m_IDData;
                     ListViewItem lsvWk = this.lsvResult.Items.Add(lsvItem);
                     
-                    lsvWk.SubItems.Add(SrchResult.m_IDData.getParent().getName());
+                    lsvWk.SubItems.Add((SrchResult.m_IDData.getParent() != null ? SrchResult.m_IDData.getParent().getName() : Properties.Resources.Title_Cat_None));
                     lsvWk.SubItems.Add(SrchResult.m_IDItem.getTmplItem().getName());
                     lsvWk.SubItems.Add(Properties.Resources.Title_Ctrl_Name);
                     if (SrchResult.m_IDData.isIDVisibleNone() == true)
