@@ -143,7 +143,7 @@ namespace IDListMgr
                 key2.SetValue("SetTmplAddItem", CFuncGen.ConvertBoolToInt(this.chkSetTmplAddItem.Checked));
                 if (!this.chkSetTmplAddItem.Checked)
                 {
-                    key2.SetValue("DefTmplID", (long)0);
+                    key2.SetValue("DefTmplID", (long)0, RegistryValueKind.QWord);
                 }
                 key2.SetValue("language", this.cmbLanguage.SelectedIndex);
                 key2.SetValue("FolderFirst", this.cmbFolderFirst.SelectedIndex);

@@ -89,7 +89,7 @@ namespace IDListMgr
             {
                 this.btnSelect.Visible = false;
             }
-            if (((CTmplMgr.isSystemTmplDataSet(this.m_TmplDataSelected) || this.m_TmplDataSelected.isFolder()) || this.m_TmplDataSelected.getName().Equals("Root")))
+            if ((((this.m_TmplDataSelected == null || CTmplMgr.isSystemTmplDataSet(this.m_TmplDataSelected)) || this.m_TmplDataSelected.isFolder()) || this.m_TmplDataSelected.getName().Equals("Root")))
             {
                 this.btnItemAdd.Enabled = false;
                 this.btnTmplItemDel.Enabled = false;
