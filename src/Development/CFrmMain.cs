@@ -214,7 +214,15 @@ namespace IDListMgr
 
         private void mnuHelp_Click(object sender, EventArgs e)
         {
-            Process.Start(Resources.Help_Url);
+            try
+            {
+                Process.Start(Resources.Help_Url);
+            }
+            catch (System.ComponentModel.Win32Exception ex)
+            {
+                // URLを開くプログラムがないとき
+                MessageBox.Show(ex.Message + "\n" + Resources.Help_Url, Resources.Title_Error, MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
         }
 
         private void mnuPassGen_Click(object sender, EventArgs e)
