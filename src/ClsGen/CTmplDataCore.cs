@@ -782,6 +782,7 @@ namespace IDListMgr.ClsGen
                         // 生成日
                         TmplItem.setDateCreated(MyCrypt.ReadDate(fisData));
 
+                        TmplItem.setTmplDataParent(TmplData2);
                         TmplData2.AddItem(TmplItem); 
                     }
 

@@ -1,0 +1,480 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using IDListMgr.ClsGen;
+using Xunit;
+
+namespace IDListMgr.Tests
+{
+    // ジョブ 23〜31：入出力、テンプレート、検索、オプション、アイコン、その他
+    public class JobOtherTests
+    {
+        [Fact]
+        public void Job23_ImportXmlOfTheThreeFormats_FromTheMenu()
+        {
+            using (TestDB DB = new TestDB())
+            using (TestDB Src = new TestDB())
+            {
+                DB.Add("既存", false);
+                DB.AddItem(Src.Add("メモ", false), CIDItem.ITEM_TMPL_ID.ACCOUNT_110004, "jiro");
+                string strIlm = Path.Combine(DB.m_strDir, "ilm.xml"), strIdm = Path.Combine(DB.m_strDir, "idm.xml"), strKp = Path.Combine(DB.m_strDir, "kp.xml");
+                Assert.True(Src.m_IDDataMgr.ExpXMLForIDListMgr(strIlm, 0, TestDB.BG));
+                File.WriteAllText(strIdm, "<root><familyName/><givenName/><folder name=\"銀行\"><item name=\"ネット銀行\"><password dateadd=\"01/02/2020\"><data>secret</data></password></item></folder></root>");
+                File.WriteAllText(strKp, "<pwlist><pwentry><group>Internet</group><title>Shop</title><username>hanako</username></pwentry></pwlist>");
+                Run(DB, frmMain =>
+                {
+                    CFuncGen.WriteRegDataBool("XmlImpAllDel", false);
+                    Import(frmMain, "mnuXMLReadFromKPassV1_Click", strKp);
+                    Import(frmMain, "mnuXMLReadFromIDManager_Click", strIdm);
+                    Assert.Subset(Names(frmMain).ToHashSet(), new[] { "既存", "Internet", "Shop", "銀行", "ネット銀行" }.ToHashSet());
+                    CFuncGen.WriteRegDataBool("XmlImpAllDel", true);     // 既存のデータを消してから読む
+                    Import(frmMain, "mnuXMLReadFromIDListMgr_Click", strIlm);
+                    Assert.Equal(new[] { "Root", "メモ" }, Names(frmMain));
+                });
+                using (TestDB DB2 = DB.Reopen())
+                {
+                    Assert.Equal("jiro", DB2.m_IDDataMgr.GetIDDataList().Single().GetIDItemList().Single().getData());
+                }
+            }
+        }
+
+        [Fact]
+        public void Job24_ExportXmlAfterThePasswordCheck()
+        {
+            using (TestDB DB = new TestDB())
+            using (TestDB DB2 = new TestDB())
+            {
+                DB.AddItem(DB.Add("メール", false, DB.Add("仕事", true)), CIDItem.ITEM_TMPL_ID.PASSWORD_110005, "pw");
+                string strXml = Path.Combine(DB.m_strDir, "exp.xml");
+                Run(DB, frmMain =>
+                {
+                    Pass("pass123");
+                    OnFile(UI.Get<SaveFileDialog>(frmMain, "saveFDlg"), strXml);
+                    UI.Click(frmMain, "mnuXMLSaveForIDListMgr_Click");
+                });
+                Assert.True(DB2.m_IDDataMgr.ReadXMLFromIDListMgr(strXml, TestDB.BG));
+                CIDData Entry = DB2.m_IDDataMgr.GetIDDataList().Single(d => d.getName() == "メール");
+                Assert.Equal("仕事", Entry.getParent().getName());
+                Assert.Equal("pw", Entry.GetIDItemList().Single().getData());
+            }
+        }
+
+        [Fact]
+        public void Job25_ExportCsvAfterThePasswordCheck_WrongPasswordWritesNothing()
+        {
+            using (TestDB DB = new TestDB())
+            {
+                DB.AddItem(DB.Add("メール", false), CIDItem.ITEM_TMPL_ID.ACCOUNT_110004, "taro");
+                string strCsv = Path.Combine(DB.m_strDir, "out.csv");
+                Run(DB, frmMain =>
+                {
+                    Pass("wrong");
+                    Timer tmMsg = OnMsgBox(DialogResult.OK);
+                    UI.Click(frmMain, "mnuSaveToCSV_Click");
+                    tmMsg.Dispose();
+                    Assert.False(File.Exists(strCsv));
+                    Pass("pass123");
+                    OnFile(UI.Get<SaveFileDialog>(frmMain, "saveFDlg"), strCsv);
+                    UI.Click(frmMain, "mnuSaveToCSV_Click");
+                });
+                Assert.StartsWith("\"メール\",\"ID\",\"ID\",\"[taro(", File.ReadAllText(strCsv).TrimStart('\uFEFF'));
+            }
+        }
+
+        [Fact]
+        public void Job26_TemplateList_FoldersTemplatesItemsAndOrder_AreSavedToTheTemplateFile()
+        {
+            using (TestDB DB = new TestDB())
+            {
+                Run(DB, frmMain =>
+                {
+                    CFuncGen.WriteRegDataInt("treeviewtype", 0);
+                    UI.OnForm<CFrmTmplDataList>(frm =>
+                    {
+                        TreeView tv = UI.Get<TreeView>(frm, "tvTmplData");
+                        tv.SelectedNode = tv.Nodes[0];
+                        NameEdit(frm, "mnuCatAdd_Click", "仕事用");
+                        TreeNode Folder = tv.SelectedNode;
+                        NameEdit(frm, "mnuItemTmplDataAdd_Click", "銀行");
+                        TmplItemAdd(frm, "パスワード", "暗証番号");
+                        TmplItemAdd(frm, "ID", "口座");
+                        UI.OnForm<CFrmChangeItemPos>(pos =>
+                        {
+                            UI.Get<ListView>(pos, "lsvItem").Items[1].Selected = true;
+                            UI.Get<Button>(pos, "btnUp").PerformClick();
+                            UI.Get<Button>(pos, "btnOK").PerformClick();
+                        });
+                        UI.Click(frm, "btnTmplItemSort_Click");
+                        NameEdit(frm, "mnuItemTmplDataMod_Click", "ネット銀行");
+                        tv.SelectedNode = Folder;
+                        NameEdit(frm, "mnuItemTmplDataAdd_Click", "消す");
+                        UI.Click(frm, "mnuItemTmplDataDel_Click");
+                        tv.SelectedNode = tv.Nodes[0];
+                        NameEdit(frm, "mnuCatAdd_Click", "不要");
+                        UI.Click(frm, "mnuCatDel_Click");
+                        frm.Close();
+                    });
+                    UI.Click(frmMain, "mnuTmplList_Click");
+                });
+                CTmplDataCore Read = new CTmplMgr(DB.m_strDir, Path.GetFileName(CTmplMgr.GetTmplFilePathList(DB.m_strDir).Single())).getTmplDataMgr();
+                CTmplData Tmpl = Read.GetTmplDataList().Single(t => t.getName() == "ネット銀行");
+                Assert.Equal("仕事用", Tmpl.getParent().getName());
+                Assert.Equal(new[] { "口座", "暗証番号" }, Tmpl.GetTmplItemList().OrderBy(i => i.getSortNo()).Select(i => i.getName()));
+                Assert.All(Tmpl.GetTmplItemList(), i => Assert.Same(Tmpl, i.getTmplDataParent()));
+                Assert.DoesNotContain(Read.GetTmplDataList(), t => t.getName() == "消す" || t.getName() == "不要");
+            }
+        }
+
+        [Fact]
+        public void Job27_TemplateItemTypes_AddEditDelete()
+        {
+            using (TestDB DB = new TestDB())
+            {
+                Run(DB, frmMain =>
+                {
+                    CTmplMgr TmplMgr = UI.Get<CAppDataAll>(frmMain, "m_AppDataAll").GetTmplMgr();
+                    UI.OnForm<CFrmTmplItemTypeList>(frm =>
+                    {
+                        TreeView tv = UI.Get<TreeView>(frm, "tvTmplType");
+                        TreeNode Node = Flatten(tv.Nodes).First(n => n.Text == "パスワード");
+                        UI.Call(frm, "tvTmplType_NodeMouseClick", tv, new TreeNodeMouseClickEventArgs(Node, MouseButtons.Left, 1, 0, 0));
+                        ListView lsv = UI.Get<ListView>(frm, "lsvDataItem");
+                        TypeAdd(frm, "btnItemAdd_Click", "暗証", 2);
+                        Assert.Equal(new[] { "暗証", TmplMgr.GetTmplItemTypeInsertByIndex(2).getName() }, new[] { lsv.Items[1].Text, lsv.Items[1].SubItems[3].Text });
+
+                        lsv.Items[0].Selected = true;
+                        TypeAdd(frm, "btnItemEdit_Click", "パス", -1);
+                        CTmplItem Item = (CTmplItem)lsv.Items[0].Tag;
+                        Assert.Equal("パス", Item.getName());
+                        Assert.Equal(CIDItem.ITEM_TYPE_PASSWORD, Item.getItemType());
+                        UI.Click(frm, "btnItemDel_Click");
+                        Assert.DoesNotContain(Item, ((CTmplData)Node.Tag).GetTmplItemList());
+                        frm.Close();
+                    });
+                    UI.Click(frmMain, "mnuTmplTypeList_Click");
+                });
+            }
+        }
+
+        [Fact]
+        public void Job28_Search_SelectingAResultSelectsItsEntry()
+        {
+            using (TestDB DB = new TestDB())
+            {
+                CIDData Folder = DB.Add("Internet", true);
+                DB.AddItem(DB.Add("Shop", false, Folder), CIDItem.ITEM_TMPL_ID.ACCOUNT_110004, "hanako");
+                Run(DB, frmMain =>
+                {
+                    UI.Click(frmMain, "mnuSearch_Click");
+                    CFrmSearch frm = Application.OpenForms.OfType<CFrmSearch>().Single();
+                    ListView lsv = UI.Get<ListView>(frm, "lsvResult");
+                    TreeView tv = UI.Get<TreeView>(frmMain, "tvIDData");
+                    // 値で見つかった項目、最上位のフォルダ（親は（なし））
+                    foreach (var (strSearch, strFound, strParent, strEntry) in new[] { ("hana", "hanako", "Shop", "Shop"), ("Inter", "Internet", "（なし）", "Internet") })
+                    {
+                        UI.Get<TextBox>(frm, "txtSearchString").Text = strSearch;
+                        UI.Get<Button>(frm, "btnSearch").PerformClick();
+                        Assert.Equal(new[] { strFound, strParent }, new[] { lsv.Items.Cast<ListViewItem>().Single().Text, lsv.Items[0].SubItems[1].Text });
+                        lsv.Items[0].Selected = true;
+                        Assert.Equal(strEntry, ((CIDData)tv.SelectedNode.Tag).getName());
+                    }
+                    frm.Close();
+                });
+            }
+        }
+
+        [Fact]
+        public void Job29_Options_SortFolderFirstWaitTimesLogoffTimer_AndReset()
+        {
+            using (TestDB DB = new TestDB())
+            {
+                DB.AddItem(DB.Add("b項目", false), CIDItem.ITEM_TMPL_ID.ACCOUNT_110004, "x");
+                DB.Add("c項目", false);
+                DB.Add("aフォルダ", true);
+                Run(DB, frmMain =>
+                {
+                    UI.OnForm<CFrmOption>(frm =>
+                    {
+                        UI.Get<ComboBox>(frm, "cmbSortTree").SelectedIndex = CSortMgr.GetSortTypeIndex(CSortMgr.SORT_TYPE_DESC);
+                        UI.Get<ComboBox>(frm, "cmbFolderFirst").SelectedIndex = 1;
+                        UI.Get<ComboBox>(frm, "cmbLanguage").SelectedIndex = 1;
+                        UI.Get<CheckBox>(frm, "chkSetTmplAddItem").Checked = false;
+                        UI.Get<CheckBox>(frm, "chkTimerLogoff").Checked = true;
+                        UI.Get<NumericUpDown>(frm, "nudLogoffTime").Value = 300;
+                        UI.Get<TextBox>(frm, "txtPathTmpl").Text = DB.m_strDir;
+                        UI.Get<TextBox>(frm, "txtMSec").Text = "120";
+                        UI.Get<TabControl>(frm, "tabOption").SelectedIndex = 1;
+                        Timer tmMsg = OnMsgBox(DialogResult.OK);
+                        UI.Get<Button>(frm, "btnChangeAllWait").PerformClick();
+                        tmMsg.Dispose();
+                        UI.Get<Button>(frm, "btnSave").PerformClick();
+                    });
+                    UI.Click(frmMain, "mnuOption_Click");
+                    Assert.Equal(new[] { "aフォルダ", "c項目", "b項目" }, UI.Get<TreeView>(frmMain, "tvIDData").Nodes[0].Nodes.Cast<TreeNode>().Select(n => n.Text));
+                    Assert.Equal(new[] { 1, 120 }, new[] { CFuncGen.GetRegDataInt("language", 0), CFuncGen.GetRegDataInt("DefAfterInsertWait", 0) });
+                    CIDItem Item = UI.Get<CIDDataMgr>(frmMain, "m_IDDataMgr").GetIDDataList().Single(d => d.getName() == "b項目").GetIDItemList().Single();
+                    Assert.All(Item.GetSysKeyMgr().GetSysKeyDataList().Where(k => k.iOrder == 200), k => Assert.Equal(120, k.iCount));
+                    System.Timers.Timer TimerLogin = UI.Get<System.Timers.Timer>(frmMain, "m_TimerLogin");
+                    TimerLogin.Stop();
+                    Assert.Equal(300000, TimerLogin.Interval);
+                    Assert.Equal(0L, CFuncGen.GetRegDataLong("DefTmplID"));
+                    UI.OnForm<CFrmTmplDataList>(frm => frm.Close());     // 既定のテンプレートなしでも開く
+                    UI.Click(frmMain, "mnuTmplList_Click");
+
+                    UI.OnForm<CFrmOption>(frm =>
+                    {
+                        Timer tmMsg = OnMsgBox(DialogResult.Yes);
+                        UI.Get<Button>(frm, "btnDoInit").PerformClick();
+                        tmMsg.Dispose();
+                        Assert.Equal(CSortMgr.GetSortTypeIndex(CSortMgr.SORT_TYPE_ASC), UI.Get<ComboBox>(frm, "cmbSortTree").SelectedIndex);
+                        Assert.False(UI.Get<CheckBox>(frm, "chkTimerLogoff").Checked);
+                        frm.Close();
+                    });
+                    UI.Click(frmMain, "mnuOption_Click");
+                    Assert.Equal(200000013L, CFuncGen.GetRegDataLong("DefTmplID"));
+                });
+            }
+        }
+
+        [Fact]
+        public void Job30_IconManager_AddsAndDeletesIconsOfTheIconFolder()
+        {
+            // アイコンフォルダは起動した exe の横：xunit の AppDomain には exe がないので、プログラムを Main から起動する
+            string strExe = typeof(CFrmMain).Assembly.Location;
+            string strPic = Path.Combine(Path.GetTempPath(), "idlm-j4-icon.jpg");
+            string strIcon = Path.Combine(Path.GetDirectoryName(strExe), "icon", "idlm-j4-icon.png");
+            using (var bmp = new System.Drawing.Bitmap(64, 32))
+            {
+                bmp.Save(strPic, System.Drawing.Imaging.ImageFormat.Jpeg);
+            }
+            using (TestDB DB = new TestDB())
+            {
+                DB.m_IDDataMgr.SaveData();
+                CFuncGen.WriteRegDataString("pathdatadb", DB.m_strDir);
+                CFuncGen.WriteRegDataString("DBFileName", "test.d3b");
+                UI.OnForm<CFrmLogin>(frmLogin =>
+                {
+                    UI.Get<TextBox>(frmLogin, "txtPass").Text = "pass123";
+                    UI.Get<Button>(frmLogin, "btnOK").PerformClick();
+                });
+                UI.OnForm<CFrmMain>(frmMain =>
+                {
+                    UI.OnForm<CFrmMgrIcon>(frm =>
+                    {
+                        ListView lsv = UI.Get<ListView>(frm, "lsvIcon");
+                        OnFile(UI.Get<OpenFileDialog>(frm, "ofdIcon"), strPic);
+                        UI.Get<Button>(frm, "btnFileSelect").PerformClick();
+                        using (System.Drawing.Image img = System.Drawing.Image.FromFile(strIcon))
+                        {
+                            Assert.Equal(new System.Drawing.Size(48, 48), img.Size);
+                        }
+                        lsv.Items.Cast<ListViewItem>().Single(i => i.Text == "idlm-j4-icon").Selected = true;
+                        UI.Click(frm, "stripmnuDelete_Click");
+                        Assert.False(File.Exists(strIcon));
+                        Assert.DoesNotContain(lsv.Items.Cast<ListViewItem>(), i => i.Text == "idlm-j4-icon");
+                        frm.Close();
+                    });
+                    UI.Click(frmMain, "mnuMgrIcon_Click");
+                    UI.Click(frmMain, "mnuAppEnd_Click");
+                });
+                AppDomain.CurrentDomain.ExecuteAssembly(strExe);
+            }
+            File.Delete(strPic);
+        }
+
+        [Fact]
+        public void Job31_PasswordGeneratorFromTheMenu_Help_About()
+        {
+            using (TestDB DB = new TestDB())
+            {
+                Run(DB, frmMain =>
+                {
+                    UI.OnForm<CFrmPassGen>(frm =>
+                    {
+                        Assert.Equal((int)UI.Get<NumericUpDown>(frm, "numLen").Value, UI.Get<TextBox>(frm, "txtPass").Text.Length);
+                        Assert.Equal("コピー", UI.Get<Button>(frm, "btnOK").Text);
+                        UI.Get<Button>(frm, "btnOK").PerformClick();        // コピーしても閉じない
+                        Assert.Equal(UI.Get<TextBox>(frm, "txtPass").Text, Clipboard.GetText());
+                        UI.Get<Button>(frm, "btnCancel").PerformClick();
+                    });
+                    UI.Click(frmMain, "mnuPassGen_Click");
+
+                    // URL を開くプログラムがない：メッセージを出して続ける
+                    string strPath = Environment.GetEnvironmentVariable("PATH");
+                    Environment.SetEnvironmentVariable("PATH", "");
+                    Timer tmMsg = OnMsgBox(DialogResult.OK);
+                    UI.Click(frmMain, "mnuHelp_Click");
+                    tmMsg.Dispose();
+                    Environment.SetEnvironmentVariable("PATH", strPath);
+
+                    UI.OnForm<CFrmAboutMe>(frm =>
+                    {
+                        Assert.Equal(DB.m_IDDataMgr.GetDBFullPath(), UI.Get<TextBox>(frm, "txtDBPath").Text);
+                        frm.Close();
+                    });
+                    UI.Click(frmMain, "mnuAppVer_Click");
+                });
+                using (CFrmLogin frmLogin = new CFrmLogin(DB.m_AppDataAll))
+                {
+                    UI.OnForm<CFrmAboutMe>(frm =>
+                    {
+                        Assert.StartsWith("バージョン ", UI.Get<Label>(frm, "lblVer").Text);
+                        frm.Close();
+                    });
+                    UI.Click(frmLogin, "btnVer_Click");
+                }
+            }
+        }
+
+        // 課題 5：.resx を持つ画面はその文言を持つ
+        [Fact]
+        public void FormsWithResx_ShowTheirTexts()
+        {
+            using (TestDB DB = new TestDB())
+            {
+                CAppDataAll App = DB.m_AppDataAll;
+                var Cases = new (Func<Control> New, string strField, string strText)[]
+                {
+                    (() => new CFrmMain(), "tabPageTreeNormal", "ツリー"),
+                    (() => new CFrmLogin(App), "btnDBSelect", "DB選択..."),
+                    (() => new CFrmDBSelect(App), "btnBrowse", "参照..."),
+                    (() => new CFrmDBNew(App), "btnPassGen", "パスワード生成"),
+                    (() => new CFrmOption(), "tabPage1", "全般"),
+                    (() => new CFrmIconChange(new CIDData(), new ImageList()), "btnSetNormal", "標準に戻す"),
+                    (() => new CFrmNoShowItemList(), "btnOK", "表示に戻す"),
+                    (() => new CFrmTreeFavoriteSelect(App), "btnSave", "登録"),
+                    (() => new CFrmTmplDataList(), "btnTmplItemSort", "並べ替え"),
+                    (() => new CFrmTmplDataNameEdit(), "label1", "名前"),
+                    (() => new CFrmTmplItemTypeList(), "btnItemEdit", "編集"),
+                    (() => new CFrmSysKeyDataList(), "label1", "送信するキーの順番です。ダブルクリックで編集します。"),
+                    (() => new CFrmSysKeyDataEdit(), "rdbEnter", "Enter"),
+                    (() => new CFrmSearch(), "btnSearch", "検索"),
+                    (() => new CCtrlIDDataInfoView(), "chkVisibleNone", "非表示"),
+                };
+                foreach (var Case in Cases)
+                {
+                    using (Control ctrl = Case.New())
+                    {
+                        Control Child = UI.Get<Control>(ctrl, Case.strField);
+                        Assert.Equal(Case.strText, Child.Text);
+                        Assert.False(Child.Size.IsEmpty, Case.strField);
+                        Assert.False(ctrl is Form && ((Form)ctrl).Text.Length == 0, ctrl.GetType().Name);
+                    }
+                }
+            }
+        }
+
+        // ログインしてメイン画面で操作する
+        private static void Run(TestDB DB, Action<CFrmMain> action)
+        {
+            CFrmMain frmMain = UI.LoginMain(DB);
+            try
+            {
+                action(frmMain);
+            }
+            finally
+            {
+                frmMain.Dispose();
+            }
+        }
+
+        private static string[] Names(CFrmMain frmMain)
+        {
+            return Flatten(UI.Get<TreeView>(frmMain, "tvIDData").Nodes).Select(n => n.Text).ToArray();
+        }
+
+        private static TreeNode[] Flatten(TreeNodeCollection Nodes)
+        {
+            return Nodes.Cast<TreeNode>().SelectMany(n => new[] { n }.Concat(Flatten(n.Nodes))).ToArray();
+        }
+
+        // 次に開くファイル選択画面（Mono の FileDialog）にパスを入れて開く／保存する
+        private static void OnFile(FileDialog dlg, string strPath)
+        {
+            dlg.InitialDirectory = Path.GetDirectoryName(strPath);     // 前回のフォルダが消えていると Mono は警告を出す
+            Timer timer = new Timer { Interval = 50 };
+            timer.Tick += (s, e) =>
+            {
+                if (UI.Get<Form>(dlg, "form").Visible)
+                {
+                    timer.Dispose();
+                    UI.Get<ComboBox>(dlg, "fileNameComboBox").Text = strPath;
+                    UI.Get<Button>(dlg, "openSaveButton").PerformClick();
+                }
+            };
+            timer.Start();
+        }
+
+        // 次に出るメッセージボックス（Mono の MessageBoxForm）を result で閉じる
+        private static Timer OnMsgBox(DialogResult result)
+        {
+            Timer timer = new Timer { Interval = 50 };
+            timer.Tick += (s, e) =>
+            {
+                Form frm = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "MessageBoxForm" && f.Visible);
+                if (frm != null)
+                {
+                    timer.Stop();
+                    frm.DialogResult = result;
+                }
+            };
+            timer.Start();
+            return timer;
+        }
+
+        private static void Pass(string strPass)
+        {
+            UI.OnForm<CFrmChkPass>(frm =>
+            {
+                UI.Get<TextBox>(frm, "txtPass").Text = strPass;
+                UI.Get<Button>(frm, "btnOK").PerformClick();
+            });
+        }
+
+        private static void Import(CFrmMain frmMain, string strHandler, string strPath)
+        {
+            OnFile(UI.Get<OpenFileDialog>(frmMain, "openFDlg"), strPath);
+            UI.Click(frmMain, strHandler);
+        }
+
+        // 名前入力画面に名前を入れて OK
+        private static void NameEdit(Form frm, string strHandler, string strName)
+        {
+            UI.OnForm<CFrmTmplDataNameEdit>(edit =>
+            {
+                UI.Get<TextBox>(edit, "txtCatName").Text = strName;
+                UI.Get<Button>(edit, "btnOK").PerformClick();
+            });
+            UI.Click(frm, strHandler);
+        }
+
+        // テンプレートに種別と名前で項目を追加する
+        private static void TmplItemAdd(CFrmTmplDataList frm, string strType, string strName)
+        {
+            UI.OnForm<CFrmTmplCtrlAdd>(add =>
+            {
+                ComboBox cmb = UI.Get<ComboBox>(add, "cmbTmplTypeInsert");
+                cmb.SelectedIndex = cmb.Items.IndexOf(strType);
+                UI.Get<TextBox>(add, "txtName").Text = strName;
+                UI.Get<Button>(add, "btnOK").PerformClick();
+            });
+            UI.Click(frm, "btnItemAdd_Click");
+        }
+
+        // 項目タイプの追加／編集画面で名前（と種別の位置）を入れる
+        private static void TypeAdd(CFrmTmplItemTypeList frm, string strHandler, string strName, int iType)
+        {
+            UI.OnForm<CFrmTmplItemTypeAdd>(add =>
+            {
+                UI.Get<TextBox>(add, "txtTmplName").Text = strName;
+                if (iType >= 0)
+                {
+                    UI.Get<ComboBox>(add, "cmbTmplTypeInsert").SelectedIndex = iType;
+                }
+                UI.Get<Button>(add, "btnTmplAdd").PerformClick();
+            });
+            UI.Click(frm, strHandler);
+        }
+    }
+}
