@@ -72,10 +72,10 @@ namespace IDListMgr.Tests
         public static CFrmMain LoginMain(TestDB DB, string strPass = "pass123")
         {
             DB.m_IDDataMgr.SaveData();
+            CFrmMain frmMain = new CFrmMain();     // 初回はここでレジストリが初期化される
             CFuncGen.WriteRegDataString("pathdatadb", DB.m_strDir);
             CFuncGen.WriteRegDataString("DBFileName", "test.d3b");
             CFuncGen.WriteRegDataString("TmplDir", DB.m_strDir);
-            CFrmMain frmMain = new CFrmMain();
             OnForm<CFrmLogin>(frmLogin =>
             {
                 Get<TextBox>(frmLogin, "txtPass").Text = strPass;
