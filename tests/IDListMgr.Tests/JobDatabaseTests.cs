@@ -82,6 +82,7 @@ namespace IDListMgr.Tests
 
                     // 他の場所から選択：一覧に残り、選ぶとフルパスになる
                     OpenFileDialog openFDlg = UI.Get<OpenFileDialog>(frm, "openFDlg");
+                    openFDlg.InitialDirectory = DBOther.m_strDir;     // 前回のフォルダが無いと Mono は警告を出す
                     OnDialog("DialogForm", f =>
                     {
                         UI.Get<ComboBox>(openFDlg, "fileNameComboBox").Text = DBOther.m_IDDataMgr.GetDBFullPath();

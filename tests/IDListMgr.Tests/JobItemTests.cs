@@ -324,7 +324,7 @@ namespace IDListMgr.Tests
         }
 
         [Fact]
-        public void Job19_GeneratedPasswordIsSetAndAnEarlierOneCanBeTakenBack()
+        public void Job19_GeneratedPasswordIsSetKeepingTheHistoryAndAnEarlierOneCanBeTakenBack()
         {
             using (TestDB DB = new TestDB())
             {
@@ -344,6 +344,7 @@ namespace IDListMgr.Tests
                     UI.Click(frmMain, "btnPassGen_Click", Ctrl<Button>(frmMain, "パスワード", "btnPassGen-"));
                     Assert.False(string.IsNullOrEmpty(strGen));
                     Assert.Equal(strGen, Ctrl<TextBox>(frmMain, "パスワード", "txtData-").Text);
+                    Assert.Equal(new[] { "old-pass", "new-pass", strGen }, Saved(frmMain, DB, "銀行").GetIDItemList()[0].getDataList().Select(c => c.getData()));
 
                     UI.Get<ContextMenuStrip>(frmMain, "ctmnuIDItemTools").Tag = Ctrl<Button>(frmMain, "パスワード", "btnShowIDItemTools-");
                     Dlg<CFrmPassHistory>(frm =>

@@ -50,6 +50,7 @@ namespace IDListMgr.ClsGen
         private long m_lID;
         private string m_strName = String.Empty;
         private List<CDTDataCell> m_lstDTDataCell = new List<CDTDataCell>();    // 最後が現在の値
+        private bool m_bDataPassEditing = false;    // パスワード入力中（最後の値は未確定）
         private bool m_bMashroom;
         private long m_lItemType;
         private int m_iSortNo;
@@ -172,13 +173,21 @@ namespace IDListMgr.ClsGen
         }
 
         /// <summary>
-        /// setData 現在の値を書き換える（履歴はそのまま）
+        /// setData 現在の値を書き換える（履歴はそのまま。パスワードは確定済みの値を残して新しい値を入力中にする）
         /// </summary>
         public void setData(string strData)
         {
             if (m_lstDTDataCell.Count == 0)
             {
                 m_lstDTDataCell.Add(new CDTDataCell(strData));
+                return;
+            }
+
+            if (getItemType() == ITEM_TYPE_PASSWORD && !m_bDataPassEditing && getData().Length > 0 && getData() != strData)
+            {
+                // 確定済みのパスワードは履歴に残す
+                m_lstDTDataCell.Add(new CDTDataCell(strData));
+                m_bDataPassEditing = true;
                 return;
             }
 
@@ -195,7 +204,13 @@ namespace IDListMgr.ClsGen
         /// </summary>
         public void addDataPass(string strPass)
         {
-            if (m_lstDTDataCell.Count == 0 || getData() != strPass)
+            if (m_bDataPassEditing)
+            {
+                // 入力中の値を確定する
+                setData(strPass);
+                m_bDataPassEditing = false;
+            }
+            else if (m_lstDTDataCell.Count == 0 || getData() != strPass)
             {
                 m_lstDTDataCell.Add(new CDTDataCell(strPass));
             }
