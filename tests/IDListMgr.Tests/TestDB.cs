@@ -43,6 +43,7 @@ namespace IDListMgr.Tests
             IDItem.SetIDItemFromTmplItem(m_AppDataAll.GetTmplMgr().getTmplItemMgr().GetTmplItem((long)TmplID), m_AppDataAll.GetPicMgr(), m_AppDataAll.GetFileMgr());
             IDItem.setID(IDData.GetEmptyID());
             IDItem.setData(strData);
+            IDItem.addDataPass(strData);    // パスワードは画面と同じく入力後に確定する
             IDData.AddItem(IDItem);
             return IDItem;
         }

@@ -173,30 +173,27 @@ namespace IDListMgr.ClsGen
         }
 
         /// <summary>
-        /// setData 現在の値を書き換える（履歴はそのまま。パスワードは確定済みの値を残して新しい値を入力中にする）
+        /// setData 現在の値を書き換える（履歴はそのまま。パスワードは確定済みの値を残し、新しい値は addDataPass まで入力中）
         /// </summary>
         public void setData(string strData)
         {
-            if (m_lstDTDataCell.Count == 0)
+            if (m_lstDTDataCell.Count > 0 && getData() == strData)
             {
-                m_lstDTDataCell.Add(new CDTDataCell(strData));
                 return;
             }
 
-            if (getItemType() == ITEM_TYPE_PASSWORD && !m_bDataPassEditing && getData().Length > 0 && getData() != strData)
+            if (m_lstDTDataCell.Count == 0 ||
+                (getItemType() == ITEM_TYPE_PASSWORD && !m_bDataPassEditing && getData().Length > 0))
             {
-                // 確定済みのパスワードは履歴に残す
                 m_lstDTDataCell.Add(new CDTDataCell(strData));
-                m_bDataPassEditing = true;
-                return;
             }
-
-            CDTDataCell DTDataCell = m_lstDTDataCell[m_lstDTDataCell.Count - 1];
-            if (DTDataCell.getData() != strData)
+            else
             {
+                CDTDataCell DTDataCell = m_lstDTDataCell[m_lstDTDataCell.Count - 1];
                 DTDataCell.setData(strData);
                 DTDataCell.setdtAdd(DateTime.Now);
             }
+            m_bDataPassEditing = getItemType() == ITEM_TYPE_PASSWORD;
         }
 
         /// <summary>
