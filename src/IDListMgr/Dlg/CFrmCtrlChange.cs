@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Windows.Forms;
 using IDListMgr.ClsGen;
 using IDListMgr.Properties;
@@ -51,13 +52,15 @@ namespace IDListMgr
             }
 
             // 種別の設定を適用（名称、値、並び順、送信キーはそのまま）
-            CIDItem IDItemOld = new CIDItem();
-            IDItemOld.setCopyData(m_IDItem);
+            string strName = m_IDItem.getName();
+            List<CDTDataCell> lstDTDataCell = m_IDItem.getDataList();
+            int iSortNo = m_IDItem.getSortNo();
+            CSysKeyMgr SysKeyMgr = m_IDItem.GetSysKeyMgr();
             m_IDItem.SetIDItemFromTmplItem(TmplItem, m_AppDataAll.GetPicMgr(), m_AppDataAll.GetFileMgr());
-            m_IDItem.setName(IDItemOld.getName());
-            m_IDItem.setDataList(IDItemOld.getDataList());
-            m_IDItem.setSortNo(IDItemOld.getSortNo());
-            m_IDItem.SetSysKeyMgr(IDItemOld.GetSysKeyMgr());
+            m_IDItem.setName(strName);
+            m_IDItem.setDataList(lstDTDataCell);
+            m_IDItem.setSortNo(iSortNo);
+            m_IDItem.SetSysKeyMgr(SysKeyMgr);
         }
     }
 }
