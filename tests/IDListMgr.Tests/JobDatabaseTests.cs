@@ -70,7 +70,7 @@ namespace IDListMgr.Tests
                     UI.Click(frm, "mnuDBCopy_Click");
                     Assert.Single(Directory.GetFiles(DB.m_strDir, "renamed_*.d3b"));
                     RightClicked(frm, Item(frm, "renamed"));
-                    OnDialog("MessageBoxForm", f => f.DialogResult = DialogResult.Yes);
+                    UI.OnForm("MessageBoxForm", f => f.DialogResult = DialogResult.Yes);
                     UI.Click(frm, "mnuItemDel_Click");
                     Assert.False(File.Exists(Path.Combine(DB.m_strDir, "renamed.d3b")));
                     // 現在のDBの名前を変えるとレジストリも追う
@@ -82,12 +82,7 @@ namespace IDListMgr.Tests
 
                     // 他の場所から選択：一覧に残り、選ぶとフルパスになる
                     OpenFileDialog openFDlg = UI.Get<OpenFileDialog>(frm, "openFDlg");
-                    openFDlg.InitialDirectory = DBOther.m_strDir;     // 前回のフォルダが無いと Mono は警告を出す
-                    OnDialog("DialogForm", f =>
-                    {
-                        UI.Get<ComboBox>(openFDlg, "fileNameComboBox").Text = DBOther.m_IDDataMgr.GetDBFullPath();
-                        UI.Get<Button>(openFDlg, "openSaveButton").PerformClick();
-                    });
+                    UI.OnFileDialog(openFDlg, DBOther.m_IDDataMgr.GetDBFullPath());
                     UI.Click(frm, "btnDBSelectOther_Click");
                     UI.Call(frm, "SetDBFileList");
                     lvDB.SelectedItems.Clear();
@@ -97,7 +92,7 @@ namespace IDListMgr.Tests
 
                     // 参照：別のフォルダーを選ぶとその一覧になる
                     FolderBrowserDialog fldBrowsDlg = UI.Get<FolderBrowserDialog>(frm, "fldBrowsDlg");
-                    OnDialog("DialogForm", f =>
+                    UI.OnForm("DialogForm", f =>
                     {
                         fldBrowsDlg.SelectedPath = DBOther.m_strDir;
                         UI.Get<Button>(fldBrowsDlg, "okButton").PerformClick();
@@ -128,7 +123,7 @@ namespace IDListMgr.Tests
                 bool bRefused = false;
                 UI.OnForm<CFrmLogin>(frmLogin =>
                 {
-                    OnDialog("MessageBoxForm", f => f.DialogResult = DialogResult.OK);
+                    UI.OnForm("MessageBoxForm", f => f.DialogResult = DialogResult.OK);
                     Login(frmLogin, "wrong");
                     bRefused = !UI.Get<bool>(frmLogin, "m_bOK") && UI.Get<TextBox>(frmLogin, "txtPass").Text == "" && AppDataAll.GetIDDataMgr() == null && frmLogin.Visible;
                     Login(frmLogin, "pass123");
@@ -217,11 +212,11 @@ namespace IDListMgr.Tests
                         UI.Get<TextBox>(frm, "txtPassOld").Text = "wrong";
                         UI.Get<TextBox>(frm, "txtPassNew").Text = "newpass";
                         UI.Get<TextBox>(frm, "txtPassNew2").Text = "newpass";
-                        OnDialog("MessageBoxForm", f => f.DialogResult = DialogResult.OK);
+                        UI.OnForm("MessageBoxForm", f => f.DialogResult = DialogResult.OK);
                         UI.Get<Button>(frm, "btnOK").PerformClick();
                         UI.Get<TextBox>(frm, "txtPassOld").Text = "pass123";
                         UI.Get<TextBox>(frm, "txtPassNew2").Text = "newpas";
-                        OnDialog("MessageBoxForm", f => f.DialogResult = DialogResult.OK);
+                        UI.OnForm("MessageBoxForm", f => f.DialogResult = DialogResult.OK);
                         UI.Get<Button>(frm, "btnOK").PerformClick();
                         bOldKept = frm.Visible && CIDDataCore.isPassValid(strPath, "pass123");
                         UI.Get<TextBox>(frm, "txtPassNew2").Text = "newpass";
@@ -332,26 +327,6 @@ namespace IDListMgr.Tests
         {
             object settings = typeof(CFrmMain).Assembly.GetType("IDListMgr.Properties.Settings").GetProperty("Default").GetValue(null);
             settings.GetType().GetMethod("Reset").Invoke(settings, null);
-        }
-
-        // 次に開く、型の名前が strType のフォーム（Mono の MessageBoxForm やファイルダイアログ）を操作する
-        private static void OnDialog(string strType, Action<Form> action)
-        {
-            Timer timer = new Timer { Interval = 50 };
-            timer.Tick += (s, e) =>
-            {
-                foreach (Form frm in Application.OpenForms)
-                {
-                    if (frm.GetType().Name == strType && frm.Visible)
-                    {
-                        timer.Stop();
-                        timer.Dispose();
-                        action(frm);
-                        return;
-                    }
-                }
-            };
-            timer.Start();
         }
     }
 }

@@ -22,12 +22,7 @@ namespace IDListMgr.Tests
 
         private static TreeNode Find(TreeNodeCollection Nodes, string strName)
         {
-            return All(Nodes).FirstOrDefault(n => n.Text == strName);
-        }
-
-        private static System.Collections.Generic.IEnumerable<TreeNode> All(TreeNodeCollection Nodes)
-        {
-            return Nodes.Cast<TreeNode>().SelectMany(n => new[] { n }.Concat(All(n.Nodes)));
+            return UI.Nodes(Nodes).FirstOrDefault(n => n.Text == strName);
         }
 
         // 別のノードを選んでから選び直し、パネルを作り直す
@@ -83,17 +78,6 @@ namespace IDListMgr.Tests
             };
             timer.Start();
             return timer;
-        }
-
-        // ファイルダイアログにパスを入れて開く／保存する
-        private static void OnFileDialog(FileDialog Dlg, string strPath)
-        {
-            Dlg.InitialDirectory = System.IO.Path.GetDirectoryName(strPath);
-            OnMonoForm("DialogForm", frm =>
-            {
-                UI.Get<ComboBox>(Dlg, "fileNameComboBox").Text = strPath;
-                UI.Get<Button>(Dlg, "openSaveButton").PerformClick();
-            });
         }
 
         [Fact]
@@ -377,7 +361,7 @@ namespace IDListMgr.Tests
                 try
                 {
                     string strItem = Entry.GetIDItemList()[0].getName();
-                    OnFileDialog(UI.Get<OpenFileDialog>(frmMain, "openFDlg"), strPic);
+                    UI.OnFileDialog(UI.Get<OpenFileDialog>(frmMain, "openFDlg"), strPic);
                     UI.Click(frmMain, "btnPic_Click", Ctrl<Button>(frmMain, strItem, "btnPic-"));
                     Assert.Equal(strPic, Ctrl<TextBox>(frmMain, strItem, "txtData-").Text);
                     Ctrl<CheckBox>(frmMain, strItem, "chkPicInclude-").Checked = true;
@@ -393,7 +377,7 @@ namespace IDListMgr.Tests
                     UI.Click(frmMain, "picboxPic_Click", Ctrl<PictureBox>(frmMain, strItem, "picboxPic-"));
 
                     string strOut = System.IO.Path.Combine(DB.m_strDir, "out.png");
-                    OnMonoForm("MessageBoxForm", frm => OnFileDialog(UI.Get<SaveFileDialog>(frmMain, "saveFDlg"), strOut));
+                    OnMonoForm("MessageBoxForm", frm => UI.OnFileDialog(UI.Get<SaveFileDialog>(frmMain, "saveFDlg"), strOut));
                     Ctrl<CheckBox>(frmMain, strItem, "chkPicInclude-").Checked = false;
                     Assert.Equal(30, System.Drawing.Image.FromFile(strOut).Width);
                     Assert.Equal(strOut, Saved(frmMain, DB, "写真").GetIDItemList()[0].getData());
@@ -418,7 +402,7 @@ namespace IDListMgr.Tests
                 try
                 {
                     string strItem = Entry.GetIDItemList()[0].getName();
-                    OnFileDialog(UI.Get<OpenFileDialog>(frmMain, "openFDlg"), strFile);
+                    UI.OnFileDialog(UI.Get<OpenFileDialog>(frmMain, "openFDlg"), strFile);
                     UI.Click(frmMain, "btnFileInc_Click", Ctrl<Button>(frmMain, strItem, "btnFileInc-"));
                     Assert.Equal(strFile, Ctrl<TextBox>(frmMain, strItem, "txtData-").Text);
                     Ctrl<CheckBox>(frmMain, strItem, "chkFileInclude-").Checked = true;
@@ -430,7 +414,7 @@ namespace IDListMgr.Tests
                     System.IO.File.Delete(strFile);
                     Reselect(frmMain, "書類");
                     string strOut = System.IO.Path.Combine(DB.m_strDir, "out.txt");
-                    OnMonoForm("MessageBoxForm", frm => OnFileDialog(UI.Get<SaveFileDialog>(frmMain, "saveFDlg"), strOut));
+                    OnMonoForm("MessageBoxForm", frm => UI.OnFileDialog(UI.Get<SaveFileDialog>(frmMain, "saveFDlg"), strOut));
                     Ctrl<CheckBox>(frmMain, strItem, "chkFileInclude-").Checked = false;
                     Assert.Equal("中身", System.IO.File.ReadAllText(strOut));
                     Assert.Equal(strOut, Saved(frmMain, DB, "書類").GetIDItemList()[0].getData());
@@ -467,7 +451,7 @@ namespace IDListMgr.Tests
                     Dlg<CFrmTmplDataList>(frm =>
                     {
                         TreeView tvTmplData = UI.Get<TreeView>(frm, "tvTmplData");
-                        tvTmplData.SelectedNode = All(tvTmplData.Nodes).First(n => n.Tag != null && ((CTmplData)n.Tag).GetTmplItemList().Count == 2);
+                        tvTmplData.SelectedNode = UI.Nodes(tvTmplData.Nodes).First(n => n.Tag != null && ((CTmplData)n.Tag).GetTmplItemList().Count == 2);
                         UI.Get<Button>(frm, "btnSelect").PerformClick();
                     });
                     UI.Click(frmMain, "btnItemAddFromTmpl_Click");

@@ -50,7 +50,7 @@ namespace IDListMgr.Tests
                 Run(DB, frmMain =>
                 {
                     Pass("pass123");
-                    OnFile(UI.Get<SaveFileDialog>(frmMain, "saveFDlg"), strXml);
+                    UI.OnFileDialog(UI.Get<SaveFileDialog>(frmMain, "saveFDlg"), strXml);
                     UI.Click(frmMain, "mnuXMLSaveForIDListMgr_Click");
                 });
                 Assert.True(DB2.m_IDDataMgr.ReadXMLFromIDListMgr(strXml, TestDB.BG));
@@ -75,7 +75,7 @@ namespace IDListMgr.Tests
                     tmMsg.Dispose();
                     Assert.False(File.Exists(strCsv));
                     Pass("pass123");
-                    OnFile(UI.Get<SaveFileDialog>(frmMain, "saveFDlg"), strCsv);
+                    UI.OnFileDialog(UI.Get<SaveFileDialog>(frmMain, "saveFDlg"), strCsv);
                     UI.Click(frmMain, "mnuSaveToCSV_Click");
                 });
                 Assert.StartsWith("\"メール\",\"ID\",\"ID\",\"[taro(", File.ReadAllText(strCsv).TrimStart('\uFEFF'));
@@ -137,7 +137,7 @@ namespace IDListMgr.Tests
                     UI.OnForm<CFrmTmplItemTypeList>(frm =>
                     {
                         TreeView tv = UI.Get<TreeView>(frm, "tvTmplType");
-                        TreeNode Node = Flatten(tv.Nodes).First(n => n.Text == "パスワード");
+                        TreeNode Node = UI.Nodes(tv.Nodes).First(n => n.Text == "パスワード");
                         UI.Call(frm, "tvTmplType_NodeMouseClick", tv, new TreeNodeMouseClickEventArgs(Node, MouseButtons.Left, 1, 0, 0));
                         ListView lsv = UI.Get<ListView>(frm, "lsvDataItem");
                         TypeAdd(frm, "btnItemAdd_Click", "暗証", 2);
@@ -263,7 +263,7 @@ namespace IDListMgr.Tests
                     UI.OnForm<CFrmMgrIcon>(frm =>
                     {
                         ListView lsv = UI.Get<ListView>(frm, "lsvIcon");
-                        OnFile(UI.Get<OpenFileDialog>(frm, "ofdIcon"), strPic);
+                        UI.OnFileDialog(UI.Get<OpenFileDialog>(frm, "ofdIcon"), strPic);
                         UI.Get<Button>(frm, "btnFileSelect").PerformClick();
                         using (System.Drawing.Image img = System.Drawing.Image.FromFile(strIcon))
                         {
@@ -381,29 +381,7 @@ namespace IDListMgr.Tests
 
         private static string[] Names(CFrmMain frmMain)
         {
-            return Flatten(UI.Get<TreeView>(frmMain, "tvIDData").Nodes).Select(n => n.Text).ToArray();
-        }
-
-        private static TreeNode[] Flatten(TreeNodeCollection Nodes)
-        {
-            return Nodes.Cast<TreeNode>().SelectMany(n => new[] { n }.Concat(Flatten(n.Nodes))).ToArray();
-        }
-
-        // 次に開くファイル選択画面（Mono の FileDialog）にパスを入れて開く／保存する
-        private static void OnFile(FileDialog dlg, string strPath)
-        {
-            dlg.InitialDirectory = Path.GetDirectoryName(strPath);     // 前回のフォルダが消えていると Mono は警告を出す
-            Timer timer = new Timer { Interval = 50 };
-            timer.Tick += (s, e) =>
-            {
-                if (UI.Get<Form>(dlg, "form").Visible)
-                {
-                    timer.Dispose();
-                    UI.Get<ComboBox>(dlg, "fileNameComboBox").Text = strPath;
-                    UI.Get<Button>(dlg, "openSaveButton").PerformClick();
-                }
-            };
-            timer.Start();
+            return UI.Nodes(UI.Get<TreeView>(frmMain, "tvIDData").Nodes).Select(n => n.Text).ToArray();
         }
 
         // 次に出るメッセージボックス（Mono の MessageBoxForm）を result で閉じる
@@ -434,7 +412,7 @@ namespace IDListMgr.Tests
 
         private static void Import(CFrmMain frmMain, string strHandler, string strPath)
         {
-            OnFile(UI.Get<OpenFileDialog>(frmMain, "openFDlg"), strPath);
+            UI.OnFileDialog(UI.Get<OpenFileDialog>(frmMain, "openFDlg"), strPath);
             UI.Click(frmMain, strHandler);
         }
 

@@ -20,19 +20,14 @@ namespace IDListMgr.Tests
                 {
                     Assert.True(frmMain.Visible);
                     TreeView tvIDData = UI.Get<TreeView>(frmMain, "tvIDData");
-                    Assert.Contains("仕事", Flatten(tvIDData.Nodes));
-                    Assert.Contains("メール", Flatten(tvIDData.Nodes));
+                    Assert.Contains("仕事", UI.Nodes(tvIDData.Nodes).Select(n => n.Text));
+                    Assert.Contains("メール", UI.Nodes(tvIDData.Nodes).Select(n => n.Text));
                 }
                 finally
                 {
                     frmMain.Dispose();
                 }
             }
-        }
-
-        private static string[] Flatten(TreeNodeCollection Nodes)
-        {
-            return Nodes.Cast<TreeNode>().SelectMany(n => new[] { n.Text }.Concat(Flatten(n.Nodes))).ToArray();
         }
     }
 }

@@ -247,12 +247,7 @@ namespace IDListMgr.Tests
 
         private static TreeNode Node(TreeView tv, CIDData IDData)
         {
-            return Flatten(tv.Nodes).FirstOrDefault(n => n.Tag == IDData);
-        }
-
-        private static TreeNode[] Flatten(TreeNodeCollection Nodes)
-        {
-            return Nodes.Cast<TreeNode>().SelectMany(n => new[] { n }.Concat(Flatten(n.Nodes))).ToArray();
+            return UI.Nodes(tv.Nodes).FirstOrDefault(n => n.Tag == IDData);
         }
 
         // ItemDrag と同じく TreeNode を持たせ、落とす先のノードの画面座標で DragDrop を呼ぶ
@@ -268,7 +263,7 @@ namespace IDListMgr.Tests
             UI.OnForm<CFrmTreeFavoriteSelect>(frm =>
             {
                 TreeView tvSel = UI.Get<TreeView>(frm, "tvFavSelect");
-                tvSel.SelectedNode = Flatten(tvSel.Nodes).First(n => n.Tag == Parent);
+                tvSel.SelectedNode = UI.Nodes(tvSel.Nodes).First(n => n.Tag == Parent);
                 UI.Get<Button>(frm, "btnSave").PerformClick();
             });
             UI.Click(frmMain, "contmnuItemFavAdd_Click");

@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using IDListMgr.ClsGen;
@@ -15,21 +16,55 @@ namespace IDListMgr.Tests
         // 次に開くフォーム T を（モーダルループの中で）操作する
         public static void OnForm<T>(Action<T> action) where T : Form
         {
+            OnForm(frm => frm is T, frm => action((T)frm));
+        }
+
+        // 次に開く、型の名前が strType のフォーム（Mono の MessageBoxForm やファイルダイアログの DialogForm）を操作する
+        public static void OnForm(string strType, Action<Form> action)
+        {
+            OnForm(frm => frm.GetType().Name == strType, action);
+        }
+
+        private static void OnForm(Func<Form, bool> match, Action<Form> action)
+        {
             Timer timer = new Timer { Interval = 50 };
             timer.Tick += (s, e) =>
             {
                 foreach (Form frm in Application.OpenForms)
                 {
-                    if (frm is T frmT && frm.Visible)
+                    if (match(frm) && frm.Visible)
                     {
                         timer.Stop();
                         timer.Dispose();
-                        action(frmT);
+                        action(frm);
                         return;
                     }
                 }
             };
             timer.Start();
+        }
+
+        // 次に開くファイル選択画面（Mono の FileDialog）にパスを入れて開く／保存する
+        public static void OnFileDialog(FileDialog dlg, string strPath)
+        {
+            dlg.InitialDirectory = System.IO.Path.GetDirectoryName(strPath);     // 前回のフォルダが消えていると Mono は警告を出す
+            Timer timer = new Timer { Interval = 50 };
+            timer.Tick += (s, e) =>
+            {
+                if (Get<Form>(dlg, "form").Visible)
+                {
+                    timer.Dispose();
+                    Get<ComboBox>(dlg, "fileNameComboBox").Text = strPath;
+                    Get<Button>(dlg, "openSaveButton").PerformClick();
+                }
+            };
+            timer.Start();
+        }
+
+        // ツリーのノードを全部（子も）並べる
+        public static TreeNode[] Nodes(TreeNodeCollection Nodes)
+        {
+            return Nodes.Cast<TreeNode>().SelectMany(n => new[] { n }.Concat(UI.Nodes(n.Nodes))).ToArray();
         }
 
         // private メンバーを名前で取り出す
