@@ -55,6 +55,28 @@ namespace IDListMgr.Tests
         }
 
         [Fact]
+        public void Job08_DeletingAFolderTakesItsWholeSubtree()
+        {
+            using (TestDB DB = new TestDB())
+            {
+                CIDData Work = DB.Add("Work", true);
+                DB.Add("Mail", false, Work);
+                DB.Add("Deep1", false, DB.Add("SubDir", true, Work));
+                DB.Add("残す", false);
+                Run(DB, (frmMain, tv) =>
+                {
+                    tv.SelectedNode = Node(tv, Find(frmMain, "Work"));
+                    UI.Click(frmMain, "contmnuCatDel_Click");
+                    Assert.Equal(new[] { "残す" }, Mgr(frmMain).GetIDDataList().Select(d => d.getName()));
+                });
+                using (TestDB DB2 = DB.Reopen())
+                {
+                    Assert.Equal(new[] { "残す" }, DB2.m_IDDataMgr.GetIDDataList().Select(d => d.getName()));
+                }
+            }
+        }
+
+        [Fact]
         public void Job09_DragDropMovesOrCopies_MoveCanBeForbidden_ParentChangesByID()
         {
             using (TestDB DB = new TestDB())

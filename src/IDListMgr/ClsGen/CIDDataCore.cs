@@ -463,7 +463,7 @@ namespace IDListMgr.ClsGen
         }
 
         /// <summary>
-        /// 直下の子データと一緒に削除する
+        /// 子孫のデータと一緒に削除する
         /// </summary>
         public void RemoveIDDataWithChild(long lID)
         {
@@ -472,7 +472,7 @@ namespace IDListMgr.ClsGen
             for (int iLoopChild = 0; iLoopChild < lstIDData.Count; iLoopChild++)
             {
                 CIDData IDData = lstIDData[iLoopChild];
-                this.m_lstIDData.Remove(IDData);
+                RemoveIDDataWithChild(IDData.getID());
             }
 
             for (int iLoop = 0; iLoop < this.m_lstIDData.Count; iLoop++)
