@@ -924,7 +924,12 @@ namespace IDListMgr
             CIDData CIDDataNow = (CIDData)m_tvNodeSelected.Tag;
             if (CIDDataNow != null)
             {
+                List<CIDData> lstIDDataBefore = new List<CIDData>(m_IDDataMgr.GetIDDataList());
                 m_IDDataMgr.RemoveIDDataWithChild(CIDDataNow.getID());
+                foreach (CIDData IDData in lstIDDataBefore.FindAll(d => !m_IDDataMgr.GetIDDataList().Contains(d)))
+                {
+                    m_ViewTreeFav.RemoveDTFavorite(IDData);    // 一緒に消えたフォルダ・項目のお気に入りも消す
+                }
                 m_tvNodeSelected.Remove();
                 m_bChange = true;
                 

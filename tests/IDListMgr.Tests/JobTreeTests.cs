@@ -55,23 +55,27 @@ namespace IDListMgr.Tests
         }
 
         [Fact]
-        public void Job08_DeletingAFolderTakesItsWholeSubtree()
+        public void Job08_DeletingAFolderTakesItsWholeSubtreeAndTheirFavorites()
         {
             using (TestDB DB = new TestDB())
             {
                 CIDData Work = DB.Add("Work", true);
-                DB.Add("Mail", false, Work);
-                DB.Add("Deep1", false, DB.Add("SubDir", true, Work));
-                DB.Add("残す", false);
+                CIDData Keep = DB.Add("残す", false);
+                foreach (CIDData IDData in new[] { Work, DB.Add("Mail", false, Work), DB.Add("Deep1", false, DB.Add("SubDir", true, Work)), Keep })
+                {
+                    DB.m_AppDataAll.GetMgrFavorite().AddDTFavorite(IDData, null, false, false, false, DateTime.Now, null);
+                }
                 Run(DB, (frmMain, tv) =>
                 {
                     tv.SelectedNode = Node(tv, Find(frmMain, "Work"));
                     UI.Click(frmMain, "contmnuCatDel_Click");
                     Assert.Equal(new[] { "残す" }, Mgr(frmMain).GetIDDataList().Select(d => d.getName()));
+                    Assert.Equal(new[] { "残す" }, UI.Nodes(UI.Get<TreeView>(frmMain, "tvIDDataFav").Nodes).Skip(1).Select(n => n.Text));
                 });
                 using (TestDB DB2 = DB.Reopen())
                 {
                     Assert.Equal(new[] { "残す" }, DB2.m_IDDataMgr.GetIDDataList().Select(d => d.getName()));
+                    Assert.Equal(new[] { "残す" }, DB2.m_AppDataAll.GetMgrFavorite().GetDTFavoriteList().Select(f => f.GetIDData().getName()));
                 }
             }
         }
