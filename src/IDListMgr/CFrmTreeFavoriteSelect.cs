@@ -129,11 +129,7 @@ namespace IDListMgr
 
         public void SetDTFavoriteToTreeView()
         {
-            int iType = CFuncGen.GetRegDataInt("treeviewtype", 0);
-            if (iType == 0)
-            {
-                this.SetDTFavoriteToTreeViewTypeTree();
-            }
+            this.SetDTFavoriteToTreeViewTypeTree();
         }
 
         //-------------
@@ -175,7 +171,6 @@ namespace IDListMgr
                 return;
             }
 
-            CFuncGen.WriteRegDataInt("treeviewtype", 0);
 
             this.tvFavSelect.AllowDrop = true;
             this.tvFavSelect.NodeMouseClick += new TreeNodeMouseClickEventHandler(this.tvFavSelect_NodeMouseClick);

@@ -201,6 +201,36 @@ namespace IDListMgr.Tests
         }
 
         [Fact]
+        public void Job11_FavoritesShowAndAreAddedInListView()
+        {
+            using (TestDB DB = new TestDB())
+            {
+                DB.m_AppDataAll.GetMgrFavorite().AddDTFavorite(DB.Add("項目", false), null, false, false, false, DateTime.Now, null);
+                Run(DB, (frmMain, tv) =>
+                {
+                    TreeView tvFav = UI.Get<TreeView>(frmMain, "tvIDDataFav");
+                    TabControl tabTree = UI.Get<TabControl>(frmMain, "tabTree");
+                    try
+                    {
+                        tabTree.SelectedIndex = 1;
+                        Assert.Equal(new[] { "項目" }, UI.Nodes(tvFav.Nodes).Skip(1).Select(n => n.Text));
+                        tabTree.SelectedIndex = 0;
+
+                        tv.SelectedNode = Node(tv, Find(frmMain, "項目"));
+                        AddFav(frmMain, null);
+                        Assert.Equal(new[] { "項目", "項目" }, UI.Nodes(tvFav.Nodes).Skip(1).Select(n => n.Text));
+                        Assert.Equal(1, CFuncGen.GetRegDataInt("treeviewtype", 0));    // リスト表示のまま
+                    }
+                    finally
+                    {
+                        CFuncGen.WriteRegDataInt("treeviewtype", 0);
+                        CFuncGen.WriteRegDataInt("Tree_View_Show_Type", 0);
+                    }
+                }, 1);
+            }
+        }
+
+        [Fact]
         public void Job12_HideEntry_ShowHidden_RestoreFromList()
         {
             using (TestDB DB = new TestDB())
@@ -238,10 +268,10 @@ namespace IDListMgr.Tests
             }
         }
 
-        // ログインしてメイン画面とツリーで操作する
-        private static void Run(TestDB DB, Action<CFrmMain, TreeView> action)
+        // ログインしてメイン画面とツリーで操作する（iTreeViewType 1 はリスト表示でログイン）
+        private static void Run(TestDB DB, Action<CFrmMain, TreeView> action, int iTreeViewType = 0)
         {
-            CFuncGen.WriteRegDataInt("treeviewtype", 0);
+            CFuncGen.WriteRegDataInt("treeviewtype", iTreeViewType);
             CFuncGen.WriteRegDataInt("VisibleNoneFlag", 0);
             CFuncGen.WriteRegDataInt("SortTypeTree", CSortMgr.SORT_TYPE_ASC);
             CFuncGen.WriteRegDataInt("FolderFirst", 0);

@@ -200,11 +200,7 @@ namespace IDListMgr.ClsGen
         public void SetDTFavoriteToTreeView()
         {
 
-            int iViewType = CFuncGen.GetRegDataInt("treeviewtype", 0);
-            if (iViewType == 0)
-            {
-                SetDTFavoriteToTreeViewTypeTree();
-            }
+            SetDTFavoriteToTreeViewTypeTree();
         }
 
 
@@ -266,7 +262,6 @@ namespace IDListMgr.ClsGen
                 return;
             }
 
-            CFuncGen.WriteRegDataInt("treeviewtype", 0);
 
             // ---------------------------------------------------------------
             // __イベント処理の定義____
