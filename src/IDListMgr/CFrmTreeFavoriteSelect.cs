@@ -67,7 +67,7 @@ namespace IDListMgr
                         menuFavCatAdd.Enabled = false;
                         menuFavItemDel.Enabled = true;
                     }
-                    this.contmnuTVFavItem.Show(this.tvFavSelect.Parent.Parent.PointToScreen(e.Location));
+                    this.contmnuTVFavItem.Show(this.tvFavSelect.PointToScreen(e.Location));
                 }
                 else
                 {
@@ -75,7 +75,7 @@ namespace IDListMgr
                     {
                         menuFavCatAdd.Enabled = true;
                         menuFavItemDel.Enabled = false;
-                        this.contmnuTVFavItem.Show(this.tvFavSelect.Parent.Parent.PointToScreen(e.Location));
+                        this.contmnuTVFavItem.Show(this.tvFavSelect.PointToScreen(e.Location));
                     }
                 }
             }
@@ -94,13 +94,13 @@ namespace IDListMgr
                 {
                     menuFavCatAdd.Enabled = false;
                     menuFavItemDel.Enabled = true;
-                    this.contmnuTVFavItem.Show(this.tvFavSelect.Parent.Parent.PointToScreen(e.Location));
+                    this.contmnuTVFavItem.Show(this.tvFavSelect.PointToScreen(e.Location));
                 }
                 else
                 {
                     menuFavCatAdd.Enabled = false;
                     menuFavItemDel.Enabled = false;
-                    this.contmnuTVFavItem.Show(this.tvFavSelect.Parent.Parent.PointToScreen(e.Location));
+                    this.contmnuTVFavItem.Show(this.tvFavSelect.PointToScreen(e.Location));
                 }
                 tvFavSelect.SelectedNode = NodeAt;
             }

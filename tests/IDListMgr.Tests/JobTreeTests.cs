@@ -201,7 +201,7 @@ namespace IDListMgr.Tests
         }
 
         [Fact]
-        public void Job11_FavoritesShowAndAreAddedInListView()
+        public void Job11_FavoritesShowAndAreAddedInListView_RightClickInTheFolderDialog()
         {
             using (TestDB DB = new TestDB())
             {
@@ -217,7 +217,19 @@ namespace IDListMgr.Tests
                         tabTree.SelectedIndex = 0;
 
                         tv.SelectedNode = Node(tv, Find(frmMain, "項目"));
-                        AddFav(frmMain, null);
+                        UI.OnForm<CFrmTreeFavoriteSelect>(frm =>
+                        {
+                            TreeView tvSel = UI.Get<TreeView>(frm, "tvFavSelect");
+                            ContextMenuStrip contmnu = UI.Get<ContextMenuStrip>(frm, "contmnuTVFavItem");
+                            foreach (TreeNode tvNode in Enumerable.Reverse(UI.Nodes(tvSel.Nodes)))    // 最後に Root を右クリックして選ぶ
+                            {
+                                UI.Call(frm, "tvFavSelect_NodeMouseClick", tvSel, new TreeNodeMouseClickEventArgs(tvNode, MouseButtons.Right, 1, 5, 5));
+                                Assert.True(contmnu.Visible);
+                                contmnu.Close();
+                            }
+                            UI.Get<Button>(frm, "btnSave").PerformClick();
+                        });
+                        UI.Click(frmMain, "contmnuItemFavAdd_Click");
                         Assert.Equal(new[] { "項目", "項目" }, UI.Nodes(tvFav.Nodes).Skip(1).Select(n => n.Text));
                         Assert.Equal(1, CFuncGen.GetRegDataInt("treeviewtype", 0));    // リスト表示のまま
                     }
