@@ -269,6 +269,7 @@ namespace IDListMgr
         private void mnuItemTreeViewTree_Click(object sender, EventArgs e)
         {
             SetIDDataToTreeViewTypeTree();
+            m_ViewTreeFav.SetDTFavoriteToTreeView();
 
             tvIDData.Focus();
             tvIDData.Select();
@@ -420,6 +421,7 @@ namespace IDListMgr
                 CFuncGen.WriteRegDataInt("VisibleNoneFlag", 0);
             }
             SetIDDataToTreeView();
+            m_ViewTreeFav.SetDTFavoriteToTreeView();
         }
 
         private void tsmItemVisible_DropDownOpening(object sender, EventArgs e)
@@ -761,6 +763,7 @@ namespace IDListMgr
                     m_bChange = true;
                     SaveData();
                     this.SetIDDataToTreeView();
+                    m_ViewTreeFav.SetDTFavoriteToTreeView();
                 }
             }
         }

@@ -201,7 +201,7 @@ namespace IDListMgr.Tests
         }
 
         [Fact]
-        public void Job11_FavoritesShowAndAreAddedInListView_RightClickInTheFolderDialog()
+        public void Job11_FavoritesWorkInListView_DialogRightClick_KeptWhenTheTreeIsRebuilt()
         {
             using (TestDB DB = new TestDB())
             {
@@ -232,10 +232,21 @@ namespace IDListMgr.Tests
                         UI.Click(frmMain, "contmnuItemFavAdd_Click");
                         Assert.Equal(new[] { "項目", "項目" }, UI.Nodes(tvFav.Nodes).Skip(1).Select(n => n.Text));
                         Assert.Equal(1, CFuncGen.GetRegDataInt("treeviewtype", 0));    // リスト表示のまま
+
+                        // ツリー表示、非表示の項目も表示する、親IDの変更（値はそのまま）でツリーを作り直しても残る
+                        UI.Click(frmMain, "mnuItemTreeViewTree_Click");
+                        Assert.Equal(2, tvFav.Nodes[0].Nodes.Count);
+                        UI.Click(frmMain, "mnuItemVisibleNoneFlag_Click");
+                        Assert.Equal(2, tvFav.Nodes[0].Nodes.Count);
+                        tv.SelectedNode = Node(tv, Find(frmMain, "項目"));
+                        UI.OnForm<frmChangeID>(frm => UI.Get<Button>(frm, "btnOK").PerformClick());
+                        UI.Click(frmMain, "mnuChangeParentID_Click");
+                        Assert.Equal(2, tvFav.Nodes[0].Nodes.Count);
                     }
                     finally
                     {
                         CFuncGen.WriteRegDataInt("treeviewtype", 0);
+                        CFuncGen.WriteRegDataInt("VisibleNoneFlag", 0);
                         CFuncGen.WriteRegDataInt("Tree_View_Show_Type", 0);
                     }
                 }, 1);
