@@ -280,6 +280,7 @@ namespace IDListMgr
             if (tvNode.Text.Equals("Root"))
             {
                 m_tvNodeSelected = tvNode;
+                m_IDDataSelected = null;
                 m_lstDataItemTemp.Clear();
                 panelIDItem.Controls.Clear();
                 ShowEmptyData();

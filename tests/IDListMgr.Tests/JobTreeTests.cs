@@ -44,6 +44,10 @@ namespace IDListMgr.Tests
                     Assert.Null(Node(tv, Folder));
 
                     tv.SelectedNode = Node(tv, Old);
+                    tv.SelectedNode = tv.Nodes[0];
+                    UI.Click(frmMain, "mnuIDDataAllDel_Click");    // Root を選んでいる：何もしない
+                    Assert.Single(Old.GetIDItemList());
+                    tv.SelectedNode = Node(tv, Old);
                     UI.Click(frmMain, "mnuIDDataAllDel_Click");
                     Assert.Empty(Old.GetIDItemList());
                 });
