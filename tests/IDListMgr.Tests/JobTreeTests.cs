@@ -108,6 +108,11 @@ namespace IDListMgr.Tests
                     Drop(frmMain, tv, Node(tv, Other), Node(tv, Entry), DragDropEffects.Move);
                     Assert.Null(Other.getParent());
 
+                    // フォルダへコピー：元は Root に残る
+                    Drop(frmMain, tv, Node(tv, Other), Node(tv, Folder), DragDropEffects.Copy);
+                    Assert.Null(Other.getParent());
+                    Assert.Single(Mgr(frmMain).GetIDDataList(), d => d.getName() == "別" && d.getParent() == Folder);
+
                     UI.Click(frmMain, "mnuitemNodeMove_Click");
                     try
                     {

@@ -304,6 +304,7 @@ namespace IDListMgr
                                 this.m_IDDataMgr.AddIDDataFromFile(idcopynew);
                                 idcopynew.setID(m_IDDataMgr.GetEmptyID());
                                 cloneNode.Tag = idcopynew;
+                                InsertIDData = idcopynew;	//コピー元は元の場所に残す
                             }
 
 	                        InsertIDData.setParent(DestIDData);
