@@ -250,13 +250,13 @@ namespace IDListMgr
                         if (m_bChange)
                         {
                             SaveDataToCIDItems(panelIDItem.Controls);
-                            TextBox txtName = (TextBox)panelIDItem.Controls["txtItemName"];
+                            TextBox txtName = (TextBox)panelIDItem.Controls["CCtrlIDDataInfoView"]?.Controls["txtItemName"];    // 名前はヘッダの中
                             if (txtName != null)
                             {
                                 if (txtName.Text.Length < 1)
                                 {
                                     MessageBox.Show(Resources.Msg_Error_Item_Name_None, Resources.Title_Error, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
-                                    tvIDData.SelectedNode = m_tvNodeSelected;
+                                    e.Cancel = true;    // 選択中のノードに留まる
                                     return;
                                 }
                             }

@@ -124,7 +124,7 @@ namespace IDListMgr.Tests
         }
 
         [Fact]
-        public void Job14_EntryNameIconAndIMEOffAreKept()
+        public void Job14_EntryNameIconAndIMEOffAreKept_AnEmptyNameIsRefused()
         {
             string strIconFile = System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "icon", "j3test.png");
             System.IO.Directory.CreateDirectory(System.IO.Path.GetDirectoryName(strIconFile));
@@ -137,6 +137,14 @@ namespace IDListMgr.Tests
                 try
                 {
                     Control Info = UI.Get<Panel>(frmMain, "panelIDItem").Controls["CCtrlIDDataInfoView"];
+                    TreeView tvIDData = UI.Get<TreeView>(frmMain, "tvIDData");
+                    TreeNode Node = tvIDData.SelectedNode;
+                    Info.Controls["txtItemName"].Text = "";
+                    bool bMsg = false;
+                    OnMonoForm("MessageBoxForm", frm => bMsg = true);
+                    tvIDData.SelectedNode = tvIDData.Nodes[0];    // 名前が空のまま Root へ：警告して項目に留まる
+                    Assert.True(bMsg);
+                    Assert.Same(Node, tvIDData.SelectedNode);
                     Info.Controls["txtItemName"].Text = "新名";
                     Assert.Equal("新名", UI.Get<TreeView>(frmMain, "tvIDData").SelectedNode.Text);
                     ((CheckBox)Info.Controls["chkIMEOff"]).Checked = true;
