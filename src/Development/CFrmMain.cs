@@ -80,6 +80,7 @@ namespace IDListMgr
                 {
                     CIDItem iIDItem = new CIDItem();
                     iIDItem.SetIDItemFromTmplItem(iTmplItem, m_AppDataAll.GetPicMgr(), m_AppDataAll.GetFileMgr());
+                    iIDItem.setID(IDData.GetEmptyID());
                     iIDItem.setSortNo(iCnt * 10);
                     IDData.AddItem(iIDItem);
                     iCnt++;

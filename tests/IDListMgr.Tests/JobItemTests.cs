@@ -498,6 +498,44 @@ namespace IDListMgr.Tests
             }
         }
 
+        // 新しい項目（既定のテンプレートのアイテム）では、選んだアイテムだけ種別が変わり、キャンセルでは何も変わらない
+        [Fact]
+        public void Job22_TypeChangeOnANewEntryChangesTheChosenItemOnly()
+        {
+            using (TestDB DB = new TestDB())
+            {
+                CFrmMain frmMain = UI.LoginMain(DB);
+                try
+                {
+                    UI.Click(frmMain, "tbarItemAdd_Click");
+                    Application.DoEvents();
+                    CIDData Entry = UI.Get<CIDData>(frmMain, "m_IDDataSelected");
+                    CIDItem Url = Entry.GetIDItemList().First(i => i.getItemType() == CIDItem.ITEM_TYPE_URL);
+                    CIDItem Text = Entry.GetIDItemList().First(i => i.getItemType() == CIDItem.ITEM_TYPE_TEXT);
+                    Ctrl<TextBox>(frmMain, Url.getName(), "txtData-").Text = "http://localhost/";
+                    UI.Get<ContextMenuStrip>(frmMain, "ctmnuIDItemTools").Tag = Ctrl<Button>(frmMain, Text.getName(), "btnShowIDItemTools-");
+                    foreach (string strButton in new[] { "btnCancel", "btnOK" })
+                    {
+                        Dlg<CFrmCtrlChange>(frm =>
+                        {
+                            UI.Get<ListView>(frm, "lsvTmplItem").Items.Cast<ListViewItem>().First(i => ((CTmplItem)i.Tag).getItemType() == CIDItem.ITEM_TYPE_PASSWORD).Selected = true;
+                            UI.Get<Button>(frm, strButton).PerformClick();
+                        });
+                        UI.Click(frmMain, "mnuCtrlTypeChange_Click");
+                        Assert.Equal(CIDItem.ITEM_TYPE_URL, Url.getItemType());
+                        Assert.Equal("http://localhost/", Url.getData());
+                    }
+                    Assert.Equal(CIDItem.ITEM_TYPE_PASSWORD, Text.getItemType());
+                    CIDData Entry2 = Saved(frmMain, DB, Entry.getName());
+                    Assert.Equal(new long[] { CIDItem.ITEM_TYPE_URL, CIDItem.ITEM_TYPE_PASSWORD }, new[] { Url, Text }.Select(i => Entry2.GetIDItem(i.getID()).getItemType()));
+                }
+                finally
+                {
+                    frmMain.Dispose();
+                }
+            }
+        }
+
         // パネルに並ぶアイテム名（上から）
         private static string[] Names(CFrmMain frmMain)
         {
