@@ -433,7 +433,7 @@ namespace IDListMgr
                 var strText = IDItem.getData();
                 if (!String.IsNullOrEmpty(strText))
                 {
-                    strText = strText.Replace("\n", "\r\n");
+                    strText = strText.Replace("\r\n", "\n").Replace("\n", "\r\n");
                 }
                 textBox.Text = strText;
             }
@@ -694,7 +694,7 @@ namespace IDListMgr
                 var strText = IDItem.getData();
                 if (!String.IsNullOrEmpty(strText))
                 {
-                    strText = strText.Replace("\n", "\r\n");
+                    strText = strText.Replace("\r\n", "\n").Replace("\n", "\r\n");
                 }
                 textBox.Text = strText;
             }
@@ -702,7 +702,7 @@ namespace IDListMgr
             var strTxt = IDItem.getData();
             if (!String.IsNullOrEmpty(strTxt))
             {
-                strTxt = strTxt.Replace("\n", "\r\n");
+                strTxt = strTxt.Replace("\r\n", "\n").Replace("\n", "\r\n");
             }
             panelAdd.Text = strTxt;
             panelAdd.Tag = IDItem;
