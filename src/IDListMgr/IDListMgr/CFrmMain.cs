@@ -41,6 +41,10 @@ namespace IDListMgr
                 textBox.Name = "txtData-" + m_CtrlCordinateMgr.iIndex.ToString();
                 var checkBoxLoc = checkBox.Location.X + checkBox.Width;
                 textBox.Bounds = new Rectangle(checkBoxLoc, 23, panelIDItem.ClientSize.Width - (checkBoxLoc + 31), 20);
+                if (IDItem.isPassHide())
+                {
+                    textBox.PasswordChar = '*';
+                }
                 textBox.Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right;
                 textBox.TextChanged += new EventHandler(txtName_TextChanged);
                 textBox.Enabled = !IDItem.getTmplItem().isNoEditData();
@@ -386,6 +390,10 @@ namespace IDListMgr
                 textBox.ScrollBars = ScrollBars.Both;
 
                 textBox.Bounds = new Rectangle(125, 23, panelIDItem.ClientSize.Width - 156, 20);
+                if (IDItem.isPassHide())
+                {
+                    textBox.PasswordChar = '*';
+                }
                 textBox.Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right;
                 textBox.Tag = IDItem;
                 textBox.Enabled = !IDItem.getTmplItem().isNoEditData();
@@ -687,6 +695,10 @@ namespace IDListMgr
                 textBox.Name = "txtData-" + m_CtrlCordinateMgr.iIndex.ToString();
                 var checkBoxLoc = checkBox.Location.X + checkBox.Width;
                 textBox.Bounds = new Rectangle(checkBoxLoc, 23, panelIDItem.ClientSize.Width - checkBoxLoc - 31, 20);
+                if (IDItem.isPassHide())
+                {
+                    textBox.PasswordChar = '*';
+                }
                 textBox.Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right;
                 textBox.TextChanged += new EventHandler(txtName_TextChanged);
                 textBox.MaxLength = IDItem.getTmplItem().getMaxLength();
