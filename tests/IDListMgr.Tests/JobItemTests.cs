@@ -123,6 +123,42 @@ namespace IDListMgr.Tests
             }
         }
 
+        // 表示し直しても複数行の改行は増えず、マスクは掛かったまま。URL（その他）には開くボタンがある
+        [Fact]
+        public void Job13_ShownAgainLineBreaksStayMasksHideAndOtherBrowserUrlHasItsButton()
+        {
+            using (TestDB DB = new TestDB())
+            {
+                CIDData Entry = DB.Add("会員", false);
+                CIDItem Multi = DB.AddItem(Entry, CIDItem.ITEM_TMPL_ID.MULTILINE_110030, "1行目\r\n2行目");
+                CIDItem[] Masked = { DB.AddItem(Entry, CIDItem.ITEM_TMPL_ID.ACCOUNT_110004, "taro"), DB.AddItem(Entry, CIDItem.ITEM_TMPL_ID.ONELINE_110000, "memo"),
+                    DB.AddItem(Entry, CIDItem.ITEM_TMPL_ID.URL_110100, "http://localhost/"), DB.AddItem(Entry, CIDItem.ITEM_TMPL_ID.EMAIL_ADD_110025, "taro@localhost") };
+                CIDItem Other = DB.AddItem(Entry, CIDItem.ITEM_TMPL_ID.URL_110100, "http://localhost/other");
+                Other.setItemType(CIDItem.ITEM_TYPE_URL_OTHER);
+                Other.setName("その他");
+                CFrmMain frmMain = Open(DB, "会員");
+                try
+                {
+                    foreach (CIDItem IDItem in Masked)
+                    {
+                        Ctrl<CheckBox>(frmMain, IDItem.getName(), "chkMask-").Checked = true;
+                    }
+                    Reselect(frmMain, "会員");
+                    Reselect(frmMain, "会員");
+                    Assert.All(Masked, i => Assert.Equal('*', Ctrl<TextBox>(frmMain, i.getName(), "txtData-").PasswordChar));
+                    Assert.True(Ctrl<Button>(frmMain, "その他", "btnUrl-").Enabled);
+
+                    CIDData Entry2 = Saved(frmMain, DB, "会員");
+                    Assert.Equal("1行目\r\n2行目", Entry2.GetIDItem(Multi.getID()).getData());
+                    Assert.Equal("http://localhost/other", Entry2.GetIDItem(Other.getID()).getData());
+                }
+                finally
+                {
+                    frmMain.Dispose();
+                }
+            }
+        }
+
         [Fact]
         public void Job14_EntryNameIconAndIMEOffAreKept()
         {

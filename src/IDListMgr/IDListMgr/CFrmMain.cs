@@ -250,6 +250,7 @@ namespace IDListMgr
                 IDItem.getItemType() == CIDItem.ITEM_TYPE_URL_FIREFOX ||
                 IDItem.getItemType() == CIDItem.ITEM_TYPE_URL_CHROME ||
                 IDItem.getItemType() == CIDItem.ITEM_TYPE_URL_SAFARI ||
+                IDItem.getItemType() == CIDItem.ITEM_TYPE_URL_OTHER ||
                 IDItem.getItemType() == CIDItem.ITEM_TYPE_URL_EDGE ||
                 IDItem.getItemType() == CIDItem.ITEM_TYPE_MAIL)
             {
