@@ -786,7 +786,7 @@ namespace IDListMgr
                     }
                     else if (skData.iOrder == CSysKeyData.SYS_KEY_ORDER_KEY_OTHER)
                     {
-                        strKeyTemp = GetSendKeyString(skData, skData.strKey);
+                        strKeyTemp = GetSendKeyString(skData, CMyCrypt.ConvertSpecialChar(skData.strKey));
                     }
                     if (!string.IsNullOrEmpty(strKeyTemp) && strKeyTemp.Length > 0)
                     {
@@ -794,7 +794,7 @@ namespace IDListMgr
                         {
                             CFuncGen.d("", strKeyTemp);
                             Thread.Sleep(300);
-                            SendKeys.SendWait(CMyCrypt.ConvertSpecialChar(strKeyTemp));
+                            SendKeys.SendWait(strKeyTemp);
                         }
                     }
                 }
