@@ -41,6 +41,10 @@ namespace IDListMgr
                 textBox.Name = "txtData-" + m_CtrlCordinateMgr.iIndex.ToString();
                 var checkBoxLoc = checkBox.Location.X + checkBox.Width;
                 textBox.Bounds = new Rectangle(checkBoxLoc, 23, panelIDItem.ClientSize.Width - (checkBoxLoc + 31), 20);
+                if (IDItem.isPassHide())
+                {
+                    textBox.PasswordChar = '*';
+                }
                 textBox.Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right;
                 textBox.TextChanged += new EventHandler(txtName_TextChanged);
                 textBox.Enabled = !IDItem.getTmplItem().isNoEditData();
@@ -246,6 +250,7 @@ namespace IDListMgr
                 IDItem.getItemType() == CIDItem.ITEM_TYPE_URL_FIREFOX ||
                 IDItem.getItemType() == CIDItem.ITEM_TYPE_URL_CHROME ||
                 IDItem.getItemType() == CIDItem.ITEM_TYPE_URL_SAFARI ||
+                IDItem.getItemType() == CIDItem.ITEM_TYPE_URL_OTHER ||
                 IDItem.getItemType() == CIDItem.ITEM_TYPE_URL_EDGE ||
                 IDItem.getItemType() == CIDItem.ITEM_TYPE_MAIL)
             {
@@ -386,6 +391,10 @@ namespace IDListMgr
                 textBox.ScrollBars = ScrollBars.Both;
 
                 textBox.Bounds = new Rectangle(125, 23, panelIDItem.ClientSize.Width - 156, 20);
+                if (IDItem.isPassHide())
+                {
+                    textBox.PasswordChar = '*';
+                }
                 textBox.Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right;
                 textBox.Tag = IDItem;
                 textBox.Enabled = !IDItem.getTmplItem().isNoEditData();
@@ -433,7 +442,7 @@ namespace IDListMgr
                 var strText = IDItem.getData();
                 if (!String.IsNullOrEmpty(strText))
                 {
-                    strText = strText.Replace("\n", "\r\n");
+                    strText = strText.Replace("\r\n", "\n").Replace("\n", "\r\n");
                 }
                 textBox.Text = strText;
             }
@@ -687,6 +696,10 @@ namespace IDListMgr
                 textBox.Name = "txtData-" + m_CtrlCordinateMgr.iIndex.ToString();
                 var checkBoxLoc = checkBox.Location.X + checkBox.Width;
                 textBox.Bounds = new Rectangle(checkBoxLoc, 23, panelIDItem.ClientSize.Width - checkBoxLoc - 31, 20);
+                if (IDItem.isPassHide())
+                {
+                    textBox.PasswordChar = '*';
+                }
                 textBox.Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right;
                 textBox.TextChanged += new EventHandler(txtName_TextChanged);
                 textBox.MaxLength = IDItem.getTmplItem().getMaxLength();
@@ -694,7 +707,7 @@ namespace IDListMgr
                 var strText = IDItem.getData();
                 if (!String.IsNullOrEmpty(strText))
                 {
-                    strText = strText.Replace("\n", "\r\n");
+                    strText = strText.Replace("\r\n", "\n").Replace("\n", "\r\n");
                 }
                 textBox.Text = strText;
             }
@@ -702,7 +715,7 @@ namespace IDListMgr
             var strTxt = IDItem.getData();
             if (!String.IsNullOrEmpty(strTxt))
             {
-                strTxt = strTxt.Replace("\n", "\r\n");
+                strTxt = strTxt.Replace("\r\n", "\n").Replace("\n", "\r\n");
             }
             panelAdd.Text = strTxt;
             panelAdd.Tag = IDItem;
