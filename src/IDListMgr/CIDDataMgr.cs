@@ -1670,7 +1670,7 @@ namespace IDListMgr.ClsGen
                             }
                             else
                             {
-                                string strInnerText = xmlElmChild.InnerText;
+                                string strInnerText = (lstInnerText.Length == 1) ? lstInnerText[0] : xmlElmChild.InnerText; //日付は整形した値
                                 IDItem.setData(strInnerText);
                             }
                         }

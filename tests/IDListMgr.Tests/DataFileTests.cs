@@ -109,6 +109,7 @@ namespace IDListMgr.Tests
                 Assert.Equal("Internet", Entry.getParent().getName());
                 Assert.Equal("hanako", Entry.GetIDItemList().Single(i => i.getItemType() == CIDItem.ITEM_TYPE_ID).getData());
                 Assert.Equal("pw1", Entry.GetIDItemList().Single(i => i.getItemType() == CIDItem.ITEM_TYPE_PASSWORD).getData());
+                Assert.Equal("2020/01/02 03:04:05", Entry.GetIDItemList().Single(i => i.getName() == "creationtime").getData());
             }
         }
 
