@@ -578,9 +578,9 @@ namespace IDListMgr.ClsGen
                                 DateTime[] dtDateMod = new DateTime[iCntDateMod];
                                 dtDateMod[iCurDate] = dtDateMod1;
                                 iCurDate++;
-                                dtDateMod[iCurDate] = dtDateMod2;
+                                if (iCurDate < iCntDateMod) dtDateMod[iCurDate] = dtDateMod2;
                                 iCurDate++;
-                                dtDateMod[iCurDate] = dtDateMod3;
+                                if (iCurDate < iCntDateMod) dtDateMod[iCurDate] = dtDateMod3;
                                 iCurDate++;
 
                                 IDDataChild.setDateMod(dtDateMod);
@@ -872,9 +872,9 @@ namespace IDListMgr.ClsGen
                             DateTime[] dtDateMod = new DateTime[iCntDateMod];
                             dtDateMod[iCurDate] = dtDateMod1;
                             iCurDate++;
-                            dtDateMod[iCurDate] = dtDateMod2;
+                            if (iCurDate < iCntDateMod) dtDateMod[iCurDate] = dtDateMod2;
                             iCurDate++;
-                            dtDateMod[iCurDate] = dtDateMod3;
+                            if (iCurDate < iCntDateMod) dtDateMod[iCurDate] = dtDateMod3;
                             iCurDate++;
 
                             IDItemChild.setDateMod(dtDateMod);

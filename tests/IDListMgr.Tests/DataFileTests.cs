@@ -66,6 +66,11 @@ namespace IDListMgr.Tests
             using (TestDB DB = MakeFilled())
             using (TestDB DB2 = new TestDB())
             {
+                // 更新日時が一つの項目と二つのアイテム
+                System.DateTime[] dtMods = { new System.DateTime(2021, 1, 2, 3, 4, 5), new System.DateTime(2022, 6, 7, 8, 9, 10) };
+                CIDData Src = DB.m_IDDataMgr.GetIDDataList().Single(d => d.getName() == "メール");
+                Src.setDateMod(dtMods.Take(1).ToArray());
+                Src.GetIDItemList()[0].setDateMod(dtMods);
                 DB.m_IDDataMgr.SaveData();
                 string strXml = Path.Combine(DB.m_strDir, "exp.xml");
                 Assert.True(DB.m_IDDataMgr.ExpXMLForIDListMgr(strXml, 0, TestDB.BG));
@@ -74,6 +79,8 @@ namespace IDListMgr.Tests
                 Assert.Equal("仕事", Entry.getParent().getName());
                 Assert.Equal(new[] { "taro", "new-pass", "http://localhost/", "1行目\n2行目" }, Entry.GetIDItemList().Select(i => i.getData()));
                 Assert.Equal(new[] { "old-pass", "new-pass" }, Entry.GetIDItemList()[1].getDataList().Select(c => c.getData()));
+                Assert.Equal(dtMods.Take(1), Entry.getDateMod());
+                Assert.Equal(dtMods, Entry.GetIDItemList()[0].getDateMod());
             }
         }
 
