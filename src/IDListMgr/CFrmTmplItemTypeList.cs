@@ -56,6 +56,7 @@ namespace IDListMgr
                 ClsGen.CTmplItem TmplItem = frm.GetTmplItemSelected();
 
                 //list更新
+                m_TmplDataSelected.AddItem(TmplItem);
                 m_lstTmplItemTemp.Add(TmplItem);
                 AddTmplItemToListView(m_TmplDataSelected, TmplItem);
             }

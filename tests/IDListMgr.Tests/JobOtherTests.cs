@@ -142,6 +142,8 @@ namespace IDListMgr.Tests
                         ListView lsv = UI.Get<ListView>(frm, "lsvDataItem");
                         TypeAdd(frm, "btnItemAdd_Click", "暗証", 2);
                         Assert.Equal(new[] { "暗証", TmplMgr.GetTmplItemTypeInsertByIndex(2).getName() }, new[] { lsv.Items[1].Text, lsv.Items[1].SubItems[3].Text });
+                        UI.Call(frm, "tvTmplType_NodeMouseClick", tv, new TreeNodeMouseClickEventArgs(Node, MouseButtons.Left, 1, 0, 0));     // 選び直しても残る
+                        Assert.Equal("暗証", lsv.Items[1].Text);
 
                         lsv.Items[0].Selected = true;
                         TypeAdd(frm, "btnItemEdit_Click", "パス", -1);
