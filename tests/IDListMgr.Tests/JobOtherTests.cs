@@ -165,7 +165,9 @@ namespace IDListMgr.Tests
             using (TestDB DB = new TestDB())
             {
                 CIDData Folder = DB.Add("Internet", true);
-                DB.AddItem(DB.Add("Shop", false, Folder), CIDItem.ITEM_TMPL_ID.ACCOUNT_110004, "hanako");
+                CIDData Shop = DB.Add("Shop", false, Folder);
+                DB.AddItem(Shop, CIDItem.ITEM_TMPL_ID.ACCOUNT_110004, "hanako");
+                DB.AddItem(Shop, CIDItem.ITEM_TMPL_ID.MULTILINE_110030, "1行目\n2行目");
                 Run(DB, frmMain =>
                 {
                     UI.Click(frmMain, "mnuSearch_Click");
@@ -181,6 +183,18 @@ namespace IDListMgr.Tests
                         lsv.Items[0].Selected = true;
                         Assert.Equal(strEntry, ((CIDData)tv.SelectedNode.Tag).getName());
                     }
+                    // 複数行テキストは「テキスト」ではなく「複数行テキスト」で探す
+                    UI.Get<CheckBox>(frm, "chkID").Checked = false;
+                    UI.Get<CheckBox>(frm, "chkText").Checked = true;
+                    UI.Get<TextBox>(frm, "txtSearchString").Text = "1行";
+                    UI.Get<Button>(frm, "btnSearch").PerformClick();
+                    Assert.Empty(lsv.Items);
+                    UI.Get<CheckBox>(frm, "chkText").Checked = false;
+                    UI.Get<CheckBox>(frm, "chkTextMulti").Checked = true;
+                    Timer tmMsg = OnMsgBox(DialogResult.OK);
+                    UI.Get<Button>(frm, "btnSearch").PerformClick();
+                    tmMsg.Dispose();
+                    Assert.StartsWith("1行目", lsv.Items.Cast<ListViewItem>().Single().Text);
                     frm.Close();
                 });
             }

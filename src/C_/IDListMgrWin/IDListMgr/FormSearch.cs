@@ -60,7 +60,7 @@ namespace IDListMgr
                 return;
             }
             if (!this.chkID.Checked && !this.chkPass.Checked && !this.chkText.Checked &&
-                !this.chkURL.Checked && !this.chkMail.Checked && !this.chkFile.Checked)
+                !this.chkURL.Checked && !this.chkMail.Checked && !this.chkFile.Checked && !this.chkTextMulti.Checked)
             {
                 MessageBox.Show(Properties.Resources.Msg_Error_Search_Type_Check_None,
                     Properties.Resources.Title_Error, MessageBoxButtons.OK, MessageBoxIcon.Warning);
@@ -101,7 +101,7 @@ namespace IDListMgr
                     if (((ChkItem.getItemType() == CIDItem.ITEM_TYPE_ID) && this.chkID.Checked) ||
                         ((ChkItem.getItemType() == CIDItem.ITEM_TYPE_PASSWORD) && this.chkPass.Checked) ||
                         ((ChkItem.getItemType() == CIDItem.ITEM_TYPE_TEXT) && this.chkText.Checked) ||
-                        ((ChkItem.getItemType() == CIDItem.ITEM_TYPE_MULTILINE_15) || (ChkItem.getItemType() == CIDItem.ITEM_TYPE_MULTILINE_25) || (ChkItem.getItemType() == CIDItem.ITEM_TYPE_MULTILINE_40) || (ChkItem.getItemType() == CIDItem.ITEM_TYPE_MULTILINE_50) || (ChkItem.getItemType() == CIDItem.ITEM_TYPE_MULTILINE_IME)) && this.chkText.Checked ||
+                        ((ChkItem.getItemType() == CIDItem.ITEM_TYPE_MULTILINE_15) || (ChkItem.getItemType() == CIDItem.ITEM_TYPE_MULTILINE_25) || (ChkItem.getItemType() == CIDItem.ITEM_TYPE_MULTILINE_40) || (ChkItem.getItemType() == CIDItem.ITEM_TYPE_MULTILINE_50) || (ChkItem.getItemType() == CIDItem.ITEM_TYPE_MULTILINE_IME)) && this.chkTextMulti.Checked ||
                         ((ChkItem.getItemType() == CIDItem.ITEM_TYPE_URL) || (ChkItem.getItemType() == CIDItem.ITEM_TYPE_URL_IE) || (ChkItem.getItemType() == CIDItem.ITEM_TYPE_URL_EDGE) || (ChkItem.getItemType() == CIDItem.ITEM_TYPE_URL_FIREFOX) || (ChkItem.getItemType() == CIDItem.ITEM_TYPE_URL_CHROME) || (ChkItem.getItemType() == CIDItem.ITEM_TYPE_URL_SAFARI) || (ChkItem.getItemType() == CIDItem.ITEM_TYPE_URL_OTHER)) && this.chkURL.Checked ||
                         ((ChkItem.getItemType() == CIDItem.ITEM_TYPE_MAIL) && this.chkMail.Checked) ||
                         ((ChkItem.getItemType() == CIDItem.ITEM_TYPE_FILE) && this.chkFile.Checked))
