@@ -38,7 +38,7 @@ namespace IDListMgr.ClsGen
             CSysKeyData c_tabData = new CSysKeyData();
             c_tabData.iNo = 1;
             c_tabData.iOrder = CSysKeyData.SYS_KEY_ORDER_WAIT;
-            int iCount = DEF_WAIT_TIME;
+            int iCount = CFuncGen.GetRegDataInt("DefAfterInsertWait", DEF_WAIT_TIME);
             c_tabData.iCount = iCount;
             c_tabData.iSortNo = 0;
             c_tabData.strKey = "";

@@ -231,6 +231,17 @@ namespace IDListMgr.Tests
                     Assert.Equal(new[] { 1, 120 }, new[] { CFuncGen.GetRegDataInt("language", 0), CFuncGen.GetRegDataInt("DefAfterInsertWait", 0) });
                     CIDItem Item = UI.Get<CIDDataMgr>(frmMain, "m_IDDataMgr").GetIDDataList().Single(d => d.getName() == "b項目").GetIDItemList().Single();
                     Assert.All(Item.GetSysKeyMgr().GetSysKeyDataList().Where(k => k.iOrder == 200), k => Assert.Equal(120, k.iCount));
+                    // 新しく追加したアイテムの待ち時間も既定値
+                    TreeView tv = UI.Get<TreeView>(frmMain, "tvIDData");
+                    tv.SelectedNode = UI.Nodes(tv.Nodes).Single(n => n.Text == "c項目");
+                    UI.OnForm<CFrmCtrlTypeSelectAdd>(frm =>
+                    {
+                        UI.Get<ListView>(frm, "lsvTmplItem").Items[0].Selected = true;
+                        UI.Get<Button>(frm, "btnOK").PerformClick();
+                    });
+                    UI.Click(frmMain, "btnItemAdd_Click");
+                    CIDItem New = ((CIDData)tv.SelectedNode.Tag).GetIDItemList().Single();
+                    Assert.Equal(120, New.GetSysKeyMgr().GetSysKeyDataList().Single(k => k.iOrder == 200).iCount);
                     System.Timers.Timer TimerLogin = UI.Get<System.Timers.Timer>(frmMain, "m_TimerLogin");
                     TimerLogin.Stop();
                     Assert.Equal(300000, TimerLogin.Interval);
