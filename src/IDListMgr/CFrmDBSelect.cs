@@ -474,7 +474,15 @@ namespace IDListMgr
         #region ヘルプ開く
         private void btnHelp_Click(object sender, EventArgs e)
         {
-            Process.Start(IDListMgr.Properties.Resources.Help_Url);
+            try
+            {
+                Process.Start(IDListMgr.Properties.Resources.Help_Url);
+            }
+            catch (Win32Exception ex)
+            {
+                // URLを開くプログラムがないとき
+                MessageBox.Show(ex.Message + "\n" + IDListMgr.Properties.Resources.Help_Url, Resources.Title_Error, MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
         }
         #endregion
         #region 同ＤＢファイルコピー

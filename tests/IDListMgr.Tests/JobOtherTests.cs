@@ -327,12 +327,21 @@ namespace IDListMgr.Tests
                     });
                     UI.Click(frmMain, "mnuPassGen_Click");
 
-                    // URL を開くプログラムがない：メッセージを出して続ける
+                    // URL を開くプログラムがない：メニュー、ログイン、DB選択、キー編集のヘルプはメッセージを出して続ける
                     string strPath = Environment.GetEnvironmentVariable("PATH");
                     Environment.SetEnvironmentVariable("PATH", "");
-                    Timer tmMsg = OnMsgBox(DialogResult.OK);
-                    UI.Click(frmMain, "mnuHelp_Click");
-                    tmMsg.Dispose();
+                    using (CFrmLogin frmLogin = new CFrmLogin(DB.m_AppDataAll))
+                    using (CFrmDBSelect frmSelect = new CFrmDBSelect(DB.m_AppDataAll))
+                    using (CFrmSysKeyDataEdit frmKey = new CFrmSysKeyDataEdit())
+                    {
+                        foreach (var (frm, strHandler) in new (Form, string)[] { (frmMain, "mnuHelp_Click"), (frmLogin, "btnHelp_Click"), (frmSelect, "btnHelp_Click"), (frmKey, "btnKeyList_Click") })
+                        {
+                            Timer tmMsg = OnMsgBox(DialogResult.OK);
+                            UI.Click(frm, strHandler);
+                            Assert.False(tmMsg.Enabled);    // メッセージが出た
+                            tmMsg.Dispose();
+                        }
+                    }
                     Environment.SetEnvironmentVariable("PATH", strPath);
 
                     UI.OnForm<CFrmAboutMe>(frm =>
