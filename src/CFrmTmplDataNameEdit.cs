@@ -85,7 +85,6 @@ namespace IDListMgr
 			this.btnCancel = new Button();
 			base.SuspendLayout();
 			resources.ApplyResources(this.btnOK, "btnOK");
-			this.btnOK.DialogResult = DialogResult.OK;
 			this.btnOK.Name = "btnOK";
 			this.btnOK.UseVisualStyleBackColor = true;
 			this.btnOK.Click += new EventHandler(this.btnOK_Click);

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using System.Runtime.Serialization;
 using System.Windows.Forms;
@@ -496,6 +497,58 @@ namespace IDListMgr.Tests
                     frmMain.Dispose();
                 }
             }
+        }
+
+        // 入力を断った画面は、メッセージの後も開いたまま（同じ種別への変更、名前のないフォルダ、既にある名前のデータベース）
+        [Fact]
+        public void Job02_22_26_DialogsThatRefuseTheInputStayOpen()
+        {
+            using (TestDB DB = new TestDB())
+            {
+                DB.AddItem(DB.Add("会員", false), CIDItem.ITEM_TMPL_ID.ACCOUNT_110004, "taro");
+                CFrmMain frmMain = Open(DB, "会員");
+                try
+                {
+                    List<bool> lstOpen = new List<bool>();
+                    UI.Get<ContextMenuStrip>(frmMain, "ctmnuIDItemTools").Tag = Ctrl<Button>(frmMain, "ID", "btnShowIDItemTools-");
+                    Dlg<CFrmCtrlChange>(frm => Refused(frm, "btnOK", lstOpen));
+                    UI.Click(frmMain, "mnuCtrlTypeChange_Click");
+                    Dlg<CFrmTmplDataList>(frmList =>
+                    {
+                        TreeView tv = UI.Get<TreeView>(frmList, "tvTmplData");
+                        tv.SelectedNode = tv.Nodes[0];
+                        Dlg<CFrmTmplDataNameEdit>(frm => Refused(frm, "btnOK", lstOpen));
+                        UI.Click(frmList, "mnuCatAdd_Click");
+                    });
+                    UI.Click(frmMain, "mnuTmplList_Click");
+                    using (CFrmDBSelect frmSelect = new CFrmDBSelect(DB.m_AppDataAll))
+                    {
+                        Dlg<CFrmDBNew>(frm =>
+                        {
+                            UI.Get<TextBox>(frm, "txtFileName").Text = "test";
+                            UI.Get<TextBox>(frm, "txtPassNew").Text = "pw";
+                            Refused(frm, "btnCreate", lstOpen);
+                        });
+                        UI.Click(frmSelect, "btnDBNew_Click");
+                    }
+                    Assert.Equal(new[] { true, true, true }, lstOpen);
+                }
+                finally
+                {
+                    frmMain.Dispose();
+                }
+            }
+        }
+
+        // ボタンを押し、出たメッセージを閉じた後も画面が閉じられていないか
+        private static void Refused(Form frm, string strButton, List<bool> lstOpen)
+        {
+            bool bClosed = false;
+            frm.FormClosed += (s, e) => bClosed = true;
+            Timer timer = OnMonoForm("MessageBoxForm", f => { });
+            UI.Get<Button>(frm, strButton).PerformClick();
+            timer.Dispose();
+            lstOpen.Add(!bClosed);
         }
 
         // パネルに並ぶアイテム名（上から）

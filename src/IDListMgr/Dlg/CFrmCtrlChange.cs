@@ -61,6 +61,7 @@ namespace IDListMgr
             m_IDItem.setDataList(lstDTDataCell);
             m_IDItem.setSortNo(iSortNo);
             m_IDItem.SetSysKeyMgr(SysKeyMgr);
+            DialogResult = DialogResult.OK;
         }
     }
 }

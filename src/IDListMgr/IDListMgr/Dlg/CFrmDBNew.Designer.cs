@@ -68,7 +68,6 @@ namespace IDListMgr
             // 
             // btnCreate
             // 
-            this.btnCreate.DialogResult = System.Windows.Forms.DialogResult.OK;
             resources.ApplyResources(this.btnCreate, "btnCreate");
             this.btnCreate.Name = "btnCreate";
             this.btnCreate.UseVisualStyleBackColor = true;
