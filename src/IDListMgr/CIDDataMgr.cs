@@ -578,9 +578,9 @@ namespace IDListMgr.ClsGen
                                 DateTime[] dtDateMod = new DateTime[iCntDateMod];
                                 dtDateMod[iCurDate] = dtDateMod1;
                                 iCurDate++;
-                                dtDateMod[iCurDate] = dtDateMod2;
+                                if (iCurDate < iCntDateMod) dtDateMod[iCurDate] = dtDateMod2;
                                 iCurDate++;
-                                dtDateMod[iCurDate] = dtDateMod3;
+                                if (iCurDate < iCntDateMod) dtDateMod[iCurDate] = dtDateMod3;
                                 iCurDate++;
 
                                 IDDataChild.setDateMod(dtDateMod);
@@ -872,9 +872,9 @@ namespace IDListMgr.ClsGen
                             DateTime[] dtDateMod = new DateTime[iCntDateMod];
                             dtDateMod[iCurDate] = dtDateMod1;
                             iCurDate++;
-                            dtDateMod[iCurDate] = dtDateMod2;
+                            if (iCurDate < iCntDateMod) dtDateMod[iCurDate] = dtDateMod2;
                             iCurDate++;
-                            dtDateMod[iCurDate] = dtDateMod3;
+                            if (iCurDate < iCntDateMod) dtDateMod[iCurDate] = dtDateMod3;
                             iCurDate++;
 
                             IDItemChild.setDateMod(dtDateMod);
@@ -1670,7 +1670,7 @@ namespace IDListMgr.ClsGen
                             }
                             else
                             {
-                                string strInnerText = xmlElmChild.InnerText;
+                                string strInnerText = (lstInnerText.Length == 1) ? lstInnerText[0] : xmlElmChild.InnerText; //日付は整形した値
                                 IDItem.setData(strInnerText);
                             }
                         }

@@ -142,6 +142,8 @@ namespace IDListMgr.Tests
                         ListView lsv = UI.Get<ListView>(frm, "lsvDataItem");
                         TypeAdd(frm, "btnItemAdd_Click", "暗証", 2);
                         Assert.Equal(new[] { "暗証", TmplMgr.GetTmplItemTypeInsertByIndex(2).getName() }, new[] { lsv.Items[1].Text, lsv.Items[1].SubItems[3].Text });
+                        UI.Call(frm, "tvTmplType_NodeMouseClick", tv, new TreeNodeMouseClickEventArgs(Node, MouseButtons.Left, 1, 0, 0));     // 選び直しても残る
+                        Assert.Equal("暗証", lsv.Items[1].Text);
 
                         lsv.Items[0].Selected = true;
                         TypeAdd(frm, "btnItemEdit_Click", "パス", -1);
@@ -163,7 +165,9 @@ namespace IDListMgr.Tests
             using (TestDB DB = new TestDB())
             {
                 CIDData Folder = DB.Add("Internet", true);
-                DB.AddItem(DB.Add("Shop", false, Folder), CIDItem.ITEM_TMPL_ID.ACCOUNT_110004, "hanako");
+                CIDData Shop = DB.Add("Shop", false, Folder);
+                DB.AddItem(Shop, CIDItem.ITEM_TMPL_ID.ACCOUNT_110004, "hanako");
+                DB.AddItem(Shop, CIDItem.ITEM_TMPL_ID.MULTILINE_110030, "1行目\n2行目");
                 Run(DB, frmMain =>
                 {
                     UI.Click(frmMain, "mnuSearch_Click");
@@ -179,6 +183,18 @@ namespace IDListMgr.Tests
                         lsv.Items[0].Selected = true;
                         Assert.Equal(strEntry, ((CIDData)tv.SelectedNode.Tag).getName());
                     }
+                    // 複数行テキストは「テキスト」ではなく「複数行テキスト」で探す
+                    UI.Get<CheckBox>(frm, "chkID").Checked = false;
+                    UI.Get<CheckBox>(frm, "chkText").Checked = true;
+                    UI.Get<TextBox>(frm, "txtSearchString").Text = "1行";
+                    UI.Get<Button>(frm, "btnSearch").PerformClick();
+                    Assert.Empty(lsv.Items);
+                    UI.Get<CheckBox>(frm, "chkText").Checked = false;
+                    UI.Get<CheckBox>(frm, "chkTextMulti").Checked = true;
+                    Timer tmMsg = OnMsgBox(DialogResult.OK);
+                    UI.Get<Button>(frm, "btnSearch").PerformClick();
+                    tmMsg.Dispose();
+                    Assert.StartsWith("1行目", lsv.Items.Cast<ListViewItem>().Single().Text);
                     frm.Close();
                 });
             }
@@ -215,6 +231,17 @@ namespace IDListMgr.Tests
                     Assert.Equal(new[] { 1, 120 }, new[] { CFuncGen.GetRegDataInt("language", 0), CFuncGen.GetRegDataInt("DefAfterInsertWait", 0) });
                     CIDItem Item = UI.Get<CIDDataMgr>(frmMain, "m_IDDataMgr").GetIDDataList().Single(d => d.getName() == "b項目").GetIDItemList().Single();
                     Assert.All(Item.GetSysKeyMgr().GetSysKeyDataList().Where(k => k.iOrder == 200), k => Assert.Equal(120, k.iCount));
+                    // 新しく追加したアイテムの待ち時間も既定値
+                    TreeView tv = UI.Get<TreeView>(frmMain, "tvIDData");
+                    tv.SelectedNode = UI.Nodes(tv.Nodes).Single(n => n.Text == "c項目");
+                    UI.OnForm<CFrmCtrlTypeSelectAdd>(frm =>
+                    {
+                        UI.Get<ListView>(frm, "lsvTmplItem").Items[0].Selected = true;
+                        UI.Get<Button>(frm, "btnOK").PerformClick();
+                    });
+                    UI.Click(frmMain, "btnItemAdd_Click");
+                    CIDItem New = ((CIDData)tv.SelectedNode.Tag).GetIDItemList().Single();
+                    Assert.Equal(120, New.GetSysKeyMgr().GetSysKeyDataList().Single(k => k.iOrder == 200).iCount);
                     System.Timers.Timer TimerLogin = UI.Get<System.Timers.Timer>(frmMain, "m_TimerLogin");
                     TimerLogin.Stop();
                     Assert.Equal(300000, TimerLogin.Interval);
@@ -300,12 +327,21 @@ namespace IDListMgr.Tests
                     });
                     UI.Click(frmMain, "mnuPassGen_Click");
 
-                    // URL を開くプログラムがない：メッセージを出して続ける
+                    // URL を開くプログラムがない：メニュー、ログイン、DB選択、キー編集のヘルプはメッセージを出して続ける
                     string strPath = Environment.GetEnvironmentVariable("PATH");
                     Environment.SetEnvironmentVariable("PATH", "");
-                    Timer tmMsg = OnMsgBox(DialogResult.OK);
-                    UI.Click(frmMain, "mnuHelp_Click");
-                    tmMsg.Dispose();
+                    using (CFrmLogin frmLogin = new CFrmLogin(DB.m_AppDataAll))
+                    using (CFrmDBSelect frmSelect = new CFrmDBSelect(DB.m_AppDataAll))
+                    using (CFrmSysKeyDataEdit frmKey = new CFrmSysKeyDataEdit())
+                    {
+                        foreach (var (frm, strHandler) in new (Form, string)[] { (frmMain, "mnuHelp_Click"), (frmLogin, "btnHelp_Click"), (frmSelect, "btnHelp_Click"), (frmKey, "btnKeyList_Click") })
+                        {
+                            Timer tmMsg = OnMsgBox(DialogResult.OK);
+                            UI.Click(frm, strHandler);
+                            Assert.False(tmMsg.Enabled);    // メッセージが出た
+                            tmMsg.Dispose();
+                        }
+                    }
                     Environment.SetEnvironmentVariable("PATH", strPath);
 
                     UI.OnForm<CFrmAboutMe>(frm =>
