@@ -370,16 +370,7 @@ namespace IDListMgr
 
         private void btnKeyList_Click(object sender, System.EventArgs e)
         {
-            string strUrl = "http://manual.example/soft/idlistmgr/manual/SendString.html";
-            try
-            {
-                System.Diagnostics.Process.Start(strUrl);
-            }
-            catch (System.ComponentModel.Win32Exception ex)
-            {
-                // URLを開くプログラムがないとき
-                MessageBox.Show(ex.Message + "\n" + strUrl, IDListMgr.Properties.Resources.Title_Error, MessageBoxButtons.OK, MessageBoxIcon.Error);
-            }
+            CFuncGen.OpenUrl("http://manual.example/soft/idlistmgr/manual/SendString.html");
         }
     }
 }

@@ -215,15 +215,7 @@ namespace IDListMgr
 
         private void mnuHelp_Click(object sender, EventArgs e)
         {
-            try
-            {
-                Process.Start(Resources.Help_Url);
-            }
-            catch (System.ComponentModel.Win32Exception ex)
-            {
-                // URLを開くプログラムがないとき
-                MessageBox.Show(ex.Message + "\n" + Resources.Help_Url, Resources.Title_Error, MessageBoxButtons.OK, MessageBoxIcon.Error);
-            }
+            CFuncGen.OpenUrl(Resources.Help_Url);
         }
 
         private void mnuPassGen_Click(object sender, EventArgs e)

@@ -474,15 +474,7 @@ namespace IDListMgr
         #region ヘルプ開く
         private void btnHelp_Click(object sender, EventArgs e)
         {
-            try
-            {
-                Process.Start(IDListMgr.Properties.Resources.Help_Url);
-            }
-            catch (Win32Exception ex)
-            {
-                // URLを開くプログラムがないとき
-                MessageBox.Show(ex.Message + "\n" + IDListMgr.Properties.Resources.Help_Url, Resources.Title_Error, MessageBoxButtons.OK, MessageBoxIcon.Error);
-            }
+            CFuncGen.OpenUrl(IDListMgr.Properties.Resources.Help_Url);
         }
         #endregion
         #region 同ＤＢファイルコピー

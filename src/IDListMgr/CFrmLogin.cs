@@ -210,15 +210,7 @@ namespace IDListMgr
 
         private void btnHelp_Click(object sender, EventArgs e)
         {
-            try
-            {
-                System.Diagnostics.Process.Start(IDListMgr.Properties.Resources.Help_Url);
-            }
-            catch (System.ComponentModel.Win32Exception ex)
-            {
-                // URLを開くプログラムがないとき
-                MessageBox.Show(ex.Message + "\n" + IDListMgr.Properties.Resources.Help_Url, IDListMgr.Properties.Resources.Title_Error, MessageBoxButtons.OK, MessageBoxIcon.Error);
-            }
+            CFuncGen.OpenUrl(IDListMgr.Properties.Resources.Help_Url);
         }
 
         private void btnVer_Click(object sender, EventArgs e)

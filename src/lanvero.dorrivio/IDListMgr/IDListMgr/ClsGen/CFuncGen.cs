@@ -606,6 +606,19 @@ public class CFuncGen
 		return bytRes;
 	}
 	
+    //URLを開く（開くプログラムがないときはエラーとURLを表示）
+    public static void OpenUrl(String strUrl)
+    {
+        try
+        {
+            System.Diagnostics.Process.Start(strUrl);
+        }
+        catch (System.ComponentModel.Win32Exception ex)
+        {
+            MessageBox.Show(ex.Message + "\n" + strUrl, IDListMgr.Properties.Resources.Title_Error, MessageBoxButtons.OK, MessageBoxIcon.Error);
+        }
+    }
+
     //Browserのパスを取得
     public static String GetBrowserPath(int iBrowserType)
     {
