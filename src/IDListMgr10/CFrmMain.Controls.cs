@@ -825,6 +825,7 @@ namespace IDListMgr
                 tvIDData.SelectedNode = tvIDData.TopNode;
                 m_tvNodeSelected = tvIDData.TopNode;
                 SetIDDataToTreeView();
+                m_ViewTreeFav = new CViewTreeFav(m_AppDataAll,this,tlStrip1lanvero,this.tvIDDataFav);    // 読み込んだDBのお気に入り
                 m_ViewTreeFav.SetDTFavoriteToTreeView();
                 this.Opacity = 100;
                 Enabled = true;

@@ -144,6 +144,8 @@ namespace IDListMgr.Tests
             using (TestDB DB2 = new TestDB("pass456"))
             {
                 DB2.Add("別DB", true);
+                DB.m_AppDataAll.GetMgrFavorite().AddDTFavorite(DB.Add("Aお気に入り", false), null, false, false, false, DateTime.Now, null);
+                DB2.m_AppDataAll.GetMgrFavorite().AddDTFavorite(DB2.Add("BetaBank", false), null, false, false, false, DateTime.Now, null);
                 DB2.m_IDDataMgr.SaveData();
                 CFrmMain frmMain = UI.LoginMain(DB);
                 try
@@ -157,6 +159,7 @@ namespace IDListMgr.Tests
                     UI.Click(frmMain, "tbarDBChange_Click");
                     Assert.True(frmMain.Visible);
                     Assert.Contains("別DB", TreeTexts(frmMain));
+                    Assert.Equal(new[] { "BetaBank" }, UI.Nodes(UI.Get<TreeView>(frmMain, "tvIDDataFav").Nodes).Skip(1).Select(n => n.Text));    // お気に入りも切り替え先のもの
 
                     // オプションで1秒後のログオフ → ログイン画面 → 戻る
                     UI.OnForm<CFrmOption>(frmOption =>
