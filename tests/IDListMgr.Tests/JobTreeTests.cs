@@ -263,6 +263,39 @@ namespace IDListMgr.Tests
         }
 
         [Fact]
+        public void Job11_AnEmptyNameIsRefusedInTheFavoritesTab()
+        {
+            using (TestDB DB = new TestDB())
+            {
+                DB.m_AppDataAll.GetMgrFavorite().AddDTFavorite(DB.Add("Bank", false), null, false, false, false, DateTime.Now, null);
+                Run(DB, (frmMain, tv) =>
+                {
+                    TreeView tvFav = UI.Get<TreeView>(frmMain, "tvIDDataFav");
+                    Panel panel = UI.Get<Panel>(frmMain, "panelIDItem");
+                    Func<string, TreeNode> Fav = strName => UI.Nodes(tvFav.Nodes).First(n => n.Text == strName);
+                    try
+                    {
+                        UI.Get<TabControl>(frmMain, "tabTree").SelectedIndex = 1;
+                        tvFav.SelectedNode = Fav("Bank");
+
+                        // 名前が空のまま Root へ：警告して Bank に留まる
+                        TreeNode FavNode = tvFav.SelectedNode;
+                        panel.Controls["CCtrlIDDataInfoView"].Controls["txtItemName"].Text = "";
+                        bool bMsg = false;
+                        UI.OnForm("MessageBoxForm", f => { bMsg = true; f.DialogResult = DialogResult.OK; });
+                        tvFav.SelectedNode = tvFav.Nodes[0];
+                        Assert.True(bMsg);
+                        Assert.Same(FavNode, tvFav.SelectedNode);
+                    }
+                    finally
+                    {
+                        CFuncGen.WriteRegDataInt("Tree_View_Show_Type", 0);
+                    }
+                });
+            }
+        }
+
+        [Fact]
         public void Job12_HideEntry_ShowHidden_RestoreFromList()
         {
             using (TestDB DB = new TestDB())

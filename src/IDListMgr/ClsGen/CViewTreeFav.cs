@@ -181,14 +181,14 @@ namespace IDListMgr.ClsGen
                     m_FrmMain.SaveDataToCIDItems(panelIDItem.Controls);
                 }
 
-                TextBox txtItemName = (TextBox)panelIDItem.Controls["txtItemName"];
+                TextBox txtItemName = (TextBox)panelIDItem.Controls["CCtrlIDDataInfoView"]?.Controls["txtItemName"];    // 名前はヘッダの中
                 if ((txtItemName != null) && (txtItemName.Text.Length < 1))
                 {
                     MessageBox.Show(IDListMgr.Properties.Resources.Msg_Error_Item_Name_None, IDListMgr.Properties.Resources.Title_Error,
                       MessageBoxButtons.OK, MessageBoxIcon.Warning);
 
-                    // 対象外へ移動できないように、元のノードへ戻す
-                    m_tvIDDataFav.SelectedNode = m_tvNodeFavSelected;
+                    // 選択中のノードに留まる
+                    e.Cancel = true;
 
                     return;
                 }
