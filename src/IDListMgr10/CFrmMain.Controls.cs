@@ -358,7 +358,7 @@ namespace IDListMgr
                     CDTFavorite CFavTag = (CDTFavorite)m_ViewTreeFav.GetSelectedNode().Tag;
                     if (CFavTag != null)
                     {
-                        CFavTag.isFolder();
+                        bFav = !CFavTag.isFolder();    // フォルダでなく項目を選んでいる
                     }
                 }
 
@@ -573,7 +573,7 @@ namespace IDListMgr
                     }
                 }
 
-                if (m_IDDataSelected != null)
+                if ((m_IDDataSelected != null) && !bFav)    // m_IDDataSelected は本体ツリーの項目
                 {
                     List<CIDItem> lstCIDItem = m_IDDataSelected.GetIDItemList();
                     lstCIDItem.Clear();

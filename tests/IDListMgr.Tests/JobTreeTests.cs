@@ -263,11 +263,16 @@ namespace IDListMgr.Tests
         }
 
         [Fact]
-        public void Job11_AnEmptyNameIsRefusedInTheFavoritesTab()
+        public void Job11_EditsInTheFavoritesTabAreKept_AnEmptyNameIsRefused()
         {
             using (TestDB DB = new TestDB())
             {
-                DB.m_AppDataAll.GetMgrFavorite().AddDTFavorite(DB.Add("Bank", false), null, false, false, false, DateTime.Now, null);
+                CIDData Gmail = DB.Add("Gmail", false);
+                CIDItem ID = DB.AddItem(Gmail, CIDItem.ITEM_TMPL_ID.ACCOUNT_110004, "alice@example.jp");
+                foreach (CIDData IDData in new[] { Gmail, DB.Add("Bank", false) })
+                {
+                    DB.m_AppDataAll.GetMgrFavorite().AddDTFavorite(IDData, null, false, false, false, DateTime.Now, null);
+                }
                 Run(DB, (frmMain, tv) =>
                 {
                     TreeView tvFav = UI.Get<TreeView>(frmMain, "tvIDDataFav");
@@ -275,8 +280,13 @@ namespace IDListMgr.Tests
                     Func<string, TreeNode> Fav = strName => UI.Nodes(tvFav.Nodes).First(n => n.Text == strName);
                     try
                     {
+                        // 本体ツリーで Bank を選んだまま、お気に入りタブで Gmail の ID を変えて別のお気に入りへ
+                        tv.SelectedNode = Node(tv, Find(frmMain, "Bank"));
                         UI.Get<TabControl>(frmMain, "tabTree").SelectedIndex = 1;
+                        tvFav.SelectedNode = Fav("Gmail");
+                        panel.Controls.OfType<Panel>().Single().Controls.Cast<Control>().First(c => c.Name.StartsWith("txtData-")).Text = "alice2@example.jp";
                         tvFav.SelectedNode = Fav("Bank");
+                        UI.Click(frmMain, "mnuSaveOverWrite_Click");
 
                         // 名前が空のまま Root へ：警告して Bank に留まる
                         TreeNode FavNode = tvFav.SelectedNode;
@@ -292,6 +302,11 @@ namespace IDListMgr.Tests
                         CFuncGen.WriteRegDataInt("Tree_View_Show_Type", 0);
                     }
                 });
+                using (TestDB DB2 = DB.Reopen())
+                {
+                    Assert.Empty(DB2.m_IDDataMgr.GetIDDataList().Single(d => d.getName() == "Bank").GetIDItemList());    // 本体ツリーで選んだ項目はそのまま
+                    Assert.Equal("alice2@example.jp", DB2.m_IDDataMgr.GetIDDataList().Single(d => d.getName() == "Gmail").GetIDItem(ID.getID()).getData());
+                }
             }
         }
 
