@@ -293,6 +293,7 @@ namespace IDListMgr.Tests
                         panel.Controls["CCtrlIDDataInfoView"].Controls["txtItemName"].Text = "";
                         bool bMsg = false;
                         UI.OnForm("MessageBoxForm", f => { bMsg = true; f.DialogResult = DialogResult.OK; });
+                        UI.Call(UI.Get<object>(frmMain, "m_ViewTreeFav"), "m_tvIDDataFav_NodeMouseClick", tvFav, new TreeNodeMouseClickEventArgs(tvFav.Nodes[0], MouseButtons.Left, 1, 5, 5));    // Mono のクリックは選択より先
                         tvFav.SelectedNode = tvFav.Nodes[0];
                         Assert.True(bMsg);
                         Assert.Same(FavNode, tvFav.SelectedNode);

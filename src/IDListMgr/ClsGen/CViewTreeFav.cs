@@ -432,8 +432,7 @@ namespace IDListMgr.ClsGen
             {
                 case MouseButtons.Left:
 
-                    // 選択ノードを覚えておく
-                    m_tvNodeFavSelected = e.Node;
+                    // 選択ノードは AfterSelect で覚える（Mono ではクリックが BeforeSelect より先）
 
                     break;
 
