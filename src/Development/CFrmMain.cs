@@ -536,7 +536,10 @@ namespace IDListMgr
         private void contmnuItemFavAdd_Click(object sender, EventArgs e)
         {
             CFrmTreeFavoriteSelect iFrmTFSel = new CFrmTreeFavoriteSelect(m_AppDataAll);
-            if (iFrmTFSel.ShowDialog() == DialogResult.OK)
+            DialogResult iRes = iFrmTFSel.ShowDialog();
+            //ダイアログで追加・削除したフォルダを反映する。
+            m_ViewTreeFav.SetDTFavoriteToTreeView();
+            if (iRes == DialogResult.OK)
             {
                 //favoriteに追加する。
                 CDTFavorite iDTFaveParentSelect = iFrmTFSel.GetSelectedDTFavorite();

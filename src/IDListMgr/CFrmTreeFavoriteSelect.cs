@@ -108,6 +108,36 @@ namespace IDListMgr
 
         //-------------
 
+        private void contmnuFavCatAdd2_Click(object sender, EventArgs e)
+        {
+            // お気に入りを「カテゴリ」として新規登録
+            string sNodeTitle = Properties.Resources.Title_Cat + m_MgrFavorite.GetDTFavoriteFromIsFolder(true).Count.ToString();
+            CDTFavorite DTFavorite = new CDTFavorite();
+            m_MgrFavorite.AddDTFavorite(DTFavorite);
+            DTFavorite.setFolder(true);
+            DTFavorite.SetName(sNodeTitle);
+            DTFavorite.setParent((CDTFavorite)m_tvNodeSelected.Tag);
+
+            TreeNode tNode = new TreeNode(sNodeTitle);
+            tNode.Tag = DTFavorite;
+            tNode.ImageKey = "folder_close48.png";
+            tNode.SelectedImageKey = "folder_open48.png";
+            m_tvNodeSelected.Nodes.Add(tNode);
+            m_tvNodeSelected.Expand();
+            tvFavSelect.SelectedNode = tNode;
+        }
+
+        //-------------
+
+        private void contmnuFavItemDel_Click(object sender, EventArgs e)
+        {
+            // お気に入りよりDTFavoriteの削除、TreeNodeも子要素を含めて削除
+            m_MgrFavorite.RemoveDTFavoriteWithChild((CDTFavorite)m_tvNodeSelected.Tag);
+            m_tvNodeSelected.Remove();
+        }
+
+        //-------------
+
         private void CFrmTreeFavoriteSelect_Load(object sender, EventArgs e)
         {
             //ツリーアイコン取得
@@ -336,11 +366,13 @@ namespace IDListMgr
             //
             resources.ApplyResources(this.contmnuFavCatAdd2, "contmnuFavCatAdd2");
             this.contmnuFavCatAdd2.Name = "contmnuFavCatAdd2";
+            this.contmnuFavCatAdd2.Click += new System.EventHandler(this.contmnuFavCatAdd2_Click);
             //
             // contmnuFavItemDel
             //
             resources.ApplyResources(this.contmnuFavItemDel, "contmnuFavItemDel");
             this.contmnuFavItemDel.Name = "contmnuFavItemDel";
+            this.contmnuFavItemDel.Click += new System.EventHandler(this.contmnuFavItemDel_Click);
             //
             // CFrmTreeFavoriteSelect
             //

@@ -200,12 +200,37 @@ namespace IDListMgr.Tests
                     AddFav(frmMain, FavFolder);
                     Assert.Same(FavFolder, MgrFav.GetDTFavoriteList().Last().getParent());
 
-                    tvFav.SelectedNode = tvFav.Nodes[0].Nodes[0];
+                    tvFav.SelectedNode = UI.Nodes(tvFav.Nodes).First(n => n.Tag == Fav);
                     UI.Click(frmMain, "contmnuFavItemDel_Click");
                     Assert.DoesNotContain(Fav, MgrFav.GetDTFavoriteList());
                     Assert.Equal(2, MgrFav.GetDTFavoriteList().Count);
                     UI.Get<TabControl>(frmMain, "tabTree").SelectedIndex = 0;
+
+                    // 選択画面の右クリックメニュー：削除・フォルダ追加がタブにも出る
+                    CDTFavorite Fav2 = MgrFav.GetDTFavoriteList().Last();
+                    UI.OnForm<CFrmTreeFavoriteSelect>(frm =>
+                    {
+                        TreeView tvSel = UI.Get<TreeView>(frm, "tvFavSelect");
+                        foreach (CDTFavorite DTFav in new[] { Fav2, FavFolder })
+                        {
+                            tvSel.SelectedNode = tvSel.Nodes[0];
+                            TreeNode tvNode = UI.Nodes(tvSel.Nodes).First(n => n.Tag == DTFav);
+                            UI.Call(frm, "tvFavSelect_NodeMouseClick", tvSel, new TreeNodeMouseClickEventArgs(tvNode, MouseButtons.Right, 1, 5, 5));
+                            UI.Get<ContextMenuStrip>(frm, "contmnuTVFavItem").Close();
+                            UI.Get<ToolStripMenuItem>(frm, DTFav == Fav2 ? "contmnuFavItemDel" : "contmnuFavCatAdd2").PerformClick();
+                        }
+                        UI.Get<Button>(frm, "btnSave").PerformClick();
+                    });
+                    UI.Click(frmMain, "contmnuItemFavAdd_Click");
+                    CDTFavorite Fav3 = MgrFav.GetDTFavoriteList().Last();
+                    Assert.Equal(new object[] { null, FavFolder, Fav3.getParent(), Fav3 }, UI.Nodes(tvFav.Nodes).Select(n => n.Tag));
                 });
+                using (TestDB DB2 = DB.Reopen())
+                {
+                    CDTFavorite Fav3 = DB2.m_AppDataAll.GetMgrFavorite().GetDTFavoriteList().Single(f => !f.isFolder());
+                    Assert.True(Fav3.getParent().isFolder());
+                    Assert.NotNull(Fav3.getParent().getParent());
+                }
             }
         }
 
