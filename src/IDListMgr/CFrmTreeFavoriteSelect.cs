@@ -54,6 +54,7 @@ namespace IDListMgr
                 ToolStripMenuItem menuFavCatAdd = (ToolStripMenuItem)contmnuTVFavItem.Items["contmnuFavCatAdd2"];
                 ToolStripMenuItem menuFavItemDel = (ToolStripMenuItem)contmnuTVFavItem.Items["contmnuFavItemDel"];
                 m_tvNodeSelected = e.Node;
+                tvFavSelect.SelectedNode = e.Node;
                 ClsGen.CDTFavorite objDTFav = (ClsGen.CDTFavorite)e.Node.Tag;
                 if (objDTFav != null)
                 {

@@ -206,7 +206,7 @@ namespace IDListMgr.Tests
                     Assert.Equal(2, MgrFav.GetDTFavoriteList().Count);
                     UI.Get<TabControl>(frmMain, "tabTree").SelectedIndex = 0;
 
-                    // 選択画面の右クリックメニュー：削除・フォルダ追加がタブにも出る
+                    // 選択画面の右クリック：そのノードが選ばれ、メニューの削除・フォルダ追加がタブにも出る
                     CDTFavorite Fav2 = MgrFav.GetDTFavoriteList().Last();
                     UI.OnForm<CFrmTreeFavoriteSelect>(frm =>
                     {
@@ -217,6 +217,7 @@ namespace IDListMgr.Tests
                             TreeNode tvNode = UI.Nodes(tvSel.Nodes).First(n => n.Tag == DTFav);
                             UI.Call(frm, "tvFavSelect_NodeMouseClick", tvSel, new TreeNodeMouseClickEventArgs(tvNode, MouseButtons.Right, 1, 5, 5));
                             UI.Get<ContextMenuStrip>(frm, "contmnuTVFavItem").Close();
+                            Assert.Same(tvNode, tvSel.SelectedNode);
                             UI.Get<ToolStripMenuItem>(frm, DTFav == Fav2 ? "contmnuFavItemDel" : "contmnuFavCatAdd2").PerformClick();
                         }
                         UI.Get<Button>(frm, "btnSave").PerformClick();
