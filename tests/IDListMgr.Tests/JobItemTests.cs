@@ -500,7 +500,8 @@ namespace IDListMgr.Tests
                         UI.Get<Button>(frm, "btnSelect").PerformClick();
                     });
                     UI.Click(frmMain, "btnItemAddFromTmpl_Click");
-                    Assert.Equal(5, Names(frmMain).Length);
+                    Assert.Equal(new[] { "ID", "テキスト", "URL", "ID", "パスワード" }, Names(frmMain));
+                    Assert.Equal(Names(frmMain), CSortMgr.SortIDItem(Saved(frmMain, DB, "会員").GetIDItemList(), CSortMgr.SORT_TYPE_SORTNO_ASC).Select(i => i.getName()));    // 追加分は保存後も最後
                     ContextMenuStrip ctmnuIDItemTools = UI.Get<ContextMenuStrip>(frmMain, "ctmnuIDItemTools");
                     Panel panelPass = UI.Get<Panel>(frmMain, "panelIDItem").Controls.OfType<Panel>().Last();
                     Assert.Equal(CIDItem.ITEM_TYPE_PASSWORD, ((CIDItem)panelPass.Tag).getItemType());

@@ -695,6 +695,7 @@ namespace IDListMgr
                     CreateCtrlToPanel(cIDItem);
                     nSortNo++;
                 }
+                ReSetIDItemSortNo(m_lstDataItemTemp);
 
                 panelIDItem.ResumeLayout();
 
