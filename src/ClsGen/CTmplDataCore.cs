@@ -495,6 +495,10 @@ namespace IDListMgr.ClsGen
         /// <param name="lID"></param>
         public void RemoveTmplData(long lID)
         {
+            foreach (CTmplData TmplDataChild in GetTmplDataListCurrent(lID))
+            {
+                RemoveTmplData(TmplDataChild.getID());   // フォルダの中身も消す
+            }
             int i = 0 ;
             for (i = 0; i < m_lstTmplData.Count; i++)
             {

@@ -112,6 +112,9 @@ namespace IDListMgr.Tests
                         UI.Click(frm, "mnuItemTmplDataDel_Click");
                         tv.SelectedNode = tv.Nodes[0];
                         NameEdit(frm, "mnuCatAdd_Click", "不要");
+                        TreeNode Del = tv.SelectedNode;
+                        NameEdit(frm, "mnuItemTmplDataAdd_Click", "中身");     // 消すフォルダの中身も一緒に消える
+                        tv.SelectedNode = Del;
                         UI.Click(frm, "mnuCatDel_Click");
                         frm.Close();
                     });
@@ -122,7 +125,7 @@ namespace IDListMgr.Tests
                 Assert.Equal("仕事用", Tmpl.getParent().getName());
                 Assert.Equal(new[] { "口座", "暗証番号" }, Tmpl.GetTmplItemList().OrderBy(i => i.getSortNo()).Select(i => i.getName()));
                 Assert.All(Tmpl.GetTmplItemList(), i => Assert.Same(Tmpl, i.getTmplDataParent()));
-                Assert.DoesNotContain(Read.GetTmplDataList(), t => t.getName() == "消す" || t.getName() == "不要");
+                Assert.DoesNotContain(Read.GetTmplDataList(), t => t.getName() == "消す" || t.getName() == "不要" || t.getName() == "中身");
             }
         }
 
