@@ -531,7 +531,7 @@ namespace IDListMgr.ClsGen
                             strAttName = xmlElmCur.GetAttribute("sortno");
                             if (strAttName.Length > 0) IDDataChild.setSortNo(int.Parse(strAttName));
 
-                            strAttName = xmlElmCur.GetAttribute("useno");
+                            strAttName = xmlElmCur.GetAttribute("usecount");
                             if (strAttName.Length > 0) IDDataChild.SetUseCount(int.Parse(strAttName));
 
                             strAttName = xmlElmCur.GetAttribute("nodel");

@@ -71,6 +71,7 @@ namespace IDListMgr.Tests
                 CIDData Src = DB.m_IDDataMgr.GetIDDataList().Single(d => d.getName() == "メール");
                 Src.setDateMod(dtMods.Take(1).ToArray());
                 Src.GetIDItemList()[0].setDateMod(dtMods);
+                Src.SetUseCount(7);     // 使用回数（使用回数順のソート）も戻る
                 DB.m_IDDataMgr.SaveData();
                 string strXml = Path.Combine(DB.m_strDir, "exp.xml");
                 Assert.True(DB.m_IDDataMgr.ExpXMLForIDListMgr(strXml, 0, TestDB.BG));
@@ -81,6 +82,7 @@ namespace IDListMgr.Tests
                 Assert.Equal(new[] { "old-pass", "new-pass" }, Entry.GetIDItemList()[1].getDataList().Select(c => c.getData()));
                 Assert.Equal(dtMods.Take(1), Entry.getDateMod());
                 Assert.Equal(dtMods, Entry.GetIDItemList()[0].getDateMod());
+                Assert.Equal(7, Entry.GetUseCount());
             }
         }
 
