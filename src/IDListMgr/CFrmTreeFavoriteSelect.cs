@@ -134,7 +134,9 @@ namespace IDListMgr
         {
             // お気に入りよりDTFavoriteの削除、TreeNodeも子要素を含めて削除
             m_MgrFavorite.RemoveDTFavoriteWithChild((CDTFavorite)m_tvNodeSelected.Tag);
+            TreeNode tvNodeParent = m_tvNodeSelected.Parent;
             m_tvNodeSelected.Remove();
+            tvFavSelect.SelectedNode = tvNodeParent;    // 削除したノードの親を選ぶ
         }
 
         //-------------

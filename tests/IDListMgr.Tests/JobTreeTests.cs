@@ -220,17 +220,21 @@ namespace IDListMgr.Tests
                             Assert.Same(tvNode, tvSel.SelectedNode);
                             UI.Get<ToolStripMenuItem>(frm, DTFav == Fav2 ? "contmnuFavItemDel" : "contmnuFavCatAdd2").PerformClick();
                         }
+                        Assert.Equal(2, MgrFav.GetDTFavoriteList().Count);
+                        UI.Get<ToolStripMenuItem>(frm, "contmnuFavItemDel").PerformClick();    // 追加したフォルダを削除：親が選ばれ、そこへ登録
+                        Assert.Same(FavFolder, tvSel.SelectedNode.Tag);
                         UI.Get<Button>(frm, "btnSave").PerformClick();
                     });
                     UI.Click(frmMain, "contmnuItemFavAdd_Click");
                     CDTFavorite Fav3 = MgrFav.GetDTFavoriteList().Last();
-                    Assert.Equal(new object[] { null, FavFolder, Fav3.getParent(), Fav3 }, UI.Nodes(tvFav.Nodes).Select(n => n.Tag));
+                    Assert.Same(FavFolder, Fav3.getParent());
+                    Assert.Equal(new object[] { null, FavFolder, Fav3 }, UI.Nodes(tvFav.Nodes).Select(n => n.Tag));
                 });
                 using (TestDB DB2 = DB.Reopen())
                 {
                     CDTFavorite Fav3 = DB2.m_AppDataAll.GetMgrFavorite().GetDTFavoriteList().Single(f => !f.isFolder());
                     Assert.True(Fav3.getParent().isFolder());
-                    Assert.NotNull(Fav3.getParent().getParent());
+                    Assert.Null(Fav3.getParent().getParent());
                 }
             }
         }
