@@ -378,7 +378,7 @@ namespace IDListMgr
         private void ShowChangeItemPosDlg()
         {
             //現在のデータを保存する。
-            CIDData IDData = (CIDData)tvIDData.SelectedNode.Tag;
+            CIDData IDData = m_IDDataSelected;    // 項目ビューに表示中の項目
             this.SaveDataToCIDItems(panelIDItem.Controls);
             this.ReSetIDItemSortNo(IDData);
             //変更順を表示する。

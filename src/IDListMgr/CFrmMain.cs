@@ -260,6 +260,7 @@ namespace IDListMgr
 
         public void SetIDItemToItemView(CIDData IDData)
         {
+            m_IDDataSelected = IDData;    // 項目ビューの操作はこの項目に（お気に入りタブからも）
             m_CtrlCordinateMgr = new CtrlCordinateMgr();
             panelIDItem.Enabled = false;
             panelIDItem.Visible = false;

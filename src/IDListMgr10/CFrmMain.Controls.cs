@@ -573,7 +573,7 @@ namespace IDListMgr
                     }
                 }
 
-                if ((m_IDDataSelected != null) && !bFav)    // m_IDDataSelected は本体ツリーの項目
+                if (m_IDDataSelected != null)
                 {
                     List<CIDItem> lstCIDItem = m_IDDataSelected.GetIDItemList();
                     lstCIDItem.Clear();

@@ -54,7 +54,7 @@ namespace IDListMgr.Tests
         }
 
         // 次に開くフォーム T を操作する（失敗しても閉じて、テストが止まらないようにする）
-        private static void Dlg<T>(Action<T> action) where T : Form
+        internal static void Dlg<T>(Action<T> action) where T : Form
         {
             UI.OnForm<T>(frm =>
             {

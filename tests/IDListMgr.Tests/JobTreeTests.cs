@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
@@ -293,13 +294,15 @@ namespace IDListMgr.Tests
         }
 
         [Fact]
-        public void Job11_EditsInTheFavoritesTabAreKept_AnEmptyNameIsRefused()
+        public void Job11_EditsAndItemChangesInTheFavoritesTabGoToThatEntry_AnEmptyNameIsRefused()
         {
             using (TestDB DB = new TestDB())
             {
                 CIDData Gmail = DB.Add("Gmail", false);
                 CIDItem ID = DB.AddItem(Gmail, CIDItem.ITEM_TMPL_ID.ACCOUNT_110004, "alice@example.jp");
-                foreach (CIDData IDData in new[] { Gmail, DB.Add("Bank", false) })
+                CIDData Bank = DB.Add("Bank", false);
+                DB.AddItem(Bank, CIDItem.ITEM_TMPL_ID.ACCOUNT_110004, "bank_user");
+                foreach (CIDData IDData in new[] { Gmail, Bank })
                 {
                     DB.m_AppDataAll.GetMgrFavorite().AddDTFavorite(IDData, null, false, false, false, DateTime.Now, null);
                 }
@@ -308,13 +311,54 @@ namespace IDListMgr.Tests
                     TreeView tvFav = UI.Get<TreeView>(frmMain, "tvIDDataFav");
                     Panel panel = UI.Get<Panel>(frmMain, "panelIDItem");
                     Func<string, TreeNode> Fav = strName => UI.Nodes(tvFav.Nodes).First(n => n.Text == strName);
+                    TabControl tabTree = UI.Get<TabControl>(frmMain, "tabTree");
+                    ContextMenuStrip ctmnuIDItemTools = UI.Get<ContextMenuStrip>(frmMain, "ctmnuIDItemTools");
+                    Func<Func<CIDItem, bool>, Control[]> Item = match => panel.Controls.OfType<Panel>().First(p => match((CIDItem)p.Tag)).Controls.Cast<Control>().ToArray();
                     try
                     {
-                        // 本体ツリーで Bank を選んだまま、お気に入りタブで Gmail の ID を変えて別のお気に入りへ
-                        tv.SelectedNode = Node(tv, Find(frmMain, "Bank"));
-                        UI.Get<TabControl>(frmMain, "tabTree").SelectedIndex = 1;
+                        // 本体ツリーで Root を選んだまま、お気に入りタブの Gmail にテキストを追加
+                        tv.SelectedNode = tv.Nodes[0];
+                        tabTree.SelectedIndex = 1;
                         tvFav.SelectedNode = Fav("Gmail");
-                        panel.Controls.OfType<Panel>().Single().Controls.Cast<Control>().First(c => c.Name.StartsWith("txtData-")).Text = "alice2@example.jp";
+                        JobItemTests.Dlg<CFrmCtrlTypeSelectAdd>(frm =>
+                        {
+                            UI.Get<ListView>(frm, "lsvTmplItem").Items.Cast<ListViewItem>().First(i => ((CTmplItem)i.Tag).getItemType() == CIDItem.ITEM_TYPE_TEXT).Selected = true;
+                            UI.Get<Button>(frm, "btnOK").PerformClick();
+                        });
+                        UI.Click(frmMain, "btnItemAdd_Click");
+
+                        // 本体ツリーで Bank を選んで、お気に入りタブの Gmail の ID を変え、テンプレートから追加、テキストを削除、ID の種別変更、並べ替え
+                        tabTree.SelectedIndex = 0;
+                        tv.SelectedNode = Node(tv, Find(frmMain, "Bank"));
+                        tabTree.SelectedIndex = 1;
+                        Item(i => i.getID() == ID.getID()).First(c => c.Name.StartsWith("txtData-")).Text = "alice2@example.jp";
+                        JobItemTests.Dlg<CFrmTmplDataList>(frm =>
+                        {
+                            TreeView tvTmplData = UI.Get<TreeView>(frm, "tvTmplData");
+                            tvTmplData.SelectedNode = UI.Nodes(tvTmplData.Nodes).First(n => n.Tag != null && ((CTmplData)n.Tag).GetTmplItemList().Count == 2);
+                            UI.Get<Button>(frm, "btnSelect").PerformClick();
+                        });
+                        UI.Click(frmMain, "btnItemAddFromTmpl_Click");
+                        ctmnuIDItemTools.Tag = Item(i => i.getItemType() == CIDItem.ITEM_TYPE_TEXT).First(c => c.Name.StartsWith("btnShowIDItemTools-"));
+                        UI.Click(frmMain, "mnuIDItemDelete_Click");
+                        ctmnuIDItemTools.Tag = Item(i => i.getID() == ID.getID()).First(c => c.Name.StartsWith("btnShowIDItemTools-"));
+                        JobItemTests.Dlg<CFrmCtrlChange>(frm =>
+                        {
+                            UI.Get<ListView>(frm, "lsvTmplItem").Items.Cast<ListViewItem>().First(i => ((CTmplItem)i.Tag).getItemType() == CIDItem.ITEM_TYPE_TEXT).Selected = true;
+                            UI.Get<Button>(frm, "btnOK").PerformClick();
+                        });
+                        UI.Click(frmMain, "mnuCtrlTypeChange_Click");
+                        JobItemTests.Dlg<CFrmChangeItemPos>(frm =>
+                        {
+                            ListView lsvItem = UI.Get<ListView>(frm, "lsvItem");
+                            Assert.Equal(3, lsvItem.Items.Count);
+                            lsvItem.Items[2].Selected = true;
+                            UI.Get<Button>(frm, "btnUp").PerformClick();
+                            UI.Get<Button>(frm, "btnUp").PerformClick();
+                            UI.Get<Button>(frm, "btnOK").PerformClick();
+                        });
+                        UI.Click(frmMain, "btnItemSort_Click");
+                        Assert.Equal("Gmail", panel.Controls["CCtrlIDDataInfoView"].Controls["txtItemName"].Text);
                         tvFav.SelectedNode = Fav("Bank");
                         UI.Click(frmMain, "mnuSaveOverWrite_Click");
 
@@ -335,8 +379,11 @@ namespace IDListMgr.Tests
                 });
                 using (TestDB DB2 = DB.Reopen())
                 {
-                    Assert.Empty(DB2.m_IDDataMgr.GetIDDataList().Single(d => d.getName() == "Bank").GetIDItemList());    // 本体ツリーで選んだ項目はそのまま
-                    Assert.Equal("alice2@example.jp", DB2.m_IDDataMgr.GetIDDataList().Single(d => d.getName() == "Gmail").GetIDItem(ID.getID()).getData());
+                    CIDItem BankID = DB2.m_IDDataMgr.GetIDDataList().Single(d => d.getName() == "Bank").GetIDItemList().Single();    // 本体ツリーで選んだ項目はそのまま
+                    Assert.Equal(new object[] { (long)CIDItem.ITEM_TYPE_ID, "bank_user" }, new object[] { BankID.getItemType(), BankID.getData() });
+                    List<CIDItem> lstGmail = CSortMgr.SortIDItem(DB2.m_IDDataMgr.GetIDDataList().Single(d => d.getName() == "Gmail").GetIDItemList(), CSortMgr.SORT_TYPE_SORTNO_ASC);
+                    Assert.Equal(new long[] { CIDItem.ITEM_TYPE_PASSWORD, CIDItem.ITEM_TYPE_TEXT, CIDItem.ITEM_TYPE_ID }, lstGmail.Select(i => i.getItemType()));
+                    Assert.Equal("alice2@example.jp", lstGmail.Single(i => i.getID() == ID.getID()).getData());
                 }
             }
         }
