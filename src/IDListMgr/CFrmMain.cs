@@ -507,8 +507,12 @@ namespace IDListMgr
                             objImage = imgIconOther.Images[strKey];
                         }
                     }
-                    m_tvNodeSelected.SelectedImageKey = strKey;
-                    m_tvNodeSelected.ImageKey = strKey;
+                    TreeNode tvNode = SearchNodeByIDData(tvIDData.Nodes, IDData);
+                    if (tvNode != null)
+                    {
+                        tvNode.SelectedImageKey = strKey;
+                        tvNode.ImageKey = strKey;
+                    }
                     picItemIcon.BackgroundImage = objImage;
                 }
             }
@@ -532,7 +536,11 @@ namespace IDListMgr
             TextBox txt = (TextBox)sender;
             CIDData IDData = (CIDData)txt.Tag;
             IDData.setName(txt.Text);
-            m_tvNodeSelected.Text = txt.Text;
+            TreeNode tvNode = SearchNodeByIDData(tvIDData.Nodes, IDData);
+            if (tvNode != null)
+            {
+                tvNode.Text = txt.Text;
+            }
 
             // Favoritesのデータをリネームする
             if (tvIDDataFav.Nodes.Count > 0)
@@ -548,6 +556,24 @@ namespace IDListMgr
             }
 
             m_bChange = true;
+        }
+
+        //IDDataを持つ本体ツリーのノードを探す
+        private TreeNode SearchNodeByIDData(TreeNodeCollection tvNodes, CIDData IDData)
+        {
+            foreach (TreeNode tvNodeCurrent in tvNodes)
+            {
+                if (tvNodeCurrent.Tag == IDData)
+                {
+                    return tvNodeCurrent;
+                }
+                TreeNode tvNodeFind = SearchNodeByIDData(tvNodeCurrent.Nodes, IDData);
+                if (tvNodeFind != null)
+                {
+                    return tvNodeFind;
+                }
+            }
+            return null;
         }
 
         //アイテムコントロールを作成する

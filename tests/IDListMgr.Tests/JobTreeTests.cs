@@ -313,6 +313,8 @@ namespace IDListMgr.Tests
                     Func<string, TreeNode> Fav = strName => UI.Nodes(tvFav.Nodes).First(n => n.Text == strName);
                     TabControl tabTree = UI.Get<TabControl>(frmMain, "tabTree");
                     ContextMenuStrip ctmnuIDItemTools = UI.Get<ContextMenuStrip>(frmMain, "ctmnuIDItemTools");
+                    CIDData Gmail2 = Find(frmMain, "Gmail");
+                    UI.Get<CAppDataAll>(frmMain, "m_AppDataAll").GetPicMgr().GetIconOtherImageList().Images.Add("Other_fav.png", new Bitmap(48, 48));
                     Func<Func<CIDItem, bool>, Control[]> Item = match => panel.Controls.OfType<Panel>().First(p => match((CIDItem)p.Tag)).Controls.Cast<Control>().ToArray();
                     try
                     {
@@ -326,11 +328,21 @@ namespace IDListMgr.Tests
                             UI.Get<Button>(frm, "btnOK").PerformClick();
                         });
                         UI.Click(frmMain, "btnItemAdd_Click");
+                        panel.Controls["CCtrlIDDataInfoView"].Controls["txtItemName"].Text = "GmailX";    // 名前は Gmail のノードへ、Root はそのまま
+                        Assert.Equal(new[] { "Root", "GmailX" }, new[] { tv.Nodes[0].Text, Node(tv, Gmail2).Text });
 
                         // 本体ツリーで Bank を選んで、お気に入りタブの Gmail の ID を変え、テンプレートから追加、テキストを削除、ID の種別変更、並べ替え
                         tabTree.SelectedIndex = 0;
                         tv.SelectedNode = Node(tv, Find(frmMain, "Bank"));
                         tabTree.SelectedIndex = 1;
+                        panel.Controls["CCtrlIDDataInfoView"].Controls["txtItemName"].Text = "Gmail";
+                        JobItemTests.Dlg<CFrmIconChange>(frm =>
+                        {
+                            UI.Get<ListView>(frm, "lsvIconOther").Items.Cast<ListViewItem>().First(i => i.Text == "fav.png").Selected = true;
+                            UI.Get<Button>(frm, "btnSelect").PerformClick();
+                        });
+                        UI.Click(frmMain, "picItemIcon_Click");    // アイコンも Gmail のノードへ
+                        Assert.Equal(new[] { "Bank", "Gmail", "Other_fav.png" }, new[] { tv.SelectedNode.Text, Node(tv, Gmail2).Text, Node(tv, Gmail2).ImageKey });
                         Item(i => i.getID() == ID.getID()).First(c => c.Name.StartsWith("txtData-")).Text = "alice2@example.jp";
                         JobItemTests.Dlg<CFrmTmplDataList>(frm =>
                         {
