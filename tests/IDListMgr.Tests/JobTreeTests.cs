@@ -315,6 +315,7 @@ namespace IDListMgr.Tests
                     ContextMenuStrip ctmnuIDItemTools = UI.Get<ContextMenuStrip>(frmMain, "ctmnuIDItemTools");
                     CIDData Gmail2 = Find(frmMain, "Gmail");
                     UI.Get<CAppDataAll>(frmMain, "m_AppDataAll").GetPicMgr().GetIconOtherImageList().Images.Add("Other_fav.png", new Bitmap(48, 48));
+                    tvFav.ImageList.Images.Add("Other_fav.png", new Bitmap(18, 18));    // ログイン時に写すアイコン
                     Func<Func<CIDItem, bool>, Control[]> Item = match => panel.Controls.OfType<Panel>().First(p => match((CIDItem)p.Tag)).Controls.Cast<Control>().ToArray();
                     try
                     {
@@ -383,6 +384,10 @@ namespace IDListMgr.Tests
                         tvFav.SelectedNode = tvFav.Nodes[0];
                         Assert.True(bMsg);
                         Assert.Same(FavNode, tvFav.SelectedNode);
+
+                        // ログイン時と同じく作り直したお気に入りタブ：Gmail は選んだアイコン、Bank は既定
+                        UI.Call(UI.Get<object>(frmMain, "m_ViewTreeFav"), "SetDTFavoriteToTreeView");
+                        Assert.Equal(new[] { "Other_fav.png", "file48.png" }, UI.Nodes(tvFav.Nodes).Skip(1).Select(n => n.ImageKey));
                     }
                     finally
                     {

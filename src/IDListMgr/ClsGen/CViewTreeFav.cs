@@ -331,6 +331,7 @@ namespace IDListMgr.ClsGen
                 else
                 {
                     chiledNode = new TreeNode(DTFavorite.GetIDData().getName());
+                    sNodeIconKey = "Other_" + DTFavorite.GetIDData().GetIconFileName();
                 }
                 chiledNode.Tag = DTFavorite;
 
