@@ -49,6 +49,11 @@ namespace IDListMgr
 
         private void btnItemAdd_Click(object sender, EventArgs e)
         {
+            if (m_TmplDataSelected == null)
+            {   // 追加先の種別がまだ選ばれていない
+                MessageBox.Show(IDListMgr.Properties.Resources.Msg_Node_Select_None, IDListMgr.Properties.Resources.Title_Warn, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                return;
+            }
             CFrmTmplItemTypeAdd frm = new CFrmTmplItemTypeAdd(m_AppDataAll);
 
             if (frm.ShowDialog() == DialogResult.OK)
@@ -60,6 +65,7 @@ namespace IDListMgr
                 m_lstTmplItemTemp.Add(TmplItem);
                 AddTmplItemToListView(m_TmplDataSelected, TmplItem);
             }
+            frm.Dispose();
         }
 
         //-------------
@@ -89,6 +95,7 @@ namespace IDListMgr
                     ClsGen.CTmplItemTypeInsert TmplItemTypeInsert = m_AppDataAll.GetTmplMgr().GetTmplItemTypeInsert(TmplItem.getItemType());
                     lvItem.SubItems[3].Text = TmplItemTypeInsert.getName();
                 }
+                frm.Dispose();
             }
         }
 

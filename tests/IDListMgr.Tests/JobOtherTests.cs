@@ -140,6 +140,10 @@ namespace IDListMgr.Tests
                     UI.OnForm<CFrmTmplItemTypeList>(frm =>
                     {
                         TreeView tv = UI.Get<TreeView>(frm, "tvTmplType");
+                        Timer tmMsg = OnMsgBox(DialogResult.OK);
+                        TypeAdd(frm, "btnItemAdd_Click", "暗証", 2).Dispose();     // 種別を選ぶ前の追加は断る（落ちない）
+                        Assert.False(tmMsg.Enabled);
+                        tmMsg.Dispose();
                         TreeNode Node = UI.Nodes(tv.Nodes).First(n => n.Text == "パスワード");
                         UI.Call(frm, "tvTmplType_NodeMouseClick", tv, new TreeNodeMouseClickEventArgs(Node, MouseButtons.Left, 1, 0, 0));
                         ListView lsv = UI.Get<ListView>(frm, "lsvDataItem");
@@ -480,9 +484,9 @@ namespace IDListMgr.Tests
         }
 
         // 項目タイプの追加／編集画面で名前（と種別の位置）を入れる
-        private static void TypeAdd(CFrmTmplItemTypeList frm, string strHandler, string strName, int iType)
+        private static Timer TypeAdd(CFrmTmplItemTypeList frm, string strHandler, string strName, int iType)
         {
-            UI.OnForm<CFrmTmplItemTypeAdd>(add =>
+            Timer timer = UI.OnForm<CFrmTmplItemTypeAdd>(add =>
             {
                 UI.Get<TextBox>(add, "txtTmplName").Text = strName;
                 if (iType >= 0)
@@ -492,6 +496,7 @@ namespace IDListMgr.Tests
                 UI.Get<Button>(add, "btnTmplAdd").PerformClick();
             });
             UI.Click(frm, strHandler);
+            return timer;       // 画面が出なかったときに止める
         }
     }
 }

@@ -14,9 +14,9 @@ namespace IDListMgr.Tests
     public static class UI
     {
         // 次に開くフォーム T を（モーダルループの中で）操作する
-        public static void OnForm<T>(Action<T> action) where T : Form
+        public static Timer OnForm<T>(Action<T> action) where T : Form
         {
-            OnForm(frm => frm is T, frm => action((T)frm));
+            return OnForm(frm => frm is T, frm => action((T)frm));
         }
 
         // 次に開く、型の名前が strType のフォーム（Mono の MessageBoxForm やファイルダイアログの DialogForm）を操作する
@@ -25,7 +25,7 @@ namespace IDListMgr.Tests
             OnForm(frm => frm.GetType().Name == strType, action);
         }
 
-        private static void OnForm(Func<Form, bool> match, Action<Form> action)
+        private static Timer OnForm(Func<Form, bool> match, Action<Form> action)
         {
             Timer timer = new Timer { Interval = 50 };
             timer.Tick += (s, e) =>
@@ -42,6 +42,7 @@ namespace IDListMgr.Tests
                 }
             };
             timer.Start();
+            return timer;
         }
 
         // 次に開くファイル選択画面（Mono の FileDialog）にパスを入れて開く／保存する
