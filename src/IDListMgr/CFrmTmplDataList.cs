@@ -161,6 +161,7 @@ namespace IDListMgr
                 {
                     this.m_TmplDataSelected = tag;
                     this.m_bOK = true;
+                    base.DialogResult = DialogResult.OK;     // テンプレートを選んだときだけ閉じる
                 }
                 else
                 {
@@ -672,7 +673,6 @@ namespace IDListMgr
             this.btnClose.Click += new EventHandler(this.btnClose_Click);
             // btnSelect
             resources.ApplyResources(this.btnSelect, "btnSelect");
-            this.btnSelect.DialogResult = DialogResult.OK;
             this.btnSelect.Name = "btnSelect";
             this.btnSelect.UseVisualStyleBackColor = true;
             this.btnSelect.Click += new EventHandler(this.btnSelect_Click);

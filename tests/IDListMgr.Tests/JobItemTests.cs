@@ -493,11 +493,16 @@ namespace IDListMgr.Tests
                     Assert.Equal(new[] { "ID", "テキスト", "URL" }, Names(frmMain));
 
                     // テンプレート「ID・パスワード」から追加し、その二つ目（パスワード）の種別をテキストに変える
-                    Dlg<CFrmTmplDataList>(frm =>
+                    UI.OnForm<CFrmTmplDataList>(frm =>
                     {
                         TreeView tvTmplData = UI.Get<TreeView>(frm, "tvTmplData");
-                        tvTmplData.SelectedNode = UI.Nodes(tvTmplData.Nodes).First(n => n.Tag != null && ((CTmplData)n.Tag).GetTmplItemList().Count == 2);
+                        tvTmplData.SelectedNode = tvTmplData.Nodes[0];      // テンプレートでない Root では閉じない
                         UI.Get<Button>(frm, "btnSelect").PerformClick();
+                        Dlg<CFrmTmplDataList>(frmOpen =>
+                        {
+                            tvTmplData.SelectedNode = UI.Nodes(tvTmplData.Nodes).First(n => n.Tag != null && ((CTmplData)n.Tag).GetTmplItemList().Count == 2);
+                            UI.Get<Button>(frmOpen, "btnSelect").PerformClick();
+                        });
                     });
                     UI.Click(frmMain, "btnItemAddFromTmpl_Click");
                     Assert.Equal(new[] { "ID", "テキスト", "URL", "ID", "パスワード" }, Names(frmMain));
