@@ -66,22 +66,24 @@ namespace IDListMgr.ClsGen
         // 既存のテンプレートに被らないファイルを決める。
         public static string GetTmplDefFileName()
         {
-            int iNo = 0;
-            String[] strFileList = Directory.GetFiles(CFuncGen.GetRegDataString("TmplDir", ""), "."+ TMPL_FILE_EXT);
+            int iNo = 1;
+            String[] strFileList = Directory.GetFiles(CFuncGen.GetRegDataString("TmplDir", ""), "*."+ TMPL_FILE_EXT);
+            Array.Sort(strFileList);    // 番号の順に見る
             foreach (String strFile in strFileList)
             {
                 CTmplFileHead tmplFileHead = CTmplDataCore.GetTmplFileHead(strFile);
                 if (tmplFileHead != null)
                 {   // データあるとき
+                    tmplFileHead.close();
                     String tname = Path.GetFileName(strFile);
                     String ttname = TMPL_FILE_NAME + String.Format("{0:D3}", iNo) + "." + TMPL_FILE_EXT;
-                    if (String.Compare(tname, ttname) != 0)
-                    {   // 同じファイルではなかったら
-                        return ttname;
+                    if (String.Compare(tname, ttname) == 0)
+                    {   // 同じファイルがあったら次の番号
+                        iNo++;
                     }
                 }
             }
-            return TMPL_FILE_NAME + "001." + TMPL_FILE_EXT;
+            return TMPL_FILE_NAME + String.Format("{0:D3}", iNo) + "." + TMPL_FILE_EXT;
         }
 
         public string GetTmplFileName()
@@ -142,6 +144,7 @@ namespace IDListMgr.ClsGen
             {
                 FileStream fi = new FileStream(strDBFullPath, FileMode.Open, FileAccess.Read);
                 CDBFileHead dbfilehead = CMyCrypt.GetDBFileHead(fi);
+                fi.Close();
                 if (dbfilehead != null)
                 {
                     return dbfilehead.strTmplFileID;
@@ -163,6 +166,7 @@ namespace IDListMgr.ClsGen
                 CTmplFileHead tmplFileHead = CTmplDataCore.GetTmplFileHead(strTmplPath);
                 if (tmplFileHead != null)
                 {
+                    tmplFileHead.close();
                     if (String.Compare(tmplFileHead.strTmplFileID, strTmplFileID) == 0)
                     {
                         return strTmplPath;
@@ -182,6 +186,7 @@ namespace IDListMgr.ClsGen
                 CTmplFileHead tmplFileHead = CTmplDataCore.GetTmplFileHead(strTmplPath);
                 if (tmplFileHead != null)
                 {
+                    tmplFileHead.close();
                     ls.Add(strTmplPath);
                 }
             }
@@ -197,7 +202,10 @@ namespace IDListMgr.ClsGen
                 sfn = GetTmplDefFileName();
                 SetTmplFileName(sfn);
             }
-            WriteTmplMgr(GetTmplDataFullPath());     // ファイル更新
+            if (!WriteTmplMgr(GetTmplDataFullPath()))     // ファイル更新
+            {
+                MessageBox.Show("テンプレートを保存できませんでした。", Resources.Title_Error, MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
         }
 
 

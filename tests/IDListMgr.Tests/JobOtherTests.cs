@@ -126,6 +126,27 @@ namespace IDListMgr.Tests
                 Assert.Equal(new[] { "口座", "暗証番号" }, Tmpl.GetTmplItemList().OrderBy(i => i.getSortNo()).Select(i => i.getName()));
                 Assert.All(Tmpl.GetTmplItemList(), i => Assert.Same(Tmpl, i.getTmplDataParent()));
                 Assert.DoesNotContain(Read.GetTmplDataList(), t => t.getName() == "消す" || t.getName() == "不要" || t.getName() == "中身");
+
+                // テンプレートファイルのない所で開いている間に置かれたテンプレートは上書きしない。保存できないときは知らせる
+                string strFile = CTmplMgr.GetTmplFilePathList(DB.m_strDir).Single();
+                using (TestDB DB2 = new TestDB())
+                {
+                    string strOther = Path.Combine(DB2.m_strDir, Path.GetFileName(strFile));
+                    Run(DB2, frmMain =>
+                    {
+                        File.Copy(strFile, strOther);
+                        UI.OnForm<CFrmTmplDataList>(frm => frm.Close());
+                        UI.Click(frmMain, "mnuTmplList_Click");
+                        Assert.Equal(File.ReadAllBytes(strFile), File.ReadAllBytes(strOther));
+                        Assert.Equal(2, CTmplMgr.GetTmplFilePathList(DB2.m_strDir).Count);
+                        Directory.Delete(DB2.m_strDir, true);
+                        Timer tmMsg = OnMsgBox(DialogResult.OK);
+                        UI.OnForm<CFrmTmplDataList>(frm => frm.Close());
+                        UI.Click(frmMain, "mnuTmplList_Click");
+                        Assert.False(tmMsg.Enabled);
+                        tmMsg.Dispose();
+                    });
+                }
             }
         }
 
