@@ -86,8 +86,8 @@ namespace IDListMgr.ClsGen
             lstTmplItemOut.Clear();
             lstTmplItemOut.AddRange(lstTmplItem);
 
-            setParentID(TmplData.GetParentRAWID());
             setParent(TmplData.getParent());
+            setParentID(TmplData.GetParentRAWID());     // 親が未解決でもＩＤは残す
 
             // IDは異なるので、個別で加えておく
             setID(TmplData.getID());

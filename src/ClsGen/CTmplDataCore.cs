@@ -450,7 +450,7 @@ namespace IDListMgr.ClsGen
         /// <returns></returns>
         public CTmplData GetTmplCatByIndex(int iIndex)
         {
-            return m_lstTmplData[iIndex];
+            return GetTmplTmplDataCatList()[iIndex];
         }
 
         /// <summary>
@@ -753,7 +753,7 @@ namespace IDListMgr.ClsGen
                         // アイコンファイル名
                         if (SAVE_DATA_TMPL_VER <= TmplFileHead.iVer)
                         {
-                            TmplData2.SetIconFileName(MyCrypt.ReadString(fisData));
+                            TmplItem.SetIconFileName(MyCrypt.ReadString(fisData));
                         }
 
                         // 名称編集可能か？

@@ -125,6 +125,7 @@ namespace IDListMgr.Tests
                 Assert.Equal("仕事用", Tmpl.getParent().getName());
                 Assert.Equal(new[] { "口座", "暗証番号" }, Tmpl.GetTmplItemList().OrderBy(i => i.getSortNo()).Select(i => i.getName()));
                 Assert.All(Tmpl.GetTmplItemList(), i => Assert.Same(Tmpl, i.getTmplDataParent()));
+                Assert.Equal(CTmplData.ICON_FILE_NAME_DEF_DATA, Tmpl.GetIconFileName());     // 項目のアイコン名はテンプレートに入らない
                 Assert.DoesNotContain(Read.GetTmplDataList(), t => t.getName() == "消す" || t.getName() == "不要" || t.getName() == "中身");
 
                 // テンプレートファイルのない所で開いている間に置かれたテンプレートは上書きしない。保存できないときは知らせる
