@@ -561,7 +561,7 @@ namespace IDListMgr.ClsGen
                 dtMods = new DateTime[iLenNew];
                 for (int i = 0; i < iLenNew - 1; i++)
                 {
-                    dtMods[i] = m_dtMods[i];
+                    dtMods[i] = m_dtMods[m_dtMods.Length - iLenNew + 1 + i];     // 満杯なら最も古いものを捨てる
                 }
 
                 dtMods[iLenNew - 1] = dtMod;

@@ -184,7 +184,7 @@ namespace IDListMgr
             // 変更日時リストにDateTimeを追加する
             public DateTime[] AddDateMod(DateTime dtMod)
             {
-                int iItemCount = m_dtMod.Length;
+                int iItemCount = m_dtMod == null ? 0 : m_dtMod.Length;
 
                 if (iItemCount < 5)
                 {
@@ -195,7 +195,7 @@ namespace IDListMgr
 
                 for (int i = 0; i < iItemCount - 1; i++)
                 {
-                    dtModTemp[i] = m_dtMod[i];
+                    dtModTemp[i] = m_dtMod[m_dtMod.Length - iItemCount + 1 + i];     // 満杯なら最も古いものを捨てる
                 }
 
                 dtModTemp[iItemCount - 1] = dtMod;

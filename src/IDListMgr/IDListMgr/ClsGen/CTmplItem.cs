@@ -235,8 +235,8 @@ namespace IDListMgr.ClsGen {
                     iLen++;
                 }
                 dtMods = new DateTime[iLen];
-                for (int i = 0; i < iLen; i++) {
-                    dtMods[i] = m_dtMods[i];
+                for (int i = 0; i < iLen - 1; i++) {
+                    dtMods[i] = m_dtMods[m_dtMods.Length - iLen + 1 + i];     // 満杯なら最も古いものを捨てる
                 }
 
                 dtMods[iLen - 1] = dtMod;
