@@ -95,6 +95,7 @@ namespace IDListMgr
 				this.chkNoEditItemType.Checked = this.m_TmplItem.isNoEditItemType();
 				this.chkNoDel.Checked = this.m_TmplItem.isNoDel();
 				this.chkAddClipB.Checked = this.m_TmplItem.isAddClipB();
+				this.numUDSort.Value = this.m_TmplItem.getSortNo();
 				this.btnTmplAdd.Text = Resources.Title_Change;
 				this.Text = Resources.Title_Tmpl_Item_Change;
 			}

@@ -359,7 +359,7 @@ namespace IDListMgr
             CTmplData tag = (CTmplData) e.Node.Tag;
             if (e.Action != TreeViewAction.Unknown)
             {
-                CFuncGen.WriteRegDataLong("DefTmplID", tag.getID());
+                CFuncGen.WriteRegDataLong("DefTmplID", e.Node.Checked ? tag.getID() : 0);     // 外したら既定なし
             }
             if (e.Node.Checked)
             {

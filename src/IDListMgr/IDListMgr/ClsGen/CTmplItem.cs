@@ -60,6 +60,7 @@ namespace IDListMgr.ClsGen {
             setName(TmplItemNew.getName());
             setDataListCopy(TmplItemNew.getDataList());
             setMaxLength(TmplItemNew.getMaxLength());
+            setFileSizeMax(TmplItemNew.getFileSizeMax());
             setSortNo(TmplItemNew.getSortNo());
             setIconNo(TmplItemNew.getIconNo());
             setAddClipB(TmplItemNew.isAddClipB());
@@ -99,6 +100,8 @@ namespace IDListMgr.ClsGen {
             setPicImgViewWidth(TmplItemTypeInsert.getPicImgViewWidth());
             setPicImgViewHeight(TmplItemTypeInsert.getPicImgViewHeight());
             setMTextLines(TmplItemTypeInsert.getMTextLines());
+            setFileSizeMax(TmplItemTypeInsert.getFileSizeMax());
+            setPicTypeFlag(TmplItemTypeInsert.getPicTypeFlag());
             SetIconFileName(TmplItemTypeInsert.GetIconFileName());
         }
         #endregion  ★★★
