@@ -377,7 +377,10 @@ namespace IDListMgr
                     {
                         foreach (TreeNode node2 in node.Nodes)
                         {
-                            node2.Checked = false;
+                            if (!node2.Equals(e.Node))      // チェックを変えているテンプレート自身は除く
+                            {
+                                node2.Checked = false;
+                            }
                         }
                     }
                 }

@@ -93,6 +93,15 @@ namespace IDListMgr.Tests
                     UI.OnForm<CFrmTmplDataList>(frm =>
                     {
                         TreeView tv = UI.Get<TreeView>(frm, "tvTmplData");
+                        // 既定のテンプレートはマウスでチェックを付けて外せる
+                        long lDefTmplID = CFuncGen.GetRegDataLong("DefTmplID");
+                        TreeNode Def = UI.Nodes(tv.Nodes).First(n => n.Tag != null && !((CTmplData)n.Tag).isFolder() && !n.Checked);
+                        for (int i = 0; i < 2; i++)
+                        {
+                            UI.Call(tv, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, (int)UI.Call(tv, "CheckBoxLeft", Def) + 5, Def.Bounds.Top + 2, 0));
+                        }
+                        Assert.False(Def.Checked);
+                        CFuncGen.WriteRegDataLong("DefTmplID", lDefTmplID);
                         tv.SelectedNode = tv.Nodes[0];
                         NameEdit(frm, "mnuCatAdd_Click", "仕事用");
                         TreeNode Folder = tv.SelectedNode;
