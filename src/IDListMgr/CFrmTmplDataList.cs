@@ -202,7 +202,7 @@ namespace IDListMgr
 
         private void btnItemAdd_Click(object sender, EventArgs e)
         {
-            CTmplData tag = (CTmplData) this.tvTmplData.SelectedNode.Tag;
+            CTmplData tag = this.m_TmplDataSelected;     // 一覧に出ているテンプレート（Root を選んでも変わらない）
             CFrmTmplCtrlAdd add = new CFrmTmplCtrlAdd(this.m_AppDataAll, tag);
             if (add.ShowDialog() == DialogResult.OK)
             {
@@ -544,7 +544,7 @@ namespace IDListMgr
 
         private void btnTmplItemSort_Click(object sender, EventArgs e)
         {
-            CTmplData tag = (CTmplData) this.tvTmplData.SelectedNode.Tag;
+            CTmplData tag = this.m_TmplDataSelected;     // 一覧に出ているテンプレート（Root を選んでも変わらない）
             this.ReSetIDItemSortNo(tag);
             CFrmChangeItemPos pos = new CFrmChangeItemPos(this.m_TmplDataSelected, this.m_AppDataAll.GetPicMgr().GetIconOtherImageList());
             if (pos.ShowDialog() == DialogResult.OK)

@@ -106,7 +106,9 @@ namespace IDListMgr.Tests
                         NameEdit(frm, "mnuCatAdd_Click", "仕事用");
                         TreeNode Folder = tv.SelectedNode;
                         NameEdit(frm, "mnuItemTmplDataAdd_Click", "銀行");
+                        TreeNode Bank = tv.SelectedNode;
                         TmplItemAdd(frm, "パスワード", "暗証番号");
+                        tv.SelectedNode = tv.Nodes[0];      // Root を選んでも、一覧に出ているテンプレートに追加して並べ替える
                         TmplItemAdd(frm, "ID", "口座");
                         UI.OnForm<CFrmChangeItemPos>(pos =>
                         {
@@ -115,6 +117,7 @@ namespace IDListMgr.Tests
                             UI.Get<Button>(pos, "btnOK").PerformClick();
                         });
                         UI.Click(frm, "btnTmplItemSort_Click");
+                        tv.SelectedNode = Bank;
                         NameEdit(frm, "mnuItemTmplDataMod_Click", "ネット銀行");
                         tv.SelectedNode = Folder;
                         NameEdit(frm, "mnuItemTmplDataAdd_Click", "消す");
