@@ -86,8 +86,8 @@ namespace IDListMgr.ClsGen
             lstTmplItemOut.Clear();
             lstTmplItemOut.AddRange(lstTmplItem);
 
-            setParentID(TmplData.GetParentRAWID());
             setParent(TmplData.getParent());
+            setParentID(TmplData.GetParentRAWID());     // 親が未解決でもＩＤは残す
 
             // IDは異なるので、個別で加えておく
             setID(TmplData.getID());
@@ -561,7 +561,7 @@ namespace IDListMgr.ClsGen
                 dtMods = new DateTime[iLenNew];
                 for (int i = 0; i < iLenNew - 1; i++)
                 {
-                    dtMods[i] = m_dtMods[i];
+                    dtMods[i] = m_dtMods[m_dtMods.Length - iLenNew + 1 + i];     // 満杯なら最も古いものを捨てる
                 }
 
                 dtMods[iLenNew - 1] = dtMod;

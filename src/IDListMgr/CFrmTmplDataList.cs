@@ -161,6 +161,7 @@ namespace IDListMgr
                 {
                     this.m_TmplDataSelected = tag;
                     this.m_bOK = true;
+                    base.DialogResult = DialogResult.OK;     // テンプレートを選んだときだけ閉じる
                 }
                 else
                 {
@@ -201,7 +202,7 @@ namespace IDListMgr
 
         private void btnItemAdd_Click(object sender, EventArgs e)
         {
-            CTmplData tag = (CTmplData) this.tvTmplData.SelectedNode.Tag;
+            CTmplData tag = this.m_TmplDataSelected;     // 一覧に出ているテンプレート（Root を選んでも変わらない）
             CFrmTmplCtrlAdd add = new CFrmTmplCtrlAdd(this.m_AppDataAll, tag);
             if (add.ShowDialog() == DialogResult.OK)
             {
@@ -358,7 +359,7 @@ namespace IDListMgr
             CTmplData tag = (CTmplData) e.Node.Tag;
             if (e.Action != TreeViewAction.Unknown)
             {
-                CFuncGen.WriteRegDataLong("DefTmplID", tag.getID());
+                CFuncGen.WriteRegDataLong("DefTmplID", e.Node.Checked ? tag.getID() : 0);     // 外したら既定なし
             }
             if (e.Node.Checked)
             {
@@ -376,7 +377,10 @@ namespace IDListMgr
                     {
                         foreach (TreeNode node2 in node.Nodes)
                         {
-                            node2.Checked = false;
+                            if (!node2.Equals(e.Node))      // チェックを変えているテンプレート自身は除く
+                            {
+                                node2.Checked = false;
+                            }
                         }
                     }
                 }
@@ -540,7 +544,7 @@ namespace IDListMgr
 
         private void btnTmplItemSort_Click(object sender, EventArgs e)
         {
-            CTmplData tag = (CTmplData) this.tvTmplData.SelectedNode.Tag;
+            CTmplData tag = this.m_TmplDataSelected;     // 一覧に出ているテンプレート（Root を選んでも変わらない）
             this.ReSetIDItemSortNo(tag);
             CFrmChangeItemPos pos = new CFrmChangeItemPos(this.m_TmplDataSelected, this.m_AppDataAll.GetPicMgr().GetIconOtherImageList());
             if (pos.ShowDialog() == DialogResult.OK)
@@ -672,7 +676,6 @@ namespace IDListMgr
             this.btnClose.Click += new EventHandler(this.btnClose_Click);
             // btnSelect
             resources.ApplyResources(this.btnSelect, "btnSelect");
-            this.btnSelect.DialogResult = DialogResult.OK;
             this.btnSelect.Name = "btnSelect";
             this.btnSelect.UseVisualStyleBackColor = true;
             this.btnSelect.Click += new EventHandler(this.btnSelect_Click);

@@ -93,11 +93,22 @@ namespace IDListMgr.Tests
                     UI.OnForm<CFrmTmplDataList>(frm =>
                     {
                         TreeView tv = UI.Get<TreeView>(frm, "tvTmplData");
+                        // 既定のテンプレートはマウスでチェックを付けて外せる
+                        long lDefTmplID = CFuncGen.GetRegDataLong("DefTmplID");
+                        TreeNode Def = UI.Nodes(tv.Nodes).First(n => n.Tag != null && !((CTmplData)n.Tag).isFolder() && !n.Checked);
+                        for (int i = 0; i < 2; i++)
+                        {
+                            UI.Call(tv, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, (int)UI.Call(tv, "CheckBoxLeft", Def) + 5, Def.Bounds.Top + 2, 0));
+                        }
+                        Assert.False(Def.Checked);
+                        CFuncGen.WriteRegDataLong("DefTmplID", lDefTmplID);
                         tv.SelectedNode = tv.Nodes[0];
                         NameEdit(frm, "mnuCatAdd_Click", "仕事用");
                         TreeNode Folder = tv.SelectedNode;
                         NameEdit(frm, "mnuItemTmplDataAdd_Click", "銀行");
+                        TreeNode Bank = tv.SelectedNode;
                         TmplItemAdd(frm, "パスワード", "暗証番号");
+                        tv.SelectedNode = tv.Nodes[0];      // Root を選んでも、一覧に出ているテンプレートに追加して並べ替える
                         TmplItemAdd(frm, "ID", "口座");
                         UI.OnForm<CFrmChangeItemPos>(pos =>
                         {
@@ -106,6 +117,7 @@ namespace IDListMgr.Tests
                             UI.Get<Button>(pos, "btnOK").PerformClick();
                         });
                         UI.Click(frm, "btnTmplItemSort_Click");
+                        tv.SelectedNode = Bank;
                         NameEdit(frm, "mnuItemTmplDataMod_Click", "ネット銀行");
                         tv.SelectedNode = Folder;
                         NameEdit(frm, "mnuItemTmplDataAdd_Click", "消す");
@@ -125,7 +137,29 @@ namespace IDListMgr.Tests
                 Assert.Equal("仕事用", Tmpl.getParent().getName());
                 Assert.Equal(new[] { "口座", "暗証番号" }, Tmpl.GetTmplItemList().OrderBy(i => i.getSortNo()).Select(i => i.getName()));
                 Assert.All(Tmpl.GetTmplItemList(), i => Assert.Same(Tmpl, i.getTmplDataParent()));
+                Assert.Equal(CTmplData.ICON_FILE_NAME_DEF_DATA, Tmpl.GetIconFileName());     // 項目のアイコン名はテンプレートに入らない
                 Assert.DoesNotContain(Read.GetTmplDataList(), t => t.getName() == "消す" || t.getName() == "不要" || t.getName() == "中身");
+
+                // テンプレートファイルのない所で開いている間に置かれたテンプレートは上書きしない。保存できないときは知らせる
+                string strFile = CTmplMgr.GetTmplFilePathList(DB.m_strDir).Single();
+                using (TestDB DB2 = new TestDB())
+                {
+                    string strOther = Path.Combine(DB2.m_strDir, Path.GetFileName(strFile));
+                    Run(DB2, frmMain =>
+                    {
+                        File.Copy(strFile, strOther);
+                        UI.OnForm<CFrmTmplDataList>(frm => frm.Close());
+                        UI.Click(frmMain, "mnuTmplList_Click");
+                        Assert.Equal(File.ReadAllBytes(strFile), File.ReadAllBytes(strOther));
+                        Assert.Equal(2, CTmplMgr.GetTmplFilePathList(DB2.m_strDir).Count);
+                        Directory.Delete(DB2.m_strDir, true);
+                        Timer tmMsg = OnMsgBox(DialogResult.OK);
+                        UI.OnForm<CFrmTmplDataList>(frm => frm.Close());
+                        UI.Click(frmMain, "mnuTmplList_Click");
+                        Assert.False(tmMsg.Enabled);
+                        tmMsg.Dispose();
+                    });
+                }
             }
         }
 
@@ -140,6 +174,10 @@ namespace IDListMgr.Tests
                     UI.OnForm<CFrmTmplItemTypeList>(frm =>
                     {
                         TreeView tv = UI.Get<TreeView>(frm, "tvTmplType");
+                        Timer tmMsg = OnMsgBox(DialogResult.OK);
+                        TypeAdd(frm, "btnItemAdd_Click", "暗証", 2).Dispose();     // 種別を選ぶ前の追加は断る（落ちない）
+                        Assert.False(tmMsg.Enabled);
+                        tmMsg.Dispose();
                         TreeNode Node = UI.Nodes(tv.Nodes).First(n => n.Text == "パスワード");
                         UI.Call(frm, "tvTmplType_NodeMouseClick", tv, new TreeNodeMouseClickEventArgs(Node, MouseButtons.Left, 1, 0, 0));
                         ListView lsv = UI.Get<ListView>(frm, "lsvDataItem");
@@ -480,9 +518,9 @@ namespace IDListMgr.Tests
         }
 
         // 項目タイプの追加／編集画面で名前（と種別の位置）を入れる
-        private static void TypeAdd(CFrmTmplItemTypeList frm, string strHandler, string strName, int iType)
+        private static Timer TypeAdd(CFrmTmplItemTypeList frm, string strHandler, string strName, int iType)
         {
-            UI.OnForm<CFrmTmplItemTypeAdd>(add =>
+            Timer timer = UI.OnForm<CFrmTmplItemTypeAdd>(add =>
             {
                 UI.Get<TextBox>(add, "txtTmplName").Text = strName;
                 if (iType >= 0)
@@ -492,6 +530,7 @@ namespace IDListMgr.Tests
                 UI.Get<Button>(add, "btnTmplAdd").PerformClick();
             });
             UI.Click(frm, strHandler);
+            return timer;       // 画面が出なかったときに止める
         }
     }
 }

@@ -60,6 +60,7 @@ namespace IDListMgr.ClsGen {
             setName(TmplItemNew.getName());
             setDataListCopy(TmplItemNew.getDataList());
             setMaxLength(TmplItemNew.getMaxLength());
+            setFileSizeMax(TmplItemNew.getFileSizeMax());
             setSortNo(TmplItemNew.getSortNo());
             setIconNo(TmplItemNew.getIconNo());
             setAddClipB(TmplItemNew.isAddClipB());
@@ -99,6 +100,8 @@ namespace IDListMgr.ClsGen {
             setPicImgViewWidth(TmplItemTypeInsert.getPicImgViewWidth());
             setPicImgViewHeight(TmplItemTypeInsert.getPicImgViewHeight());
             setMTextLines(TmplItemTypeInsert.getMTextLines());
+            setFileSizeMax(TmplItemTypeInsert.getFileSizeMax());
+            setPicTypeFlag(TmplItemTypeInsert.getPicTypeFlag());
             SetIconFileName(TmplItemTypeInsert.GetIconFileName());
         }
         #endregion  ★★★
@@ -235,8 +238,8 @@ namespace IDListMgr.ClsGen {
                     iLen++;
                 }
                 dtMods = new DateTime[iLen];
-                for (int i = 0; i < iLen; i++) {
-                    dtMods[i] = m_dtMods[i];
+                for (int i = 0; i < iLen - 1; i++) {
+                    dtMods[i] = m_dtMods[m_dtMods.Length - iLen + 1 + i];     // 満杯なら最も古いものを捨てる
                 }
 
                 dtMods[iLen - 1] = dtMod;
