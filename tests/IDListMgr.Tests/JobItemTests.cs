@@ -414,6 +414,12 @@ namespace IDListMgr.Tests
                     Assert.True(Saved1.isPicInclude());
                     Assert.Equal("pic.png", Saved1.getData());
 
+                    // 項目をコピーすると二つのアイテムが同じ画像を持つ：保存しても読み直せる
+                    UI.Click(frmMain, "contmnuItemCopy_Click");
+                    Timer timerErr = OnMonoForm("MessageBoxForm", frm => { });     // 保存のエラー表示でテストを止めない
+                    Assert.True(Saved(frmMain, DB, "写真_CP").GetIDItemList()[0].isPicInclude());
+                    timerErr.Dispose();
+
                     // 元のファイルが無くても、データベースの画像を見せる
                     System.IO.File.Delete(strPic);
                     Reselect(frmMain, "写真");

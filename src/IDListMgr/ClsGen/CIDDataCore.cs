@@ -1461,8 +1461,9 @@ namespace IDListMgr.ClsGen
 
                 CPicMgr PicMgr = this.m_AppDataAll.GetPicMgr();
 
-                // 画像数
-                int iPicListCount = lstIDItemPic.Count;
+                // 画像数（書いた数を後で書き直す）
+                long lPicCountPos = fsW.Position;
+                int iPicListCount = 0;
                 MyCryptRUnEnc.WriteInt(fsW, iPicListCount);
 
                 // ver 1.53移行
@@ -1535,6 +1536,7 @@ namespace IDListMgr.ClsGen
 
                                 byte[] bytImage = MyCryptROld.ReadByte(fsR);
                                 iPicOldBytesSize += MyCryptRUnEnc.WriteByte(fsW, bytImage);
+                                iPicListCount++;
                             }
                             else if (PicData.getPicState() == 100 || PicData.getPicState() == 21)
                             {
@@ -1608,6 +1610,7 @@ namespace IDListMgr.ClsGen
                             FileStream fsTmpPic = new FileStream(strFilePath, FileMode.Open, FileAccess.Read);
                             fsTmpPic.Read(bytPic, 0, iPicSize);
                             iPicOldBytesSize += MyCryptRUnEnc.WriteByte(fsW, bytPic);
+                            iPicListCount++;
 
                             fsTmpPic.Close();
                         }
@@ -1620,10 +1623,16 @@ namespace IDListMgr.ClsGen
                     }
                 }
 
+                // 書いた画像数に書き直す
+                fsW.Seek(lPicCountPos, SeekOrigin.Begin);
+                MyCryptRUnEnc.WriteInt(fsW, iPicListCount);
+                fsW.Seek(0, SeekOrigin.End);
+
                 CFileMgr FileMgr = this.m_AppDataAll.GetFileMgr();
 
-                // ファイル数
-                int iFileListCount = lstIDItemFile.Count;
+                // ファイル数（書いた数を後で書き直す）
+                long lFileCountPos = fsW.Position;
+                int iFileListCount = 0;
                 MyCryptRUnEnc.WriteInt(fsW, iFileListCount);
 
                 int iFileOldBytesSize = 0;
@@ -1677,6 +1686,7 @@ namespace IDListMgr.ClsGen
 
                                 byte[] bytFileLocal = MyCryptROld.ReadByte(fsR);
                                 iFileOldBytesSize += MyCryptRUnEnc.WriteByte(fsW, bytFileLocal);
+                                iFileListCount++;
                             }
                             else if (FileData.getFileState() == 100 || FileData.getFileState() == 21)
                             {
@@ -1747,6 +1757,7 @@ namespace IDListMgr.ClsGen
                             FileStream fsTmpFile = new FileStream(strFilePath, FileMode.Open, FileAccess.Read);
                             fsTmpFile.Read(bytFile, 0, iFileSize);
                             iFileOldBytesSize += MyCryptRUnEnc.WriteByte(fsW, bytFile);
+                            iFileListCount++;
 
                             fsTmpFile.Close();
                         }
@@ -1764,6 +1775,11 @@ namespace IDListMgr.ClsGen
                     fsR.Close();
                     fsR = null;
                 }
+
+                // 書いたファイル数に書き直す
+                fsW.Seek(lFileCountPos, SeekOrigin.Begin);
+                MyCryptRUnEnc.WriteInt(fsW, iFileListCount);
+                fsW.Seek(0, SeekOrigin.End);
 
                 // ヘッダーの作り直し
                 lcoHeadRaw = new CExtByteArrayOutputStream();
