@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Security.Cryptography;
@@ -439,7 +440,11 @@ namespace IDListMgr.ClsGen
             String strDT = ReadString(fisData);
             if(string.Compare(strDT, "none")!=0)
             {
-                dtResult = DateTime.ParseExact(strDT, "yyyy/MM/dd HH:mm:ss", null);
+                // 地域の設定によらない書式で読む（以前に地域の書式で書かれたものはその書式で読む）
+                if (!DateTime.TryParseExact(strDT, "yyyy/MM/dd HH:mm:ss", CultureInfo.InvariantCulture, DateTimeStyles.None, out dtResult))
+                {
+                    dtResult = DateTime.ParseExact(strDT, "yyyy/MM/dd HH:mm:ss", null);
+                }
             }
             return dtResult;
         }
@@ -539,7 +544,7 @@ namespace IDListMgr.ClsGen
             }
             else
             {
-                strdtData = dtData.ToString("yyyy/MM/dd HH:mm:ss");
+                strdtData = dtData.ToString("yyyy/MM/dd HH:mm:ss", CultureInfo.InvariantCulture);
             }
             return WriteString(fosData, strdtData);
         }

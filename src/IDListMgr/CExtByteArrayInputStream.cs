@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Text;
 using System.Collections.Generic;
+using System.Globalization;
 
 namespace IDListMgr.ClsGen
 {
@@ -101,7 +102,11 @@ namespace IDListMgr.ClsGen
             string strData = ReadString();
             if ( String.Compare(strData, "none" ) != 0 )
             {
-                dtData = DateTime.ParseExact(strData, "yyyy/MM/dd HH:mm:ss", null);
+                // 地域の設定によらない書式で読む（以前に地域の書式で書かれたものはその書式で読む）
+                if (!DateTime.TryParseExact(strData, "yyyy/MM/dd HH:mm:ss", CultureInfo.InvariantCulture, DateTimeStyles.None, out dtData))
+                {
+                    dtData = DateTime.ParseExact(strData, "yyyy/MM/dd HH:mm:ss", null);
+                }
             }
 
             return dtData;

@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Text;
 using System.Collections.Generic;
+using System.Globalization;
 
 namespace IDListMgr.ClsGen
 {
@@ -72,7 +73,7 @@ namespace IDListMgr.ClsGen
         {
             string strData = "";
 
-            strData = dtData.ToString("yyyy/MM/dd HH:mm:ss");
+            strData = dtData.ToString("yyyy/MM/dd HH:mm:ss", CultureInfo.InvariantCulture);
             WriteString(strData);
             return;
         }

@@ -248,7 +248,7 @@ namespace IDListMgr.Tests
                 CFrmMain frmMain = UI.LoginMain(DB);
                 CIDDataMgr IDDataMgr = UI.Get<CIDDataMgr>(frmMain, "m_IDDataMgr");
                 AddFolder(IDDataMgr, "上書き保存");
-                UI.Click(frmMain, "mnuSaveOverWrite_Click");
+                UI.InCulture("de-DE", () => UI.Click(frmMain, "mnuSaveOverWrite_Click"));     // 日付の区切りが違う地域で保存しても読める
                 using (TestDB DB2 = DB.Reopen())
                 {
                     Assert.Equal(new[] { "上書き保存" }, DB2.m_IDDataMgr.GetIDDataList().Select(d => d.getName()));

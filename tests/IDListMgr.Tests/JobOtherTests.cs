@@ -118,7 +118,7 @@ namespace IDListMgr.Tests
                         UI.Click(frm, "mnuCatDel_Click");
                         frm.Close();
                     });
-                    UI.Click(frmMain, "mnuTmplList_Click");
+                    UI.InCulture("de-DE", () => UI.Click(frmMain, "mnuTmplList_Click"));     // 日付の区切りが違う地域で保存しても読める
                 });
                 CTmplDataCore Read = new CTmplMgr(DB.m_strDir, Path.GetFileName(CTmplMgr.GetTmplFilePathList(DB.m_strDir).Single())).getTmplDataMgr();
                 CTmplData Tmpl = Read.GetTmplDataList().Single(t => t.getName() == "ネット銀行");

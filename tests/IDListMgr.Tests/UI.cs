@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
@@ -59,6 +60,15 @@ namespace IDListMgr.Tests
                 }
             };
             timer.Start();
+        }
+
+        // 地域の設定を strCulture にして動かす（日付の区切りなどが変わる）
+        public static void InCulture(string strCulture, Action action)
+        {
+            CultureInfo ciOld = System.Threading.Thread.CurrentThread.CurrentCulture;
+            System.Threading.Thread.CurrentThread.CurrentCulture = new CultureInfo(strCulture);
+            try { action(); }
+            finally { System.Threading.Thread.CurrentThread.CurrentCulture = ciOld; }
         }
 
         // ツリーのノードを全部（子も）並べる
