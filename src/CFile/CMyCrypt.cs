@@ -698,7 +698,8 @@ namespace IDListMgr.ClsGen
                 
                 char cRandBaseRand = cRandBase[iRandNo];
 
-                if (iCount > 0 && sbResultPass[iCount-1]==cRandBaseRand)
+                // 同じ文字の連続を避ける（使える文字が1つなら避けられない）
+                if (iCount > 0 && iLength > 1 && sbResultPass[iCount-1]==cRandBaseRand)
                 {
                     --iCount;
                     continue;
