@@ -18,12 +18,16 @@ namespace IDListMgr.Tests
             using (TestDB DB = new TestDB())
             {
                 SetRegDB(DB.m_strDir, "");
+                DB.m_IDDataMgr.SaveData();
+                File.Move(DB.m_IDDataMgr.GetDBFullPath(), Path.Combine(DB.m_strDir, "iddata1.d3b"));     // 既定の名前のDBがこのフォルダーにある
                 string strPass = null;
+                string strDefName = null;
                 CFrmLogin frmLogin = new CFrmLogin(DB.m_AppDataAll);
                 UI.OnForm<CFrmDBSelect>(frmSelect =>
                 {
                     UI.OnForm<CFrmDBNew>(frmNew =>
                     {
+                        strDefName = UI.Get<TextBox>(frmNew, "txtFileName").Text;
                         UI.OnForm<CFrmPassGen>(frmGen => UI.Get<Button>(frmGen, "btnOK").PerformClick());
                         UI.Get<TextBox>(frmNew, "txtFileName").Text = "newdb";
                         UI.Get<Button>(frmNew, "btnPassGen").PerformClick();
@@ -35,6 +39,7 @@ namespace IDListMgr.Tests
                     UI.Get<Button>(frmSelect, "btnDBSelect").PerformClick();
                 });
                 UI.Click(frmLogin, "btnDBSelect_Click");
+                Assert.Equal("iddata2", strDefName);
                 Assert.NotEmpty(strPass);
                 Assert.True(CIDDataCore.isPassValid(Path.Combine(DB.m_strDir, "newdb.d3b"), strPass));
                 Assert.Equal("newdb.d3b", CFuncGen.GetRegDataString("DBFileName", ""));

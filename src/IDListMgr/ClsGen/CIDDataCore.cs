@@ -97,7 +97,7 @@ namespace IDListMgr.ClsGen
 
         public static String GetDefaultSaveFileName(String strMntDir)
         {
-            if (File.Exists(Path.Combine(GetDefaultMntPath(), DEF_SAVE_FILE_NAME)))
+            if (File.Exists(Path.Combine(strMntDir, DEF_SAVE_FILE_NAME)))
             {
                 for (int iLoop = 1; iLoop < ID_EMPTY_MAX; iLoop++)
                 {
