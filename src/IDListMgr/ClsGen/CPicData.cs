@@ -8,6 +8,7 @@ using IDListMgr.ClsGen;
 namespace IDListMgr.ClsGen {
     public class CPicData {
         private Image m_imgPic;
+        private MemoryStream m_msPic;   // GetImageFromByteのImageの元（Imageを使う間は開いておく）
         private String m_strFileName;
         private int m_iPicPosInFile;
         private int m_iPicFileSize;
@@ -126,9 +127,12 @@ namespace IDListMgr.ClsGen {
             FileStream fsRead;
             fsRead = new FileStream( strPath, FileMode.Open, FileAccess.Read);
 
-            Image img = System.Drawing.Image.FromStream(fsRead);
-            fsRead.Close();
-            return img;
+            try {
+                Image img = System.Drawing.Image.FromStream(fsRead);
+                return img;
+            } finally {
+                fsRead.Close();
+            }
         }
 
         /// <summary>
@@ -157,6 +161,7 @@ namespace IDListMgr.ClsGen {
             g.ResetTransform();
             g.ScaleTransform(fXPercent, fYPercent);
             g.DrawImage(imgData, 0, 0);
+            g.Dispose();
             
             return _ret;
         }
@@ -168,7 +173,7 @@ namespace IDListMgr.ClsGen {
         public Image GetImageFromByte(Byte[] bytPic) {
             MemoryStream mSt = new MemoryStream(bytPic);
             m_imgPic = System.Drawing.Image.FromStream(mSt);
-            mSt.Close();
+            m_msPic = mSt;      // 閉じるのはImage解放のとき（RemovePic）
             return m_imgPic;
         }
 
@@ -210,7 +215,9 @@ namespace IDListMgr.ClsGen {
                     }
                 }
 
-                m_imgPic = this.GetImageFromByte(byt);
+                if (byt != null) {
+                    m_imgPic = this.GetImageFromByte(byt);
+                }
             } catch (IOException Ex) {
                 throw Ex;
             } catch (System.Security.SecurityException Ex) {
@@ -270,6 +277,10 @@ namespace IDListMgr.ClsGen {
                 m_imgPic.Dispose();
             }
             m_imgPic = null;
+            if (m_msPic != null) {
+                m_msPic.Close();
+            }
+            m_msPic = null;
         }
 
         public void SetPicOffsetFromPicFirst(long lOffset) {
