@@ -439,8 +439,8 @@ namespace IDListMgr
                 // サイズを設定
                 userIE.Top = IEWindowSize.rect.Top;
                 userIE.Left = IEWindowSize.rect.Left;
-                userIE.Width = IEWindowSize.rect.Right;
-                userIE.Height = IEWindowSize.rect.Bottom;
+                userIE.Width = IEWindowSize.rect.Width;
+                userIE.Height = IEWindowSize.rect.Height;
             }
             else
             {

@@ -75,7 +75,10 @@ public class CFuncGen
         finally
         {
             //ストリームクローズ
-            sw.Close();
+            if(sw != null)
+            {
+                sw.Close();
+            }
             sw=null;
         }
     }
@@ -83,8 +86,8 @@ public class CFuncGen
     //整数かどうか
     public static bool isInteger(String stTarget)
     {
-        double dResult;
-        return Double.TryParse(stTarget, System.Globalization.NumberStyles.Any, null, out dResult);
+        long lResult;
+        return Int64.TryParse(stTarget, System.Globalization.NumberStyles.Integer, null, out lResult);
     }
 
     //ファイルのタイトルを取得
@@ -176,7 +179,7 @@ public class CFuncGen
     //レジストリーデータ取得
     public static int GetRegDataInt(String strKey, int iDefValue = 0)
     {
-        int iRes = 0;
+        int iRes = iDefValue;
         //取得
         RegistryKey regkey = Registry.CurrentUser;
         RegistryKey regkey2 = regkey.OpenSubKey(REG_KEY_IDLISTMGR);
@@ -210,7 +213,7 @@ public class CFuncGen
     //レジストリーデータ取得
     public static String GetRegDataString(String strKey, String strDefValue = "")
     {
-        String strRes = string.Empty;
+        String strRes = strDefValue;
         //取得
         RegistryKey regkey = Registry.CurrentUser;
         RegistryKey regkey2 = regkey.OpenSubKey(REG_KEY_IDLISTMGR);
@@ -311,8 +314,8 @@ public class CFuncGen
 
                 int x = BitConverter.ToInt32(bytes,28);
                 int y = BitConverter.ToInt32(bytes,32);
-                int width = BitConverter.ToInt32(bytes,36);
-                int height = BitConverter.ToInt32(bytes,40);
+                int width = BitConverter.ToInt32(bytes,36) - x;
+                int height = BitConverter.ToInt32(bytes,40) - y;
 
                 ieWinSize = new CIEWindowSize(x,y,width,height,bMaximize);
             }
