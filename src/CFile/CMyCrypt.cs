@@ -512,8 +512,8 @@ namespace IDListMgr.ClsGen
 
         public int WriteDTDataCellList(FileStream fosData, List<CDTDataCell> lstDTDataCell)
         {
-            WriteInt(fosData, lstDTDataCell.Count);
             int iPos=0;
+            iPos+=WriteInt(fosData, lstDTDataCell.Count);
             foreach(CDTDataCell stDTDataCell in lstDTDataCell)
             {
                 iPos+=WriteString(fosData, stDTDataCell.getData());

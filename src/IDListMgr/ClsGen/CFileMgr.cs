@@ -115,36 +115,38 @@ namespace IDListMgr.ClsGen {
             fsRead = new FileStream(strFullPath, FileMode.Open, FileAccess.Read);
             byte[] byt = null;
 
-            CDBFileHead dbhead = CMyCrypt.GetDBFileHead(fsRead);
-            if (dbhead != null) {
-                mcrypt = new CMyCrypt(strPass, dbhead.bytIVData);
+            try {
+                CDBFileHead dbhead = CMyCrypt.GetDBFileHead(fsRead);
+                if (dbhead != null) {
+                    mcrypt = new CMyCrypt(strPass, dbhead.bytIVData);
 
-                int iHeadSize = mcrypt.ReadInt(fsRead);
-                fsRead.Seek(iHeadSize, SeekOrigin.Current);
+                    int iHeadSize = mcrypt.ReadInt(fsRead);
+                    fsRead.Seek(iHeadSize, SeekOrigin.Current);
 
-                // Read limit
-                int iLimitSize = mcrypt.ReadInt(fsRead);
-                fsRead.Seek(iLimitSize, SeekOrigin.Current);
+                    // Read limit
+                    int iLimitSize = mcrypt.ReadInt(fsRead);
+                    fsRead.Seek(iLimitSize, SeekOrigin.Current);
 
-                fsRead.Seek(16 + dbhead.iPicAllWriteSizeEnc, SeekOrigin.Current);
-                int iPicCount = mcrypt.ReadInt(fsRead);
-                for (int iPicCounter = 0; iPicCounter < iPicCount; iPicCounter++) {
-                    int iFileResNo = mcrypt.ReadInt(fsRead);
-                    String strFileName = mcrypt.ReadString(fsRead);
-                    long lPicID = mcrypt.ReadLong(fsRead);
-                    int iPicSize = mcrypt.ReadInt(fsRead);
-                    bool bFileInclude = mcrypt.ReadBool(fsRead);
-                    if (lPicID == lID) {
-                        byt = mcrypt.ReadByte(fsRead);
-                        break;
-                    } else {
-                        int ipicbytsize = mcrypt.ReadInt(fsRead);
-                        fsRead.Seek(ipicbytsize, SeekOrigin.Current);
+                    fsRead.Seek(16 + dbhead.iPicAllWriteSizeEnc, SeekOrigin.Current);
+                    int iPicCount = mcrypt.ReadInt(fsRead);
+                    for (int iPicCounter = 0; iPicCounter < iPicCount; iPicCounter++) {
+                        int iFileResNo = mcrypt.ReadInt(fsRead);
+                        String strFileName = mcrypt.ReadString(fsRead);
+                        long lPicID = mcrypt.ReadLong(fsRead);
+                        int iPicSize = mcrypt.ReadInt(fsRead);
+                        bool bFileInclude = mcrypt.ReadBool(fsRead);
+                        if (lPicID == lID) {
+                            byt = mcrypt.ReadByte(fsRead);
+                            break;
+                        } else {
+                            int ipicbytsize = mcrypt.ReadInt(fsRead);
+                            fsRead.Seek(ipicbytsize, SeekOrigin.Current);
+                        }
                     }
                 }
+            } finally {
+                if (fsRead != null) { fsRead.Close(); fsRead = null; }
             }
-
-            if (fsRead != null) { fsRead.Close(); fsRead = null; }
 
             return byt;
         }

@@ -1935,6 +1935,11 @@ namespace IDListMgr.ClsGen
                         fsW.Close();
                         fsW = null;
                     }
+                    if (fsR != null)
+                    {
+                        fsR.Close();
+                        fsR = null;
+                    }
                     if (lcoRaw != null)
                     {
                         lcoRaw.Close();

@@ -179,35 +179,37 @@ namespace IDListMgr.ClsGen {
             fsRead = new FileStream(strFullPath, FileMode.Open, FileAccess.Read);
             byte[] byt = null;
 
-            CDBFileHead dbhead = CMyCrypt.GetDBFileHead(fsRead);
-            if (dbhead != null) {
-                mcrypt = new CMyCrypt(strPass, dbhead.bytIVData);
+            try {
+                CDBFileHead dbhead = CMyCrypt.GetDBFileHead(fsRead);
+                if (dbhead != null) {
+                    mcrypt = new CMyCrypt(strPass, dbhead.bytIVData);
 
-                int iHeadSize = mcrypt.ReadInt(fsRead);
-                fsRead.Seek(iHeadSize, SeekOrigin.Current);
+                    int iHeadSize = mcrypt.ReadInt(fsRead);
+                    fsRead.Seek(iHeadSize, SeekOrigin.Current);
 
-                // Read limit
-                int iLimitSize = mcrypt.ReadInt(fsRead);
-                fsRead.Seek(iLimitSize, SeekOrigin.Current);
+                    // Read limit
+                    int iLimitSize = mcrypt.ReadInt(fsRead);
+                    fsRead.Seek(iLimitSize, SeekOrigin.Current);
 
-                int iPicCount = mcrypt.ReadInt(fsRead);
-                for (int iPicCounter = 0; iPicCounter < iPicCount; iPicCounter++) {
-                    int iPicResNo = mcrypt.ReadInt(fsRead);
-                    String strFileName = mcrypt.ReadString(fsRead);
-                    long lPicID = mcrypt.ReadLong(fsRead);
-                    int iPicSize = mcrypt.ReadInt(fsRead);
-                    bool bPicInclude = mcrypt.ReadBool(fsRead);
-                    if (lPicID == lID) {
-                        byt = mcrypt.ReadByte(fsRead);
-                        break;
-                    } else {
-                        int ipicbytsize = mcrypt.ReadInt(fsRead);
-                        fsRead.Seek(ipicbytsize, SeekOrigin.Current);
+                    int iPicCount = mcrypt.ReadInt(fsRead);
+                    for (int iPicCounter = 0; iPicCounter < iPicCount; iPicCounter++) {
+                        int iPicResNo = mcrypt.ReadInt(fsRead);
+                        String strFileName = mcrypt.ReadString(fsRead);
+                        long lPicID = mcrypt.ReadLong(fsRead);
+                        int iPicSize = mcrypt.ReadInt(fsRead);
+                        bool bPicInclude = mcrypt.ReadBool(fsRead);
+                        if (lPicID == lID) {
+                            byt = mcrypt.ReadByte(fsRead);
+                            break;
+                        } else {
+                            int ipicbytsize = mcrypt.ReadInt(fsRead);
+                            fsRead.Seek(ipicbytsize, SeekOrigin.Current);
+                        }
                     }
                 }
+            } finally {
+                if (fsRead != null) { fsRead.Close(); fsRead = null; }
             }
-
-            if (fsRead != null) { fsRead.Close(); fsRead = null; }
 
             return byt;
         }
@@ -318,6 +320,7 @@ namespace IDListMgr.ClsGen {
                 System.Drawing.Icon icon = System.Drawing.Icon.ExtractAssociatedIcon(exe);
                 if (icon != null) {
                     imgList.Images.Add("ie", icon.ToBitmap());
+                    icon.Dispose();
                 } else {
                     Image img = imgList.Images["ic_iconnone.png"];
                     imgList.Images.Add("ie", img);
@@ -333,6 +336,7 @@ namespace IDListMgr.ClsGen {
                 System.Drawing.Icon icon = System.Drawing.Icon.ExtractAssociatedIcon(exe);
                 if (icon != null) {
                     imgList.Images.Add("edge", icon.ToBitmap());
+                    icon.Dispose();
                 } else {
                     Image img = imgList.Images["ic_iconnone.png"];
                     imgList.Images.Add("edge", img);
@@ -352,6 +356,7 @@ namespace IDListMgr.ClsGen {
                 System.Drawing.Icon icon = System.Drawing.Icon.ExtractAssociatedIcon(exe);
                 if (icon != null) {
                     imgList.Images.Add("firefox", icon.ToBitmap());
+                    icon.Dispose();
                 } else {
                     Image img = imgList.Images["ic_iconnone.png"];
                     imgList.Images.Add("firefox", img);
@@ -370,6 +375,7 @@ namespace IDListMgr.ClsGen {
                 System.Drawing.Icon icon = System.Drawing.Icon.ExtractAssociatedIcon(exe);
                 if (icon != null) {
                     imgList.Images.Add("chrome", icon.ToBitmap());
+                    icon.Dispose();
                 } else {
                     Image img = imgList.Images["ic_iconnone.png"];
                     imgList.Images.Add("chrome", img);
@@ -384,6 +390,7 @@ namespace IDListMgr.ClsGen {
                 System.Drawing.Icon icon = System.Drawing.Icon.ExtractAssociatedIcon(exe);
                 if (icon != null) {
                     imgList.Images.Add("safari", icon.ToBitmap());
+                    icon.Dispose();
                 } else {
                     Image img = imgList.Images["ic_iconnone.png"];
                     imgList.Images.Add("safari", img);
@@ -549,7 +556,7 @@ namespace IDListMgr.ClsGen {
             // ★ファイルから読み込む
             String[] strFiles = Directory.Exists(strIconFolder) ? Directory.GetFiles(strIconFolder, "*.*") : new String[0];
             foreach (String strFile in strFiles) {
-                if (strFile.EndsWith(".png") || strFile.EndsWith(".jpg") || strFile.EndsWith(".jpeg") || strFile.EndsWith(".gif")) {
+                if (strFile.ToLower().EndsWith(".png") || strFile.ToLower().EndsWith(".jpg") || strFile.ToLower().EndsWith(".jpeg") || strFile.ToLower().EndsWith(".gif")) {
                     img = CPicData.GetImageFromPath(strFile);
                     m_imglstIconOther.Images.Add(
                         PIC_ICON_OTHER_HEAD + Path.GetFileName(strFile),
