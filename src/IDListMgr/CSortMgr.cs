@@ -368,6 +368,11 @@ namespace IDListMgr.ClsGen
                         }
                         strS2 = s2.GetName();
                     }
+                    else if (s1.isFolder() == false && s2.isFolder() == false)
+                    {
+                        strS1 = (s1.GetIDData() == null) ? "" : s1.GetIDData().getName();
+                        strS2 = (s2.GetIDData() == null) ? "" : s2.GetIDData().getName();
+                    }
                     iResult = String.Compare(strS2, strS1);
                 }
                 else if (m_iSortType == SORT_TYPE_DATETIME_CREATED_ASC || m_iSortType == SORT_TYPE_DATETIME_CREATED_DESC)
@@ -452,6 +457,11 @@ namespace IDListMgr.ClsGen
                             strS1 = s1Leaf.getName();
                         }
                         strS2 = s2.GetName();
+                    }
+                    else if (s1.isFolder() == false && s2.isFolder() == false)
+                    {
+                        strS1 = (s1.GetIDData() == null) ? "" : s1.GetIDData().getName();
+                        strS2 = (s2.GetIDData() == null) ? "" : s2.GetIDData().getName();
                     }
                     iResult = String.Compare(strS1, strS2);
                 }

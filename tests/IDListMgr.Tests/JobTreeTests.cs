@@ -144,10 +144,14 @@ namespace IDListMgr.Tests
         {
             using (TestDB DB = new TestDB())
             {
-                DB.Add("C", false, DB.Add("B", true));
-                DB.Add("A", false);
+                CIDData B = DB.Add("B", true);
+                foreach (CIDData IDData in new[] { DB.Add("C", false, B), DB.Add("A", false), B })
+                {
+                    DB.m_AppDataAll.GetMgrFavorite().AddDTFavorite(IDData, null, false, false, false, DateTime.Now, null);
+                }
                 Run(DB, (frmMain, tv) =>
                 {
+                    TreeView tvFav = UI.Get<TreeView>(frmMain, "tvIDDataFav");
                     try
                     {
                         UI.Click(frmMain, "mnuItemTreeViewList_Click");
@@ -157,9 +161,11 @@ namespace IDListMgr.Tests
                         CFuncGen.WriteRegDataInt("SortTypeTree", CSortMgr.SORT_TYPE_DESC);
                         UI.Click(frmMain, "mnuItemTreeViewTree_Click");
                         Assert.Equal(new[] { "B", "A" }, tv.Nodes[0].Nodes.Cast<TreeNode>().Select(n => n.Text));
+                        Assert.Equal(new[] { "C", "B", "A" }, tvFav.Nodes[0].Nodes.Cast<TreeNode>().Select(n => n.Text));    // お気に入りの項目同士も名前順
                         CFuncGen.WriteRegDataInt("SortTypeTree", CSortMgr.SORT_TYPE_ASC);
                         UI.Click(frmMain, "mnuItemTreeViewTree_Click");
                         Assert.Equal(new[] { "A", "B" }, tv.Nodes[0].Nodes.Cast<TreeNode>().Select(n => n.Text));
+                        Assert.Equal(new[] { "A", "B", "C" }, tvFav.Nodes[0].Nodes.Cast<TreeNode>().Select(n => n.Text));
 
                         UI.Click(frmMain, "mnuTreeNodeCloseAll_Click");
                         Assert.False(tv.Nodes[0].IsExpanded);
