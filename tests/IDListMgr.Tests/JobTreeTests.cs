@@ -391,9 +391,9 @@ namespace IDListMgr.Tests
                         Assert.True(bMsg);
                         Assert.Same(FavNode, tvFav.SelectedNode);
 
-                        // ログイン時と同じく作り直したお気に入りタブ：Gmail は選んだアイコン、Bank は既定
+                        // ログイン時と同じく作り直したお気に入りタブ（名前順で、名前を消した Bank が先）：Bank は既定、Gmail は選んだアイコン
                         UI.Call(UI.Get<object>(frmMain, "m_ViewTreeFav"), "SetDTFavoriteToTreeView");
-                        Assert.Equal(new[] { "Other_fav.png", "file48.png" }, UI.Nodes(tvFav.Nodes).Skip(1).Select(n => n.ImageKey));
+                        Assert.Equal(new[] { "file48.png", "Other_fav.png" }, UI.Nodes(tvFav.Nodes).Skip(1).Select(n => n.ImageKey));
                     }
                     finally
                     {
