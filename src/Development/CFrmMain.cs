@@ -549,7 +549,8 @@ namespace IDListMgr
                     CDTFavorite iDTFaveNew = m_AppDataAll.GetMgrFavorite().AddDTFavorite(iIDData, iDTFaveParentSelect, false, true, false, DateTime.Now, null);
                     //treeviewに追加する。
                     TreeNode iTVNodeFaveFolderParent = m_ViewTreeFav.SearchNode(tvIDDataFav.Nodes[0], iDTFaveParentSelect) ?? tvIDDataFav.Nodes[0];	//Rootは検索対象外
-                    TreeNode tvNodeNew = m_ViewTreeFav.AddChildNode(iTVNodeFaveFolderParent, iDTFaveParentSelect, iDTFaveNew);
+                    m_ViewTreeFav.AddChildNode(iTVNodeFaveFolderParent, iDTFaveParentSelect, iDTFaveNew);
+                    TreeNode tvNodeNew = iTVNodeFaveFolderParent.LastNode;    // 追加したノード
                     if (iTVNodeFaveFolderParent != null)
                     {
                         iTVNodeFaveFolderParent.Expand();

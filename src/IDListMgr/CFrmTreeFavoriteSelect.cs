@@ -221,7 +221,7 @@ namespace IDListMgr
             }
 
             CFuncGen.GetRegDataInt("VisibleNoneFlag", 0);
-            TreeNode tNodeRes = tNodeParent;
+            TreeNode tNodeRes = null;    // 選択を覚えたノードが無ければ null
             List<ClsGen.CDTFavorite> lstDTFavorite = m_MgrFavorite.GetDTFavoriteListCurrent(lParentID);
             foreach (ClsGen.CDTFavorite objDTFavorite in lstDTFavorite)
             {

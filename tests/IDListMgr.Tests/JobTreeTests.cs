@@ -288,6 +288,21 @@ namespace IDListMgr.Tests
                         UI.OnForm<frmChangeID>(frm => UI.Get<Button>(frm, "btnOK").PerformClick());
                         UI.Click(frmMain, "mnuChangeParentID_Click");
                         Assert.Equal(2, tvFav.Nodes[0].Nodes.Count);
+
+                        // お気に入りタブで選んだお気に入りは、作り直しても選択画面でも選ばれている（最後のノードではない）
+                        tabTree.SelectedIndex = 1;
+                        object FavFirst = tvFav.Nodes[0].Nodes[0].Tag;
+                        tvFav.SelectedNode = tvFav.Nodes[0].Nodes[0];
+                        UI.Click(frmMain, "mnuItemTreeViewTree_Click");
+                        Assert.Same(FavFirst, tvFav.SelectedNode.Tag);
+                        object SelTag = null;
+                        UI.OnForm<CFrmTreeFavoriteSelect>(frm =>
+                        {
+                            SelTag = UI.Get<TreeView>(frm, "tvFavSelect").SelectedNode.Tag;
+                            frm.Close();
+                        });
+                        UI.Click(frmMain, "contmnuItemFavAdd_Click");
+                        Assert.Same(FavFirst, SelTag);
                     }
                     finally
                     {

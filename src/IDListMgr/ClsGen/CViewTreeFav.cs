@@ -239,7 +239,7 @@ namespace IDListMgr.ClsGen
                 tvRoot.ImageKey = "ic_star.png";
                 tvRoot.SelectedImageKey = "ic_star.png";
                 m_tvIDDataFav.Nodes.Add(tvRoot);
-                m_tvIDDataFav.SelectedNode = AddDTFavoriteChildsToTreeView(tvRoot, null);
+                m_tvIDDataFav.SelectedNode = AddDTFavoriteChildsToTreeView(tvRoot, null) ?? tvRoot;    // 選択を覚えたお気に入りが無ければ Root
                 m_tvNodeFavSelected = m_tvIDDataFav.SelectedNode;
 
                 // 最上位を展開する
@@ -288,7 +288,7 @@ namespace IDListMgr.ClsGen
             // お気に入りの可視化フラグ取得
             int iVisibleNoneFlag = CFuncGen.GetRegDataInt("VisibleNoneFlag", 0);
 
-            TreeNode tNodeVissited = tNodeParent;
+            TreeNode tNodeVissited = null;    // 選択を覚えたノードが無ければ null
 
             //  親ノード直下のお気に入りを取得する
             foreach (CDTFavorite DTFavoriteCurrent in m_MgrFavorite.GetDTFavoriteListCurrent(lavaFavoriteIDParent))
@@ -302,7 +302,7 @@ namespace IDListMgr.ClsGen
                 }
                 else
                 {
-                    tNodeVissited = AddChildNode(tNodeParent, DTFavoriteParent, DTFavoriteCurrent);
+                    tNodeVissited = AddChildNode(tNodeParent, DTFavoriteParent, DTFavoriteCurrent) ?? tNodeVissited;
                 }
             }
 
@@ -314,7 +314,7 @@ namespace IDListMgr.ClsGen
 
         public TreeNode AddChildNode(TreeNode tNodeParent, CDTFavorite DTFavoriteParent, CDTFavorite DTFavorite)
         {
-            TreeNode tNodeVissited = tNodeParent;
+            TreeNode tNodeVissited = null;
 
             try
             {
