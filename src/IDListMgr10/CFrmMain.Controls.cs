@@ -834,9 +834,8 @@ namespace IDListMgr
             }
             else if (result == DialogResult.Cancel)
             {
-                this.Opacity = 100;
-                Enabled = true;
-                Visible = true;
+                Enabled = true;    // 無効のままでは閉じない
+                Close();    // 初回のログインと同じく、取り消したらデータの無い画面に戻らずに終える
             }
         
         }

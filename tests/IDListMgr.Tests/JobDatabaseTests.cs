@@ -190,6 +190,11 @@ namespace IDListMgr.Tests
                     UI.OnForm<CFrmLogin>(frmLogin => Login(frmLogin, "pass123"));
                     UI.Click(frmMain, "mnuDBChange_Click");
                     Assert.True(frmMain.Visible);
+
+                    // 切り替えのログイン画面を閉じる：初回と同じくプログラムを終える（空のツリーのメイン画面に戻らない）
+                    UI.OnForm<CFrmLogin>(frmLogin => frmLogin.Close());
+                    UI.Click(frmMain, "mnuDBChange_Click");
+                    Assert.True(frmMain.IsDisposed);
                 }
                 finally
                 {
