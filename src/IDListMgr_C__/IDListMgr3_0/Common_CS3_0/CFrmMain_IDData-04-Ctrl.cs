@@ -721,12 +721,14 @@ namespace IDListMgr
 
                     if (!String.IsNullOrEmpty(strFilePath))
                     {
-                        Process proc = Process.Start(strFilePath);
-                        proc.WaitForExit();
+                        Process proc = Process.Start(strFilePath);    // 既に動いているアプリが開くときは null
 
-                        if (idItem.isFileInclude() == true)   //  파일을 포함시키는 경우
+                        if (proc != null && idItem.isFileInclude() == true)   //  파일을 포함시키는 경우
                         {
-                            File.Delete(strFilePath);
+                            // 待つ間も画面を止めず、閉じたら画面のスレッドで一時ファイルを消す
+                            proc.SynchronizingObject = this;
+                            proc.Exited += (s, ev) => File.Delete(strFilePath);
+                            proc.EnableRaisingEvents = true;
                         }
                     }
                 }
