@@ -203,6 +203,7 @@ namespace IDListMgr.Tests
                     UI.Click(frmMain, "contmnuFavCatAdd2_Click");
                     CDTFavorite FavFolder = (CDTFavorite)tvFav.SelectedNode.Tag;
                     Assert.True(FavFolder.isFolder());
+                    Assert.True(0 < Fav.getSortNo() && Fav.getSortNo() < FavFolder.getSortNo());    // ツリーの順に番号を振り直す
 
                     AddFav(frmMain, FavFolder);
                     Assert.Same(FavFolder, MgrFav.GetDTFavoriteList().Last().getParent());

@@ -595,9 +595,9 @@ namespace IDListMgr.ClsGen
                 {
                     m_iReSetSortNo += 10;
                     DTFavorite.setSortNo(m_iReSetSortNo);
-
-                    ReSetSortNo(tNodeCurrent.Nodes);
                 }
+
+                ReSetSortNo(tNodeCurrent.Nodes);    // Root（Tag なし）の下も番号を振る
             }
         }
 
