@@ -351,6 +351,7 @@ namespace IDListMgr
             this.tvIDData.AllowDrop = false;
 
             this.tvIDData.NodeMouseClick -= new TreeNodeMouseClickEventHandler(this.tvIDData_NodeMouseClick);
+            this.tvIDData.MouseUp -= new MouseEventHandler(this.tvIDData_MouseUp);    // 作り直すたびに重ねない
             this.tvIDData.MouseUp += new MouseEventHandler(this.tvIDData_MouseUp);
         }
 

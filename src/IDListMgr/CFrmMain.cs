@@ -187,7 +187,8 @@ namespace IDListMgr
 
             tvIDData.AllowDrop = true;
 
-            // 設定しなおし
+            // 設定しなおし（作り直すたびに重ねない）
+            tvIDData.NodeMouseClick -= tvIDData_NodeMouseClick;
             tvIDData.NodeMouseClick += tvIDData_NodeMouseClick;
             tvIDData.MouseUp -= tvIDData_MouseUp;
         }

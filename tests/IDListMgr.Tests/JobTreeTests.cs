@@ -457,6 +457,27 @@ namespace IDListMgr.Tests
                     UI.Click(frmMain, "mnuItemInVisibleItemList_Click");
                     Assert.False(Entry.isIDVisibleNone());
                     Assert.NotNull(Node(tv, Entry));
+
+                    // 作り直したツリーでも、右クリックのメニューは一度だけ開く
+                    ContextMenuStrip contmnuTVItem = UI.Get<ContextMenuStrip>(frmMain, "contmnuTVItem");
+                    int iOpened = 0;
+                    contmnuTVItem.Opening += (s, e) => iOpened++;
+                    UI.Call(tv, "OnNodeMouseClick", new TreeNodeMouseClickEventArgs(Node(tv, Entry), MouseButtons.Right, 1, 5, 5));
+                    contmnuTVItem.Close();
+                    Assert.Equal(1, iOpened);
+                    try
+                    {
+                        UI.Click(frmMain, "mnuItemTreeViewList_Click");    // リスト表示も
+                        UI.Click(frmMain, "mnuItemVisibleNoneFlag_Click");
+                        UI.Click(frmMain, "mnuItemVisibleNoneFlag_Click");
+                        UI.Call(tv, "OnMouseUp", new MouseEventArgs(MouseButtons.Right, 1, 5, 5, 0));
+                        contmnuTVItem.Close();
+                        Assert.Equal(2, iOpened);
+                    }
+                    finally
+                    {
+                        CFuncGen.WriteRegDataInt("treeviewtype", 0);
+                    }
                 });
                 using (TestDB DB2 = DB.Reopen())
                 {

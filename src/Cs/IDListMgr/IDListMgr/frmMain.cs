@@ -200,6 +200,7 @@ namespace IDListMgr
                 mnuItemTreeViewTree.Checked = true;
                 mnuItemTreeViewList.Checked = false;
                 mnuItemTreeOpenClose.Enabled = true;
+                tvIDData.NodeMouseClick -= new TreeNodeMouseClickEventHandler(tvIDData_NodeMouseClick);    // ログインで作ったツリーが付けている
                 tvIDData.NodeMouseClick += new TreeNodeMouseClickEventHandler(tvIDData_NodeMouseClick);
                 tvIDData.MouseUp -= new MouseEventHandler(tvIDData_MouseUp);
             } else if (iTreeView == CFuncGen.TREE_TYPE_LIST) {
@@ -208,6 +209,7 @@ namespace IDListMgr
                 mnuItemTreeViewList.Checked = true;
                 mnuItemTreeOpenClose.Enabled = false;
                 tvIDData.NodeMouseClick -= new TreeNodeMouseClickEventHandler(tvIDData_NodeMouseClick);
+                tvIDData.MouseUp -= new MouseEventHandler(tvIDData_MouseUp);    // ログインで作ったリストが付けている
                 tvIDData.MouseUp += new MouseEventHandler(tvIDData_MouseUp);
             }
 
