@@ -124,9 +124,9 @@ namespace IDListMgr.Tests
             }
         }
 
-        // 表示し直しても複数行の改行は増えず、マスクは掛かったまま。URL（その他）には開くボタンがある
+        // 表示し直しても複数行の改行は増えず、マスクは掛かったまま、外したコントロールは破棄される。URL（その他）には開くボタンがある。値を変更禁止の日時は時刻もカレンダーも使えない
         [Fact]
-        public void Job13_ShownAgainLineBreaksStayMasksHideAndOtherBrowserUrlHasItsButton()
+        public void Job13_ShownAgainLineBreaksStayMasksHideAndOtherBrowserUrlHasItsButton_ReadOnlyDateTimeIsLocked()
         {
             using (TestDB DB = new TestDB())
             {
@@ -137,6 +137,7 @@ namespace IDListMgr.Tests
                 CIDItem Other = DB.AddItem(Entry, CIDItem.ITEM_TMPL_ID.URL_110100, "http://localhost/other");
                 Other.setItemType(CIDItem.ITEM_TYPE_URL_OTHER);
                 Other.setName("その他");
+                DB.AddItem(Entry, CIDItem.ITEM_TMPL_ID.DATE_110010, "2020/01/02 03:04:05");
                 CFrmMain frmMain = Open(DB, "会員");
                 try
                 {
@@ -144,10 +145,12 @@ namespace IDListMgr.Tests
                     {
                         Ctrl<CheckBox>(frmMain, IDItem.getName(), "chkMask-").Checked = true;
                     }
+                    ((CIDItem)ItemPanel(frmMain, "日時").Tag).getTmplItem().setNoEditData(true);    // 日時のテンプレートで値を変更禁止
                     Reselect(frmMain, "会員");
                     Reselect(frmMain, "会員");
                     Assert.All(Masked, i => Assert.Equal('*', Ctrl<TextBox>(frmMain, i.getName(), "txtData-").PasswordChar));
                     Assert.True(Ctrl<Button>(frmMain, "その他", "btnUrl-").Enabled);
+                    Assert.All(new[] { "ctrlDate1-", "ctrlTime-", "btnCalender-" }, strCtrl => Assert.False(Ctrl<Control>(frmMain, "日時", strCtrl).Enabled));
 
                     CIDData Entry2 = Saved(frmMain, DB, "会員");
                     Assert.Equal("1行目\r\n2行目", Entry2.GetIDItem(Multi.getID()).getData());

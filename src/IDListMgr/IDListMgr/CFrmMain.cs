@@ -142,6 +142,7 @@ namespace IDListMgr
                 // カレンダー表示ボタン
                 var buttonCalender = new Button();
                 panel.Controls.Add(buttonCalender);
+                buttonCalender.Enabled = !IDItem.getTmplItem().isNoEditData();
                 buttonCalender.Name = "btnCalender-" + m_CtrlCordinateMgr.iIndex.ToString();
                 buttonCalender.Bounds = new Rectangle(190, 22, 23, 23);
                 buttonCalender.Tag = IDItem;
@@ -154,6 +155,7 @@ namespace IDListMgr
                 // 時刻ボックス
                 var timePicker = new DateTimePicker();
                 panel.Controls.Add(timePicker);
+                timePicker.Enabled = !IDItem.getTmplItem().isNoEditData();
                 timePicker.Name = "ctrlTime-" + m_CtrlCordinateMgr.iIndex.ToString();
                 timePicker.ShowUpDown = true;
                 timePicker.Format = DateTimePickerFormat.Time;
