@@ -266,7 +266,7 @@ namespace IDListMgr
             panelIDItem.Enabled = false;
             panelIDItem.Visible = false;
             panelIDItem.SuspendLayout();
-            panelIDItem.Controls.Clear();
+            DisposeChildCtrls(panelIDItem);
             panelIDItem.AutoScrollPosition = new Point(0, 0);
 
             m_lstDataItemTemp.Clear();
@@ -665,6 +665,15 @@ namespace IDListMgr
                 panelForCtrl.BackColor = Color.LightBlue;
             }
             return panelForCtrl;
+        }
+
+        // 子コントロールを外して破棄する（Controls.Clear は外すだけで、ハンドルが残る）
+        public static void DisposeChildCtrls(Control ctrlParent)
+        {
+            while (ctrlParent.Controls.Count > 0)
+            {
+                ctrlParent.Controls[0].Dispose();    // 破棄すると親から外れる
+            }
         }
     }
 }

@@ -282,7 +282,7 @@ namespace IDListMgr
                 m_tvNodeSelected = tvNode;
                 m_IDDataSelected = null;
                 m_lstDataItemTemp.Clear();
-                panelIDItem.Controls.Clear();
+                DisposeChildCtrls(panelIDItem);
                 ShowEmptyData();
 
                 tbarFolderAdd.Enabled = true;

@@ -146,8 +146,10 @@ namespace IDListMgr.Tests
                         Ctrl<CheckBox>(frmMain, IDItem.getName(), "chkMask-").Checked = true;
                     }
                     ((CIDItem)ItemPanel(frmMain, "日時").Tag).getTmplItem().setNoEditData(true);    // 日時のテンプレートで値を変更禁止
+                    Control[] Olds = UI.Get<Panel>(frmMain, "panelIDItem").Controls.Cast<Control>().ToArray();
                     Reselect(frmMain, "会員");
                     Reselect(frmMain, "会員");
+                    Assert.All(Olds, c => Assert.True(c.IsDisposed));
                     Assert.All(Masked, i => Assert.Equal('*', Ctrl<TextBox>(frmMain, i.getName(), "txtData-").PasswordChar));
                     Assert.True(Ctrl<Button>(frmMain, "その他", "btnUrl-").Enabled);
                     Assert.All(new[] { "ctrlDate1-", "ctrlTime-", "btnCalender-" }, strCtrl => Assert.False(Ctrl<Control>(frmMain, "日時", strCtrl).Enabled));

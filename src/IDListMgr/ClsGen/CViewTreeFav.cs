@@ -94,7 +94,7 @@ namespace IDListMgr.ClsGen
 
             if (tvNode.Text.Equals("Root"))
             {
-                panelIDItem.Controls.Clear();
+                CFrmMain.DisposeChildCtrls(panelIDItem);
                 ShowEmptyData();
 
                 tbarFolderAdd.Enabled = true;
@@ -697,7 +697,7 @@ namespace IDListMgr.ClsGen
             panelIDItem.Visible = false;
             panelIDItem.SuspendLayout();
 
-            panelIDItem.Controls.Clear();
+            CFrmMain.DisposeChildCtrls(panelIDItem);
             panelIDItem.AutoScrollPosition = new Point(0, 0);
 
             ToolTip toolTipMessage = new ToolTip();
