@@ -281,6 +281,7 @@ namespace IDListMgr
             m_CtrlCordinateMgr.iYDataCtrlPrev = ctrlIDDataInfoView.Height;   // アイテムはヘッダーの下から
 
             Button btnItemAdd = (Button)ctrlIDDataInfoView.Controls["btnItemAdd"];
+            m_toolTip1?.Dispose();    // 前の表示のツールチップは破棄する
             m_toolTip1 = new System.Windows.Forms.ToolTip();
             btnItemAdd.Text = Resources.btnItemAdd;
 
