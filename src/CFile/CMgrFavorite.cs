@@ -182,7 +182,7 @@ namespace IDListMgr.ClsGen
             {
 
                 CDTFavorite DTFavtmp = tmplst[index];
-                m_lstDTFavorite.Remove(DTFavtmp);
+                RemoveDTFavoriteWithChild(DTFavtmp);    // 子フォルダの中身も消す
             }
 
             m_lstDTFavorite.Remove(DTFavThis);
