@@ -206,6 +206,7 @@ namespace IDListMgr
 
 
             this.tvFavSelect.AllowDrop = true;
+            this.tvFavSelect.NodeMouseClick -= new TreeNodeMouseClickEventHandler(this.tvFavSelect_NodeMouseClick);    // デザイナーと作り直しで重ねない
             this.tvFavSelect.NodeMouseClick += new TreeNodeMouseClickEventHandler(this.tvFavSelect_NodeMouseClick);
             this.tvFavSelect.MouseUp -= new MouseEventHandler(this.tvFavSelect_MouseUp);
         }

@@ -268,6 +268,7 @@ namespace IDListMgr.ClsGen
 
             m_tvIDDataFav.AllowDrop = true;
 
+            m_tvIDDataFav.NodeMouseClick -= m_tvIDDataFav_NodeMouseClick;    // 作り直すたびに重ねない
             m_tvIDDataFav.NodeMouseClick += new
               TreeNodeMouseClickEventHandler(this.m_tvIDDataFav_NodeMouseClick);
 
