@@ -374,7 +374,10 @@ namespace IDListMgr
             if (ie != null)
             {
                 btnWinToApp.BackColor = Color.Red;
-                while (ie.Busy && ie.ReadyState >= SHDocVw.tagREADYSTATE.READYSTATE_COMPLETE) { }
+                while (ie.Busy && ie.ReadyState < SHDocVw.tagREADYSTATE.READYSTATE_COMPLETE)
+                {
+                    Application.DoEvents();    // 読み込み中も画面を止めない
+                }
                 ChangeBtnToOtherAppColor();
                 CWinApi.SetForegroundWindow(new IntPtr(ie.HWND));
             }
@@ -472,7 +475,7 @@ namespace IDListMgr
             ie.Navigate2(url, CFrmMain.BrowserNavConstants.navOpenInNewTab, ref tabNav);
             ie.Visible = true;
 
-            ieReturn = null;
+            ieReturn = ie;    // 新しいタブが数えられなければ、タブを開いたウィンドウ
 
             for (int i = 0; i < 100000; ++i)
             {
@@ -482,7 +485,10 @@ namespace IDListMgr
                     break;
                 }
             }
-            ieReturn = shellWnd.Item(shellWnd.Count - 1);
+            if (beforeShellWndNumber < shellWnd.Count)
+            {
+                ieReturn = shellWnd.Item(shellWnd.Count - 1) ?? ie;
+            }
             CFuncGen.d("TabUrl:", ieReturn.Name + ":" + ieReturn.LocationURL + ":" + ieReturn.LocationName);
 
             shellWnd = null;
