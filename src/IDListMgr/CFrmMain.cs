@@ -67,6 +67,7 @@ namespace IDListMgr
                     {
                         CMgrIME.SetImeOnOff(hWndCopyTo, true);
                     }
+                    return true;
                 }
 
             }

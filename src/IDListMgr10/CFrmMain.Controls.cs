@@ -818,6 +818,7 @@ namespace IDListMgr
 
             CFrmLogin frmLogin = new CFrmLogin(m_AppDataAll);
             DialogResult result = frmLogin.ShowDialog();
+            frmLogin.Dispose();
 
             if (result == DialogResult.OK)
             {

@@ -528,6 +528,7 @@ namespace IDListMgr
                     this.ResumeLayout();
                     SetLoginTimer();
                 }
+                frmLogin.Dispose();
             } catch (Exception ex) {
                 CFuncGen.d("ShowLogin", ex.ToString());
                 MessageBox.Show(ex.Message,Resources.Title_Warn,MessageBoxButtons.OK,MessageBoxIcon.Warning);
@@ -664,6 +665,7 @@ namespace IDListMgr
                     CMgrIME.SetImeOnOff(otherWindow, true);
                     CFuncGen.d("bIMEChanged","Return-ON");
                 }
+                return true;
             }
           } catch (Exception ex) {
                 MessageBox.Show(ex.Message,"Error",MessageBoxButtons.OK,MessageBoxIcon.Error);
