@@ -351,6 +351,7 @@ namespace IDListMgr
             this.tvIDData.AllowDrop = false;
 
             this.tvIDData.NodeMouseClick -= new TreeNodeMouseClickEventHandler(this.tvIDData_NodeMouseClick);
+            this.tvIDData.MouseUp -= new MouseEventHandler(this.tvIDData_MouseUp);    // 作り直すたびに重ねない
             this.tvIDData.MouseUp += new MouseEventHandler(this.tvIDData_MouseUp);
         }
 
@@ -549,7 +550,8 @@ namespace IDListMgr
                     CDTFavorite iDTFaveNew = m_AppDataAll.GetMgrFavorite().AddDTFavorite(iIDData, iDTFaveParentSelect, false, true, false, DateTime.Now, null);
                     //treeviewに追加する。
                     TreeNode iTVNodeFaveFolderParent = m_ViewTreeFav.SearchNode(tvIDDataFav.Nodes[0], iDTFaveParentSelect) ?? tvIDDataFav.Nodes[0];	//Rootは検索対象外
-                    TreeNode tvNodeNew = m_ViewTreeFav.AddChildNode(iTVNodeFaveFolderParent, iDTFaveParentSelect, iDTFaveNew);
+                    m_ViewTreeFav.AddChildNode(iTVNodeFaveFolderParent, iDTFaveParentSelect, iDTFaveNew);
+                    TreeNode tvNodeNew = iTVNodeFaveFolderParent.LastNode;    // 追加したノード
                     if (iTVNodeFaveFolderParent != null)
                     {
                         iTVNodeFaveFolderParent.Expand();

@@ -67,6 +67,7 @@ namespace IDListMgr
                     {
                         CMgrIME.SetImeOnOff(hWndCopyTo, true);
                     }
+                    return true;
                 }
 
             }
@@ -187,7 +188,8 @@ namespace IDListMgr
 
             tvIDData.AllowDrop = true;
 
-            // 設定しなおし
+            // 設定しなおし（作り直すたびに重ねない）
+            tvIDData.NodeMouseClick -= tvIDData_NodeMouseClick;
             tvIDData.NodeMouseClick += tvIDData_NodeMouseClick;
             tvIDData.MouseUp -= tvIDData_MouseUp;
         }
@@ -265,7 +267,7 @@ namespace IDListMgr
             panelIDItem.Enabled = false;
             panelIDItem.Visible = false;
             panelIDItem.SuspendLayout();
-            panelIDItem.Controls.Clear();
+            DisposeChildCtrls(panelIDItem);
             panelIDItem.AutoScrollPosition = new Point(0, 0);
 
             m_lstDataItemTemp.Clear();
@@ -280,6 +282,7 @@ namespace IDListMgr
             m_CtrlCordinateMgr.iYDataCtrlPrev = ctrlIDDataInfoView.Height;   // アイテムはヘッダーの下から
 
             Button btnItemAdd = (Button)ctrlIDDataInfoView.Controls["btnItemAdd"];
+            m_toolTip1?.Dispose();    // 前の表示のツールチップは破棄する
             m_toolTip1 = new System.Windows.Forms.ToolTip();
             btnItemAdd.Text = Resources.btnItemAdd;
 
@@ -664,6 +667,15 @@ namespace IDListMgr
                 panelForCtrl.BackColor = Color.LightBlue;
             }
             return panelForCtrl;
+        }
+
+        // 子コントロールを外して破棄する（Controls.Clear は外すだけで、ハンドルが残る）
+        public static void DisposeChildCtrls(Control ctrlParent)
+        {
+            while (ctrlParent.Controls.Count > 0)
+            {
+                ctrlParent.Controls[0].Dispose();    // 破棄すると親から外れる
+            }
         }
     }
 }

@@ -206,6 +206,7 @@ namespace IDListMgr
 
 
             this.tvFavSelect.AllowDrop = true;
+            this.tvFavSelect.NodeMouseClick -= new TreeNodeMouseClickEventHandler(this.tvFavSelect_NodeMouseClick);    // デザイナーと作り直しで重ねない
             this.tvFavSelect.NodeMouseClick += new TreeNodeMouseClickEventHandler(this.tvFavSelect_NodeMouseClick);
             this.tvFavSelect.MouseUp -= new MouseEventHandler(this.tvFavSelect_MouseUp);
         }
@@ -221,7 +222,7 @@ namespace IDListMgr
             }
 
             CFuncGen.GetRegDataInt("VisibleNoneFlag", 0);
-            TreeNode tNodeRes = tNodeParent;
+            TreeNode tNodeRes = null;    // 選択を覚えたノードが無ければ null
             List<ClsGen.CDTFavorite> lstDTFavorite = m_MgrFavorite.GetDTFavoriteListCurrent(lParentID);
             foreach (ClsGen.CDTFavorite objDTFavorite in lstDTFavorite)
             {

@@ -282,7 +282,7 @@ namespace IDListMgr
                 m_tvNodeSelected = tvNode;
                 m_IDDataSelected = null;
                 m_lstDataItemTemp.Clear();
-                panelIDItem.Controls.Clear();
+                DisposeChildCtrls(panelIDItem);
                 ShowEmptyData();
 
                 tbarFolderAdd.Enabled = true;
@@ -818,6 +818,7 @@ namespace IDListMgr
 
             CFrmLogin frmLogin = new CFrmLogin(m_AppDataAll);
             DialogResult result = frmLogin.ShowDialog();
+            frmLogin.Dispose();
 
             if (result == DialogResult.OK)
             {
@@ -834,9 +835,8 @@ namespace IDListMgr
             }
             else if (result == DialogResult.Cancel)
             {
-                this.Opacity = 100;
-                Enabled = true;
-                Visible = true;
+                Enabled = true;    // 無効のままでは閉じない
+                Close();    // 初回のログインと同じく、取り消したらデータの無い画面に戻らずに終える
             }
         
         }

@@ -144,10 +144,14 @@ namespace IDListMgr.Tests
         {
             using (TestDB DB = new TestDB())
             {
-                DB.Add("C", false, DB.Add("B", true));
-                DB.Add("A", false);
+                CIDData B = DB.Add("B", true);
+                foreach (CIDData IDData in new[] { DB.Add("C", false, B), DB.Add("A", false), B })
+                {
+                    DB.m_AppDataAll.GetMgrFavorite().AddDTFavorite(IDData, null, false, false, false, DateTime.Now, null);
+                }
                 Run(DB, (frmMain, tv) =>
                 {
+                    TreeView tvFav = UI.Get<TreeView>(frmMain, "tvIDDataFav");
                     try
                     {
                         UI.Click(frmMain, "mnuItemTreeViewList_Click");
@@ -157,9 +161,11 @@ namespace IDListMgr.Tests
                         CFuncGen.WriteRegDataInt("SortTypeTree", CSortMgr.SORT_TYPE_DESC);
                         UI.Click(frmMain, "mnuItemTreeViewTree_Click");
                         Assert.Equal(new[] { "B", "A" }, tv.Nodes[0].Nodes.Cast<TreeNode>().Select(n => n.Text));
+                        Assert.Equal(new[] { "C", "B", "A" }, tvFav.Nodes[0].Nodes.Cast<TreeNode>().Select(n => n.Text));    // お気に入りの項目同士も名前順
                         CFuncGen.WriteRegDataInt("SortTypeTree", CSortMgr.SORT_TYPE_ASC);
                         UI.Click(frmMain, "mnuItemTreeViewTree_Click");
                         Assert.Equal(new[] { "A", "B" }, tv.Nodes[0].Nodes.Cast<TreeNode>().Select(n => n.Text));
+                        Assert.Equal(new[] { "A", "B", "C" }, tvFav.Nodes[0].Nodes.Cast<TreeNode>().Select(n => n.Text));
 
                         UI.Click(frmMain, "mnuTreeNodeCloseAll_Click");
                         Assert.False(tv.Nodes[0].IsExpanded);
@@ -197,6 +203,7 @@ namespace IDListMgr.Tests
                     UI.Click(frmMain, "contmnuFavCatAdd2_Click");
                     CDTFavorite FavFolder = (CDTFavorite)tvFav.SelectedNode.Tag;
                     Assert.True(FavFolder.isFolder());
+                    Assert.True(0 < Fav.getSortNo() && Fav.getSortNo() < FavFolder.getSortNo());    // ツリーの順に番号を振り直す
 
                     AddFav(frmMain, FavFolder);
                     Assert.Same(FavFolder, MgrFav.GetDTFavoriteList().Last().getParent());
@@ -282,6 +289,21 @@ namespace IDListMgr.Tests
                         UI.OnForm<frmChangeID>(frm => UI.Get<Button>(frm, "btnOK").PerformClick());
                         UI.Click(frmMain, "mnuChangeParentID_Click");
                         Assert.Equal(2, tvFav.Nodes[0].Nodes.Count);
+
+                        // お気に入りタブで選んだお気に入りは、作り直しても選択画面でも選ばれている（最後のノードではない）
+                        tabTree.SelectedIndex = 1;
+                        object FavFirst = tvFav.Nodes[0].Nodes[0].Tag;
+                        tvFav.SelectedNode = tvFav.Nodes[0].Nodes[0];
+                        UI.Click(frmMain, "mnuItemTreeViewTree_Click");
+                        Assert.Same(FavFirst, tvFav.SelectedNode.Tag);
+                        object SelTag = null;
+                        UI.OnForm<CFrmTreeFavoriteSelect>(frm =>
+                        {
+                            SelTag = UI.Get<TreeView>(frm, "tvFavSelect").SelectedNode.Tag;
+                            frm.Close();
+                        });
+                        UI.Click(frmMain, "contmnuItemFavAdd_Click");
+                        Assert.Same(FavFirst, SelTag);
                     }
                     finally
                     {
@@ -385,9 +407,9 @@ namespace IDListMgr.Tests
                         Assert.True(bMsg);
                         Assert.Same(FavNode, tvFav.SelectedNode);
 
-                        // ログイン時と同じく作り直したお気に入りタブ：Gmail は選んだアイコン、Bank は既定
+                        // ログイン時と同じく作り直したお気に入りタブ（名前順で、名前を消した Bank が先）：Bank は既定、Gmail は選んだアイコン
                         UI.Call(UI.Get<object>(frmMain, "m_ViewTreeFav"), "SetDTFavoriteToTreeView");
-                        Assert.Equal(new[] { "Other_fav.png", "file48.png" }, UI.Nodes(tvFav.Nodes).Skip(1).Select(n => n.ImageKey));
+                        Assert.Equal(new[] { "file48.png", "Other_fav.png" }, UI.Nodes(tvFav.Nodes).Skip(1).Select(n => n.ImageKey));
                     }
                     finally
                     {
@@ -435,6 +457,27 @@ namespace IDListMgr.Tests
                     UI.Click(frmMain, "mnuItemInVisibleItemList_Click");
                     Assert.False(Entry.isIDVisibleNone());
                     Assert.NotNull(Node(tv, Entry));
+
+                    // 作り直したツリーでも、右クリックのメニューは一度だけ開く
+                    ContextMenuStrip contmnuTVItem = UI.Get<ContextMenuStrip>(frmMain, "contmnuTVItem");
+                    int iOpened = 0;
+                    contmnuTVItem.Opening += (s, e) => iOpened++;
+                    UI.Call(tv, "OnNodeMouseClick", new TreeNodeMouseClickEventArgs(Node(tv, Entry), MouseButtons.Right, 1, 5, 5));
+                    contmnuTVItem.Close();
+                    Assert.Equal(1, iOpened);
+                    try
+                    {
+                        UI.Click(frmMain, "mnuItemTreeViewList_Click");    // リスト表示も
+                        UI.Click(frmMain, "mnuItemVisibleNoneFlag_Click");
+                        UI.Click(frmMain, "mnuItemVisibleNoneFlag_Click");
+                        UI.Call(tv, "OnMouseUp", new MouseEventArgs(MouseButtons.Right, 1, 5, 5, 0));
+                        contmnuTVItem.Close();
+                        Assert.Equal(2, iOpened);
+                    }
+                    finally
+                    {
+                        CFuncGen.WriteRegDataInt("treeviewtype", 0);
+                    }
                 });
                 using (TestDB DB2 = DB.Reopen())
                 {

@@ -94,7 +94,7 @@ namespace IDListMgr.ClsGen
 
             if (tvNode.Text.Equals("Root"))
             {
-                panelIDItem.Controls.Clear();
+                CFrmMain.DisposeChildCtrls(panelIDItem);
                 ShowEmptyData();
 
                 tbarFolderAdd.Enabled = true;
@@ -239,7 +239,7 @@ namespace IDListMgr.ClsGen
                 tvRoot.ImageKey = "ic_star.png";
                 tvRoot.SelectedImageKey = "ic_star.png";
                 m_tvIDDataFav.Nodes.Add(tvRoot);
-                m_tvIDDataFav.SelectedNode = AddDTFavoriteChildsToTreeView(tvRoot, null);
+                m_tvIDDataFav.SelectedNode = AddDTFavoriteChildsToTreeView(tvRoot, null) ?? tvRoot;    // 選択を覚えたお気に入りが無ければ Root
                 m_tvNodeFavSelected = m_tvIDDataFav.SelectedNode;
 
                 // 最上位を展開する
@@ -268,6 +268,7 @@ namespace IDListMgr.ClsGen
 
             m_tvIDDataFav.AllowDrop = true;
 
+            m_tvIDDataFav.NodeMouseClick -= m_tvIDDataFav_NodeMouseClick;    // 作り直すたびに重ねない
             m_tvIDDataFav.NodeMouseClick += new
               TreeNodeMouseClickEventHandler(this.m_tvIDDataFav_NodeMouseClick);
 
@@ -288,7 +289,7 @@ namespace IDListMgr.ClsGen
             // お気に入りの可視化フラグ取得
             int iVisibleNoneFlag = CFuncGen.GetRegDataInt("VisibleNoneFlag", 0);
 
-            TreeNode tNodeVissited = tNodeParent;
+            TreeNode tNodeVissited = null;    // 選択を覚えたノードが無ければ null
 
             //  親ノード直下のお気に入りを取得する
             foreach (CDTFavorite DTFavoriteCurrent in m_MgrFavorite.GetDTFavoriteListCurrent(lavaFavoriteIDParent))
@@ -302,7 +303,7 @@ namespace IDListMgr.ClsGen
                 }
                 else
                 {
-                    tNodeVissited = AddChildNode(tNodeParent, DTFavoriteParent, DTFavoriteCurrent);
+                    tNodeVissited = AddChildNode(tNodeParent, DTFavoriteParent, DTFavoriteCurrent) ?? tNodeVissited;
                 }
             }
 
@@ -314,7 +315,7 @@ namespace IDListMgr.ClsGen
 
         public TreeNode AddChildNode(TreeNode tNodeParent, CDTFavorite DTFavoriteParent, CDTFavorite DTFavorite)
         {
-            TreeNode tNodeVissited = tNodeParent;
+            TreeNode tNodeVissited = null;
 
             try
             {
@@ -595,9 +596,9 @@ namespace IDListMgr.ClsGen
                 {
                     m_iReSetSortNo += 10;
                     DTFavorite.setSortNo(m_iReSetSortNo);
-
-                    ReSetSortNo(tNodeCurrent.Nodes);
                 }
+
+                ReSetSortNo(tNodeCurrent.Nodes);    // Root（Tag なし）の下も番号を振る
             }
         }
 
@@ -697,7 +698,7 @@ namespace IDListMgr.ClsGen
             panelIDItem.Visible = false;
             panelIDItem.SuspendLayout();
 
-            panelIDItem.Controls.Clear();
+            CFrmMain.DisposeChildCtrls(panelIDItem);
             panelIDItem.AutoScrollPosition = new Point(0, 0);
 
             ToolTip toolTipMessage = new ToolTip();

@@ -200,6 +200,7 @@ namespace IDListMgr
                 mnuItemTreeViewTree.Checked = true;
                 mnuItemTreeViewList.Checked = false;
                 mnuItemTreeOpenClose.Enabled = true;
+                tvIDData.NodeMouseClick -= new TreeNodeMouseClickEventHandler(tvIDData_NodeMouseClick);    // ログインで作ったツリーが付けている
                 tvIDData.NodeMouseClick += new TreeNodeMouseClickEventHandler(tvIDData_NodeMouseClick);
                 tvIDData.MouseUp -= new MouseEventHandler(tvIDData_MouseUp);
             } else if (iTreeView == CFuncGen.TREE_TYPE_LIST) {
@@ -208,6 +209,7 @@ namespace IDListMgr
                 mnuItemTreeViewList.Checked = true;
                 mnuItemTreeOpenClose.Enabled = false;
                 tvIDData.NodeMouseClick -= new TreeNodeMouseClickEventHandler(tvIDData_NodeMouseClick);
+                tvIDData.MouseUp -= new MouseEventHandler(tvIDData_MouseUp);    // ログインで作ったリストが付けている
                 tvIDData.MouseUp += new MouseEventHandler(tvIDData_MouseUp);
             }
 
@@ -526,6 +528,7 @@ namespace IDListMgr
                     this.ResumeLayout();
                     SetLoginTimer();
                 }
+                frmLogin.Dispose();
             } catch (Exception ex) {
                 CFuncGen.d("ShowLogin", ex.ToString());
                 MessageBox.Show(ex.Message,Resources.Title_Warn,MessageBoxButtons.OK,MessageBoxIcon.Warning);
@@ -662,6 +665,7 @@ namespace IDListMgr
                     CMgrIME.SetImeOnOff(otherWindow, true);
                     CFuncGen.d("bIMEChanged","Return-ON");
                 }
+                return true;
             }
           } catch (Exception ex) {
                 MessageBox.Show(ex.Message,"Error",MessageBoxButtons.OK,MessageBoxIcon.Error);
