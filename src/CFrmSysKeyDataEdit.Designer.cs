@@ -40,6 +40,14 @@ namespace IDListMgr
         /// <param name="e"></param>
         private void btnCreate_Click(object sender, System.EventArgs e)
         {
+            // 回数・待ち時間が数値でないときは閉じない
+            int iCount;
+            if (!rdbDirect.Checked && !Int32.TryParse(rdbWait.Checked ? txtMSec.Text : txtCount.Text, out iCount))
+            {
+                MessageBox.Show(Properties.Resources.Msg_Error_Value_Enter_None, Properties.Resources.Title_Error, MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                DialogResult = DialogResult.None;
+                return;
+            }
             if (rdbTab.Checked)
             {
                 m_skData.iOrder = 10;

@@ -247,12 +247,18 @@ namespace IDListMgr.Tests
                 try
                 {
                     UI.Get<ContextMenuStrip>(frmMain, "ctmnuIDItemTools").Tag = Ctrl<Button>(frmMain, "ID", "btnShowIDItemTools-");
+                    bool bRefused = false;
                     Dlg<CFrmSysKeyDataList>(frmList =>
                     {
                         Dlg<CFrmSysKeyDataEdit>(frmEdit =>
                         {
                             UI.Get<RadioButton>(frmEdit, "rdbOtherKey").Checked = true;
                             UI.Get<TextBox>(frmEdit, "txtKey").Text = "a";
+                            UI.Get<TextBox>(frmEdit, "txtCount").Text = "99999999999";    // 大きすぎる回数は警告して閉じない
+                            bool bMsg = false;
+                            OnMonoForm("MessageBoxForm", frm => bMsg = true);
+                            UI.Get<Button>(frmEdit, "btnCreate").PerformClick();
+                            bRefused = bMsg && frmEdit.Visible;
                             UI.Get<TextBox>(frmEdit, "txtCount").Text = "2";
                             UI.Get<CheckBox>(frmEdit, "chkSameCtrl").Checked = true;
                             UI.Get<Button>(frmEdit, "btnCreate").PerformClick();
@@ -262,6 +268,7 @@ namespace IDListMgr.Tests
                         UI.Get<Button>(frmList, "btnClose").PerformClick();
                     });
                     UI.Click(frmMain, "mnuOptionOtherKey_Click");
+                    Assert.True(bRefused);
 
                     UI.Click(frmMain, "btnToOtherApp_Click");
                     Assert.True(frmMain.Visible);
