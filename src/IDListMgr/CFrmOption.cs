@@ -116,7 +116,7 @@ namespace IDListMgr
 
         private void btnSave_Click(object sender, EventArgs e)
         {
-            if (txtMSec.Text.Length < 1)
+            if (!int.TryParse(txtMSec.Text, out _))     // 空や大きすぎる値は保存しない
             {
                 MessageBox.Show(Resources.Msg_Error_Value_Enter_None, Resources.Title_Error, MessageBoxButtons.OK, MessageBoxIcon.Hand);
                 return;
@@ -254,7 +254,7 @@ namespace IDListMgr
         {
             if (this.tabOption.SelectedIndex == 1)
             {
-                if (this.txtMSec.Text.Length > 0)
+                if (int.TryParse(this.txtMSec.Text, out _))
                 {
                     if (MessageBox.Show(Resources.Msg_Confirm_Etc_Insert_All, Resources.Title_Confirm, MessageBoxButtons.OKCancel, MessageBoxIcon.Question) == DialogResult.OK)
                     {
@@ -272,7 +272,7 @@ namespace IDListMgr
         {
             if (this.tabOption.SelectedIndex == 1)
             {
-                if (this.txtMSec.Text.Length > 0)
+                if (int.TryParse(this.txtMSec.Text, out _))
                 {
                     if (MessageBox.Show(Resources.Msg_Confirm_Etc_Insert_Min, Resources.Title_Confirm, MessageBoxButtons.OKCancel, MessageBoxIcon.Question) == DialogResult.OK)
                     {
@@ -290,7 +290,7 @@ namespace IDListMgr
         {
             if (this.tabOption.SelectedIndex == 1)
             {
-                if (this.txtMSec.Text.Length > 0)
+                if (int.TryParse(this.txtMSec.Text, out _))
                 {
                     if (MessageBox.Show(Resources.Msg_Confirm_Etc_Insert_Max, Resources.Title_Confirm, MessageBoxButtons.OKCancel, MessageBoxIcon.Question) == DialogResult.OK)
                     {

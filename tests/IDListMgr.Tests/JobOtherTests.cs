@@ -213,8 +213,14 @@ namespace IDListMgr.Tests
                 DB.Add("aフォルダ", true);
                 Run(DB, frmMain =>
                 {
+                    bool bRefused = false;
                     UI.OnForm<CFrmOption>(frm =>
                     {
+                        UI.Get<TextBox>(frm, "txtMSec").Text = "99999999999";    // 大きすぎる待ち時間は警告して保存しない
+                        Timer tmErr = OnMsgBox(DialogResult.OK);
+                        UI.Get<Button>(frm, "btnSave").PerformClick();
+                        tmErr.Dispose();
+                        bRefused = frm.Visible;
                         UI.Get<ComboBox>(frm, "cmbSortTree").SelectedIndex = CSortMgr.GetSortTypeIndex(CSortMgr.SORT_TYPE_DESC);
                         UI.Get<ComboBox>(frm, "cmbFolderFirst").SelectedIndex = 1;
                         UI.Get<ComboBox>(frm, "cmbLanguage").SelectedIndex = 1;
@@ -230,6 +236,7 @@ namespace IDListMgr.Tests
                         UI.Get<Button>(frm, "btnSave").PerformClick();
                     });
                     UI.Click(frmMain, "mnuOption_Click");
+                    Assert.True(bRefused);
                     Assert.Equal(new[] { "aフォルダ", "c項目", "b項目" }, UI.Get<TreeView>(frmMain, "tvIDData").Nodes[0].Nodes.Cast<TreeNode>().Select(n => n.Text));
                     Assert.Equal(new[] { 1, 120 }, new[] { CFuncGen.GetRegDataInt("language", 0), CFuncGen.GetRegDataInt("DefAfterInsertWait", 0) });
                     CIDItem Item = UI.Get<CIDDataMgr>(frmMain, "m_IDDataMgr").GetIDDataList().Single(d => d.getName() == "b項目").GetIDItemList().Single();
