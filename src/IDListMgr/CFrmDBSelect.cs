@@ -223,6 +223,7 @@ namespace IDListMgr
                     //SUBITEMSにファイル内容を追加
                     lviNew.SubItems.Add(strFileDir);
                     lviNew.SubItems.Add(timeFileLast.ToLongDateString());
+                    lviNew.Tag = strPath;
                     lstExistsDBFilePath.Add(strPath);
                 }
             }
@@ -315,6 +316,7 @@ namespace IDListMgr
                 //SUBITEMSにファイル内容を追加
                 lviNew.SubItems.Add(strFileDir);
                 lviNew.SubItems.Add(timeFileLast.ToLongDateString());
+                lviNew.Tag = openFDlg.FileName;
 
                 string strOtherDBPath = Path.Combine(strDBDir, DB_OTHER_FILENAME);
                 List<string> lstDBPathOther = GetDBPathOtherList(strOtherDBPath);

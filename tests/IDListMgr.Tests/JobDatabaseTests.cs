@@ -89,6 +89,9 @@ namespace IDListMgr.Tests
                     Item(frm, "test.d3b").Selected = true;
                     UI.Click(frm, "btnDBSelect_Click");
                     Assert.Equal(DBOther.m_IDDataMgr.GetDBFullPath(), CFuncGen.GetRegDataString("DBFileName", ""));
+                    RightClicked(frm, Item(frm, "test.d3b"));
+                    UI.Click(frm, "mnuDBCopy_Click");     // 他の場所のDBはデータフォルダへコピーする
+                    Assert.Single(Directory.GetFiles(DB.m_strDir, "test_*.d3b"));
 
                     // 参照：別のフォルダーを選ぶとその一覧になる
                     FolderBrowserDialog fldBrowsDlg = UI.Get<FolderBrowserDialog>(frm, "fldBrowsDlg");
