@@ -354,8 +354,8 @@ namespace IDListMgr
                 if (MessageBox.Show(Resources.Msg_Confirm_File_Del.Replace("%%%", m_lvItemSelected.Text), Resources.Title_Confirm, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
                 {
                     string strDBDir = CFuncGen.GetRegDataString("pathdatadb", string.Empty);
-                    string strDBFileName = m_lvItemSelected.Text;
-                    string strFullPath = Path.Combine(strDBDir, strDBFileName + ".d3b");
+                    string strDBFileName = (string)m_lvItemSelected.Tag;     // 他の場所のDBはフルパス
+                    string strFullPath = Path.Combine(strDBDir, strDBFileName);
 
                     try
                     {
