@@ -154,7 +154,7 @@ namespace IDListMgr
 
             foreach (ListViewItem lvi in lvDB.Items)
             {
-                if (Path.GetFileNameWithoutExtension(strDBFileName).ToLower().CompareTo(lvi.Text) == 0)
+                if (string.Compare(Path.GetFileNameWithoutExtension(strDBFileName), lvi.Text, true) == 0)
                 {
                     lvi.Selected = true;
                     break;
