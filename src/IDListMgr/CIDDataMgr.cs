@@ -1727,8 +1727,13 @@ namespace IDListMgr.ClsGen
                     if (IDItem.getItemType() == CIDItem.ITEM_TYPE_DATE)
                     {
                         DateTime dt;
-                        dt = DateTime.Parse(IDItem.getData());
-                        sb.Append("\"" + dt.ToString(CIDDataMgr.DATE_FORMAT_DATE) + "\"");
+                        string strDate = IDItem.getData();     // 空の日付は空のまま
+                        if (strDate.Length > 0)
+                        {
+                            dt = DateTime.Parse(strDate);
+                            strDate = dt.ToString(CIDDataMgr.DATE_FORMAT_DATE);
+                        }
+                        sb.Append("\"" + strDate + "\"");
                     }
                     else
                     {

@@ -66,6 +66,7 @@ namespace IDListMgr.Tests
             using (TestDB DB = new TestDB())
             {
                 DB.AddItem(DB.Add("メール", false), CIDItem.ITEM_TMPL_ID.ACCOUNT_110004, "taro");
+                DB.AddItem(DB.Add("社A", false), CIDItem.ITEM_TMPL_ID.DATE_110015, "");     // 空の日付
                 string strCsv = Path.Combine(DB.m_strDir, "out.csv");
                 Run(DB, frmMain =>
                 {
@@ -76,9 +77,13 @@ namespace IDListMgr.Tests
                     Assert.False(File.Exists(strCsv));
                     Pass("pass123");
                     UI.OnFileDialog(UI.Get<SaveFileDialog>(frmMain, "saveFDlg"), strCsv);
+                    Timer tmErr = OnMsgBox(DialogResult.OK);     // 書き出しのエラーで止まらない
                     UI.Click(frmMain, "mnuSaveToCSV_Click");
+                    tmErr.Dispose();
                 });
-                Assert.StartsWith("\"メール\",\"ID\",\"ID\",\"[taro(", File.ReadAllText(strCsv).TrimStart('\uFEFF'));
+                string[] lines = File.ReadAllText(strCsv).TrimStart('\uFEFF').Split('\n');
+                Assert.StartsWith("\"メール\",\"ID\",\"ID\",\"[taro(", lines[0]);
+                Assert.Equal("\"社A\",\"日付\",\"日付\",\"\"", lines[1]);
             }
         }
 
