@@ -1714,14 +1714,14 @@ namespace IDListMgr.ClsGen
             {
                 foreach (CIDItem IDItem in IDData.GetIDItemList())
                 {
-                    sb.Append("\"" + IDData.getName() + "\"");
+                    sb.Append("\"" + IDData.getName().Replace("\"", "\"\"") + "\"");     // 値の " は "" にする
                     sb.Append(",");
 
                     CTmplItemTypeInsert TmplItemTypeInsert = m_AppDataAll.GetTmplMgr().GetTmplItemTypeInsert(IDItem.getItemType());
-                    sb.Append("\"" + TmplItemTypeInsert.getName() + "\"");
+                    sb.Append("\"" + TmplItemTypeInsert.getName().Replace("\"", "\"\"") + "\"");
                     sb.Append(",");
 
-                    sb.Append("\"" + IDItem.getName() + "\"");
+                    sb.Append("\"" + IDItem.getName().Replace("\"", "\"\"") + "\"");
                     sb.Append(",");
 
                     if (IDItem.getItemType() == CIDItem.ITEM_TYPE_DATE)
@@ -1743,7 +1743,7 @@ namespace IDListMgr.ClsGen
                             strTmp = strTmp + "[" + DTDataCell.getData() + "(" + DTDataCell.getdtAdd().ToString(CIDDataMgr.DATE_FORMAT) + ")]";
                         }
 
-                        sb.Append("\"" + strTmp + "\"");
+                        sb.Append("\"" + strTmp.Replace("\"", "\"\"") + "\"");
                     }
 
                     sb.Append("\n");

@@ -66,7 +66,7 @@ namespace IDListMgr.Tests
             using (TestDB DB = new TestDB())
             {
                 DB.AddItem(DB.Add("メール", false), CIDItem.ITEM_TMPL_ID.ACCOUNT_110004, "taro");
-                DB.AddItem(DB.Add("社A", false), CIDItem.ITEM_TMPL_ID.DATE_110015, "");     // 空の日付
+                DB.AddItem(DB.Add("社\"A\"", false), CIDItem.ITEM_TMPL_ID.DATE_110015, "");     // " を含む名前と空の日付
                 string strCsv = Path.Combine(DB.m_strDir, "out.csv");
                 Run(DB, frmMain =>
                 {
@@ -83,7 +83,7 @@ namespace IDListMgr.Tests
                 });
                 string[] lines = File.ReadAllText(strCsv).TrimStart('\uFEFF').Split('\n');
                 Assert.StartsWith("\"メール\",\"ID\",\"ID\",\"[taro(", lines[0]);
-                Assert.Equal("\"社A\",\"日付\",\"日付\",\"\"", lines[1]);
+                Assert.Equal("\"社\"\"A\"\"\",\"日付\",\"日付\",\"\"", lines[1]);
             }
         }
 
