@@ -214,7 +214,7 @@ namespace IDListMgr.ClsGen
                             {
                                 CDTDataCell DTDataCell = new CDTDataCell();
                                 DateTime dt;
-                                dt = DateTime.ParseExact(xmlElmCur.GetAttribute("dateadd"), DATE_FORMAT_IDMANAGER, null);
+                                dt = xmlElmCur.HasAttribute("dateadd") ? DateTime.ParseExact(xmlElmCur.GetAttribute("dateadd"), DATE_FORMAT_IDMANAGER, null) : DateTime.Now;    //追加日が無いときは今
                                 DTDataCell.setdtAdd(dt);
                                 DTDataCell.setData(xmlElmCur.ChildNodes[j].InnerText);
                                 lstDTDataCell.Add(DTDataCell);

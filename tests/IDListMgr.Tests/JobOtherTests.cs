@@ -20,14 +20,17 @@ namespace IDListMgr.Tests
                 DB.AddItem(Src.Add("メモ", false), CIDItem.ITEM_TMPL_ID.ACCOUNT_110004, "jiro");
                 string strIlm = Path.Combine(DB.m_strDir, "ilm.xml"), strIdm = Path.Combine(DB.m_strDir, "idm.xml"), strKp = Path.Combine(DB.m_strDir, "kp.xml");
                 Assert.True(Src.m_IDDataMgr.ExpXMLForIDListMgr(strIlm, 0, TestDB.BG));
-                File.WriteAllText(strIdm, "<root><familyName/><givenName/><folder name=\"銀行\"><item name=\"ネット銀行\"><password dateadd=\"01/02/2020\"><data>secret</data></password></item></folder></root>");
+                File.WriteAllText(strIdm, "<root><familyName/><givenName/><folder name=\"銀行\"><item name=\"ネット銀行\"><account name=\"口座\"><data>1234</data></account><password dateadd=\"01/02/2020\"><data>secret</data></password></item></folder></root>");
                 File.WriteAllText(strKp, "<pwlist><pwentry><group>Internet</group><title>Shop</title><username>hanako</username></pwentry></pwlist>");
                 Run(DB, frmMain =>
                 {
                     CFuncGen.WriteRegDataBool("XmlImpAllDel", false);
                     Import(frmMain, "mnuXMLReadFromKPassV1_Click", strKp);
+                    Timer tmErr = OnMsgBox(DialogResult.OK);     // 読み込みのエラーで止まらない
                     Import(frmMain, "mnuXMLReadFromIDManager_Click", strIdm);
+                    tmErr.Dispose();
                     Assert.Subset(Names(frmMain).ToHashSet(), new[] { "既存", "Internet", "Shop", "銀行", "ネット銀行" }.ToHashSet());
+                    Assert.Equal("1234", UI.Get<CIDDataMgr>(frmMain, "m_IDDataMgr").GetIDDataList().Single(d => d.getName() == "ネット銀行").GetIDItemList().Single(i => i.getName() == "口座").getData());     // 追加日の無いアイテムも読む
                     CFuncGen.WriteRegDataBool("XmlImpAllDel", true);     // 既存のデータを消してから読む
                     Import(frmMain, "mnuXMLReadFromIDListMgr_Click", strIlm);
                     Assert.Equal(new[] { "Root", "メモ" }, Names(frmMain));
