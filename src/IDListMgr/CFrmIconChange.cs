@@ -63,6 +63,7 @@ namespace IDListMgr
         #region 選択インデックス変更
         private void lsvIconOther_SelectedIndexChanged(object sender, EventArgs e)
         {
+            m_bError = false;   // 選び直したら閉じられる
         }
         #endregion
         #region ダブルクリック

@@ -187,15 +187,21 @@ namespace IDListMgr.Tests
                     ((CheckBox)Info.Controls["chkIMEOff"]).Checked = true;
 
                     string strIcon = null;
+                    bool bStayed = false;
                     Dlg<CFrmIconChange>(frm =>
                     {
                         ListView lsvIconOther = UI.Get<ListView>(frm, "lsvIconOther");
+                        OnMonoForm("MessageBoxForm", f => bStayed = true);
+                        UI.Call(frm, "lsvIconOther_MouseDoubleClick", lsvIconOther, new MouseEventArgs(MouseButtons.Left, 2, 1, 1, 0));     // 選ばずにダブルクリック：警告して留まる
+                        bStayed = bStayed && frm.Visible;
                         ListViewItem Item = lsvIconOther.Items.Cast<ListViewItem>().First(i => i.Text == "j3test.png");
                         Item.Selected = true;
                         strIcon = Item.Text;
-                        UI.Get<Button>(frm, "btnSelect").PerformClick();
+                        UI.Get<Button>(frm, "btnSelect").PerformClick();     // 選び直すと選択で閉じる
+                        if (frm.DialogResult != DialogResult.OK) UI.Get<Button>(frm, "btnCancel").PerformClick();     // 閉じないときは止まらないように
                     });
                     UI.Click(frmMain, "picItemIcon_Click");
+                    Assert.True(bStayed);
                     Assert.Equal("Other_" + strIcon, UI.Get<TreeView>(frmMain, "tvIDData").SelectedNode.ImageKey);
 
                     CIDData Entry2 = Saved(frmMain, DB, "新名");
