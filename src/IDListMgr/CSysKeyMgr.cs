@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 
 namespace IDListMgr.ClsGen
 {
@@ -75,7 +76,7 @@ namespace IDListMgr.ClsGen
         {
             int iNo = 1;
 
-            foreach (CSysKeyData SysKeyData in m_lstSysKeyData)
+            foreach (CSysKeyData SysKeyData in m_lstSysKeyData.OrderBy(skData => skData.iNo))     // 番号順に空きを探す
             {
                 if (SysKeyData.iNo - iNo > 0)
                 {
