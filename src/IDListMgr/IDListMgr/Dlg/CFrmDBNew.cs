@@ -95,6 +95,7 @@ namespace IDListMgr
                     m_AppDataAll, m_strDBDir, strNewName);
                  _theIDDataMgr.setPass(txtPassNew.Text);
                  _theIDDataMgr.SaveData();
+                 m_strDBFileName = strNewName;
                  DialogResult = DialogResult.OK;
 
               }
