@@ -54,7 +54,7 @@ namespace IDListMgr
                  string strNewName;
                  // ファイル名設定
                  strNewName = txtFileName.Text;
-                 if (strNewName.EndsWith("d3b") == false)
+                 if (strNewName.EndsWith(".d3b") == false)
                  {
                     strNewName += ".d3b";
                  }
