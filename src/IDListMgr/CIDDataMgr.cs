@@ -103,12 +103,14 @@ namespace IDListMgr.ClsGen
             {
                 MessageBox.Show(Resources.Msg_Error_Xml_IDManager_NO, Resources.Title_Error, MessageBoxButtons.OK, MessageBoxIcon.Error);
                 CFuncGen.d("ReadXMLDOMFromIDManager", "familyNameがありません。");
+                fs.Close();
                 return false;
             }
             if (elmRoot.GetElementsByTagName("givenName").Count < 1)
             {
                 MessageBox.Show(Resources.Msg_Error_Xml_IDManager_NO, Resources.Title_Error, MessageBoxButtons.OK, MessageBoxIcon.Error);
                 CFuncGen.d("ReadXMLDOMFromIDManager", "givenNameがありません。");
+                fs.Close();
                 return false;
             }
 
