@@ -390,6 +390,7 @@ namespace IDListMgr.ClsGen
             {
                 fs = new FileStream(strFullPath, FileMode.Open, FileAccess.Read);
                 doc.Load(fs);
+                fs.Close();     // 読み込んだら閉じる（ヘッダーの誤りや読み込みの例外で開いたままにしない）
             }
             catch (Exception ex)
             {
