@@ -195,6 +195,9 @@ namespace IDListMgr
                     
                     lst[0].SubItems[2].Text = skData.iCount.ToString();
                 }
+
+                // リソースを解放
+                frmEdit.Dispose();
             }
         }
 
@@ -243,6 +246,9 @@ namespace IDListMgr
 
                 m_lvItemSelected.SubItems[2].Text = skData.iCount.ToString();
             }
+
+            // リソースを解放
+            frmEdit.Dispose();
         }
 
         private void mnuItemDel_Click(object sender, EventArgs e)
