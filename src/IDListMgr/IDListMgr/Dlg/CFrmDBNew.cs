@@ -264,6 +264,7 @@ namespace IDListMgr
               txtPassNew.Text = frmPassGen.GetPass();
               CheckOK();
            }
+           frmPassGen.Dispose();
         }
         #endregion
 
