@@ -338,7 +338,7 @@ namespace IDListMgr
                 {
                     this.m_lstIDDataListError.Add(iddata);
                 }
-                if (-1 < iddata.getParentID() && iddata.getParentID() < 10000)
+                else if (-1 < iddata.getParentID() && iddata.getParentID() < 10000)
                 {
                     this.m_lstIDDataListError.Add(iddata);
                 }
