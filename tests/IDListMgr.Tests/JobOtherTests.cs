@@ -225,10 +225,8 @@ namespace IDListMgr.Tests
                     UI.OnForm<CFrmOption>(frm =>
                     {
                         UI.Get<TextBox>(frm, "txtMSec").Text = "99999999999";    // 大きすぎる待ち時間は警告して保存しない
-                        Timer tmErr = OnMsgBox(DialogResult.OK);
+                        UI.OnForm("MessageBoxForm", f => { bRefused = true; f.DialogResult = DialogResult.OK; });
                         UI.Get<Button>(frm, "btnSave").PerformClick();
-                        tmErr.Dispose();
-                        bRefused = frm.Visible;
                         UI.Get<ComboBox>(frm, "cmbSortTree").SelectedIndex = CSortMgr.GetSortTypeIndex(CSortMgr.SORT_TYPE_DESC);
                         UI.Get<ComboBox>(frm, "cmbFolderFirst").SelectedIndex = 1;
                         UI.Get<ComboBox>(frm, "cmbLanguage").SelectedIndex = 1;
