@@ -192,7 +192,7 @@ namespace IDListMgr.Tests
                     {
                         ListView lsvIconOther = UI.Get<ListView>(frm, "lsvIconOther");
                         OnMonoForm("MessageBoxForm", f => bStayed = true);
-                        UI.Call(frm, "lsvIconOther_MouseDoubleClick", lsvIconOther, new MouseEventArgs(MouseButtons.Left, 2, 1, 1, 0));     // 選ばずにダブルクリック：警告して留まる
+                        UI.Click(frm, "btnSelect_Click");     // 選ばずに選択：警告して留まる
                         bStayed = bStayed && frm.Visible;
                         ListViewItem Item = lsvIconOther.Items.Cast<ListViewItem>().First(i => i.Text == "j3test.png");
                         Item.Selected = true;
@@ -264,7 +264,7 @@ namespace IDListMgr.Tests
                             bool bMsg = false;
                             OnMonoForm("MessageBoxForm", frm => bMsg = true);
                             UI.Get<Button>(frmEdit, "btnCreate").PerformClick();
-                            bRefused = bMsg && frmEdit.Visible;
+                            bRefused = bMsg && frmEdit.DialogResult != DialogResult.OK;
                             UI.Get<TextBox>(frmEdit, "txtCount").Text = "2";
                             UI.Get<CheckBox>(frmEdit, "chkSameCtrl").Checked = true;
                             UI.Get<Button>(frmEdit, "btnCreate").PerformClick();
