@@ -40,7 +40,7 @@ namespace IDListMgr
         /// <param name="e"></param>
         private void btnCreate_Click(object sender, System.EventArgs e)
         {
-            // 回数・待ち時間が数値でないときは閉じない
+            // 回数・待ち時間が数値でないときは確定しない
             int iCount;
             if (!rdbDirect.Checked && !Int32.TryParse(rdbWait.Checked ? txtMSec.Text : txtCount.Text, out iCount))
             {
