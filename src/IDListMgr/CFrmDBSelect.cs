@@ -154,7 +154,7 @@ namespace IDListMgr
 
             foreach (ListViewItem lvi in lvDB.Items)
             {
-                if (Path.GetFileNameWithoutExtension(strDBFileName).ToLower().CompareTo(lvi.Text) == 0)
+                if (string.Compare(Path.GetFileNameWithoutExtension(strDBFileName), lvi.Text, true) == 0)
                 {
                     lvi.Selected = true;
                     break;
@@ -223,6 +223,7 @@ namespace IDListMgr
                     //SUBITEMSにファイル内容を追加
                     lviNew.SubItems.Add(strFileDir);
                     lviNew.SubItems.Add(timeFileLast.ToLongDateString());
+                    lviNew.Tag = strPath;
                     lstExistsDBFilePath.Add(strPath);
                 }
             }
@@ -315,6 +316,7 @@ namespace IDListMgr
                 //SUBITEMSにファイル内容を追加
                 lviNew.SubItems.Add(strFileDir);
                 lviNew.SubItems.Add(timeFileLast.ToLongDateString());
+                lviNew.Tag = openFDlg.FileName;
 
                 string strOtherDBPath = Path.Combine(strDBDir, DB_OTHER_FILENAME);
                 List<string> lstDBPathOther = GetDBPathOtherList(strOtherDBPath);
@@ -352,8 +354,8 @@ namespace IDListMgr
                 if (MessageBox.Show(Resources.Msg_Confirm_File_Del.Replace("%%%", m_lvItemSelected.Text), Resources.Title_Confirm, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
                 {
                     string strDBDir = CFuncGen.GetRegDataString("pathdatadb", string.Empty);
-                    string strDBFileName = m_lvItemSelected.Text;
-                    string strFullPath = Path.Combine(strDBDir, strDBFileName + ".d3b");
+                    string strDBFileName = (string)m_lvItemSelected.Tag;     // 他の場所のDBはフルパス
+                    string strFullPath = Path.Combine(strDBDir, strDBFileName);
 
                     try
                     {

@@ -103,12 +103,14 @@ namespace IDListMgr.ClsGen
             {
                 MessageBox.Show(Resources.Msg_Error_Xml_IDManager_NO, Resources.Title_Error, MessageBoxButtons.OK, MessageBoxIcon.Error);
                 CFuncGen.d("ReadXMLDOMFromIDManager", "familyNameがありません。");
+                fs.Close();
                 return false;
             }
             if (elmRoot.GetElementsByTagName("givenName").Count < 1)
             {
                 MessageBox.Show(Resources.Msg_Error_Xml_IDManager_NO, Resources.Title_Error, MessageBoxButtons.OK, MessageBoxIcon.Error);
                 CFuncGen.d("ReadXMLDOMFromIDManager", "givenNameがありません。");
+                fs.Close();
                 return false;
             }
 
@@ -214,7 +216,7 @@ namespace IDListMgr.ClsGen
                             {
                                 CDTDataCell DTDataCell = new CDTDataCell();
                                 DateTime dt;
-                                dt = DateTime.ParseExact(xmlElmCur.GetAttribute("dateadd"), DATE_FORMAT_IDMANAGER, null);
+                                dt = xmlElmCur.HasAttribute("dateadd") ? DateTime.ParseExact(xmlElmCur.GetAttribute("dateadd"), DATE_FORMAT_IDMANAGER, null) : DateTime.Now;    //追加日が無いときは今
                                 DTDataCell.setdtAdd(dt);
                                 DTDataCell.setData(xmlElmCur.ChildNodes[j].InnerText);
                                 lstDTDataCell.Add(DTDataCell);
@@ -388,6 +390,7 @@ namespace IDListMgr.ClsGen
             {
                 fs = new FileStream(strFullPath, FileMode.Open, FileAccess.Read);
                 doc.Load(fs);
+                fs.Close();     // 読み込んだら閉じる（ヘッダーの誤りや読み込みの例外で開いたままにしない）
             }
             catch (Exception ex)
             {
@@ -1714,21 +1717,26 @@ namespace IDListMgr.ClsGen
             {
                 foreach (CIDItem IDItem in IDData.GetIDItemList())
                 {
-                    sb.Append("\"" + IDData.getName() + "\"");
+                    sb.Append("\"" + IDData.getName().Replace("\"", "\"\"") + "\"");     // 値の " は "" にする
                     sb.Append(",");
 
                     CTmplItemTypeInsert TmplItemTypeInsert = m_AppDataAll.GetTmplMgr().GetTmplItemTypeInsert(IDItem.getItemType());
-                    sb.Append("\"" + TmplItemTypeInsert.getName() + "\"");
+                    sb.Append("\"" + TmplItemTypeInsert.getName().Replace("\"", "\"\"") + "\"");
                     sb.Append(",");
 
-                    sb.Append("\"" + IDItem.getName() + "\"");
+                    sb.Append("\"" + IDItem.getName().Replace("\"", "\"\"") + "\"");
                     sb.Append(",");
 
                     if (IDItem.getItemType() == CIDItem.ITEM_TYPE_DATE)
                     {
                         DateTime dt;
-                        dt = DateTime.Parse(IDItem.getData());
-                        sb.Append("\"" + dt.ToString(CIDDataMgr.DATE_FORMAT_DATE) + "\"");
+                        string strDate = IDItem.getData();     // 空の日付は空のまま
+                        if (strDate.Length > 0)
+                        {
+                            dt = DateTime.Parse(strDate);
+                            strDate = dt.ToString(CIDDataMgr.DATE_FORMAT_DATE);
+                        }
+                        sb.Append("\"" + strDate + "\"");
                     }
                     else
                     {
@@ -1738,7 +1746,7 @@ namespace IDListMgr.ClsGen
                             strTmp = strTmp + "[" + DTDataCell.getData() + "(" + DTDataCell.getdtAdd().ToString(CIDDataMgr.DATE_FORMAT) + ")]";
                         }
 
-                        sb.Append("\"" + strTmp + "\"");
+                        sb.Append("\"" + strTmp.Replace("\"", "\"\"") + "\"");
                     }
 
                     sb.Append("\n");

@@ -192,15 +192,21 @@ namespace IDListMgr.Tests
                     ((CheckBox)Info.Controls["chkIMEOff"]).Checked = true;
 
                     string strIcon = null;
+                    bool bStayed = false;
                     Dlg<CFrmIconChange>(frm =>
                     {
                         ListView lsvIconOther = UI.Get<ListView>(frm, "lsvIconOther");
+                        OnMonoForm("MessageBoxForm", f => bStayed = true);
+                        UI.Click(frm, "btnSelect_Click");     // 選ばずに選択：警告して留まる
+                        bStayed = bStayed && frm.Visible;
                         ListViewItem Item = lsvIconOther.Items.Cast<ListViewItem>().First(i => i.Text == "j3test.png");
                         Item.Selected = true;
                         strIcon = Item.Text;
-                        UI.Get<Button>(frm, "btnSelect").PerformClick();
+                        UI.Get<Button>(frm, "btnSelect").PerformClick();     // 選び直すと選択で閉じる
+                        if (frm.DialogResult != DialogResult.OK) UI.Get<Button>(frm, "btnCancel").PerformClick();     // 閉じないときは止まらないように
                     });
                     UI.Click(frmMain, "picItemIcon_Click");
+                    Assert.True(bStayed);
                     Assert.Equal("Other_" + strIcon, UI.Get<TreeView>(frmMain, "tvIDData").SelectedNode.ImageKey);
 
                     CIDData Entry2 = Saved(frmMain, DB, "新名");
@@ -252,12 +258,18 @@ namespace IDListMgr.Tests
                 try
                 {
                     UI.Get<ContextMenuStrip>(frmMain, "ctmnuIDItemTools").Tag = Ctrl<Button>(frmMain, "ID", "btnShowIDItemTools-");
+                    bool bRefused = false;
                     Dlg<CFrmSysKeyDataList>(frmList =>
                     {
                         Dlg<CFrmSysKeyDataEdit>(frmEdit =>
                         {
                             UI.Get<RadioButton>(frmEdit, "rdbOtherKey").Checked = true;
                             UI.Get<TextBox>(frmEdit, "txtKey").Text = "a";
+                            UI.Get<TextBox>(frmEdit, "txtCount").Text = "99999999999";    // 大きすぎる回数は警告して閉じない
+                            bool bMsg = false;
+                            OnMonoForm("MessageBoxForm", frm => bMsg = true);
+                            UI.Get<Button>(frmEdit, "btnCreate").PerformClick();
+                            bRefused = bMsg && frmEdit.DialogResult != DialogResult.OK;
                             UI.Get<TextBox>(frmEdit, "txtCount").Text = "2";
                             UI.Get<CheckBox>(frmEdit, "chkSameCtrl").Checked = true;
                             UI.Get<Button>(frmEdit, "btnCreate").PerformClick();
@@ -267,6 +279,7 @@ namespace IDListMgr.Tests
                         UI.Get<Button>(frmList, "btnClose").PerformClick();
                     });
                     UI.Click(frmMain, "mnuOptionOtherKey_Click");
+                    Assert.True(bRefused);
 
                     UI.Click(frmMain, "btnToOtherApp_Click");
                     Assert.True(frmMain.Visible);

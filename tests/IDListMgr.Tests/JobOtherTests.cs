@@ -20,14 +20,17 @@ namespace IDListMgr.Tests
                 DB.AddItem(Src.Add("メモ", false), CIDItem.ITEM_TMPL_ID.ACCOUNT_110004, "jiro");
                 string strIlm = Path.Combine(DB.m_strDir, "ilm.xml"), strIdm = Path.Combine(DB.m_strDir, "idm.xml"), strKp = Path.Combine(DB.m_strDir, "kp.xml");
                 Assert.True(Src.m_IDDataMgr.ExpXMLForIDListMgr(strIlm, 0, TestDB.BG));
-                File.WriteAllText(strIdm, "<root><familyName/><givenName/><folder name=\"銀行\"><item name=\"ネット銀行\"><password dateadd=\"01/02/2020\"><data>secret</data></password></item></folder></root>");
+                File.WriteAllText(strIdm, "<root><familyName/><givenName/><folder name=\"銀行\"><item name=\"ネット銀行\"><account name=\"口座\"><data>1234</data></account><password dateadd=\"01/02/2020\"><data>secret</data></password></item></folder></root>");
                 File.WriteAllText(strKp, "<pwlist><pwentry><group>Internet</group><title>Shop</title><username>hanako</username></pwentry></pwlist>");
                 Run(DB, frmMain =>
                 {
                     CFuncGen.WriteRegDataBool("XmlImpAllDel", false);
                     Import(frmMain, "mnuXMLReadFromKPassV1_Click", strKp);
+                    Timer tmErr = OnMsgBox(DialogResult.OK);     // 読み込みのエラーで止まらない
                     Import(frmMain, "mnuXMLReadFromIDManager_Click", strIdm);
+                    tmErr.Dispose();
                     Assert.Subset(Names(frmMain).ToHashSet(), new[] { "既存", "Internet", "Shop", "銀行", "ネット銀行" }.ToHashSet());
+                    Assert.Equal("1234", UI.Get<CIDDataMgr>(frmMain, "m_IDDataMgr").GetIDDataList().Single(d => d.getName() == "ネット銀行").GetIDItemList().Single(i => i.getName() == "口座").getData());     // 追加日の無いアイテムも読む
                     CFuncGen.WriteRegDataBool("XmlImpAllDel", true);     // 既存のデータを消してから読む
                     Import(frmMain, "mnuXMLReadFromIDListMgr_Click", strIlm);
                     Assert.Equal(new[] { "Root", "メモ" }, Names(frmMain));
@@ -66,6 +69,7 @@ namespace IDListMgr.Tests
             using (TestDB DB = new TestDB())
             {
                 DB.AddItem(DB.Add("メール", false), CIDItem.ITEM_TMPL_ID.ACCOUNT_110004, "taro");
+                DB.AddItem(DB.Add("社\"A\"", false), CIDItem.ITEM_TMPL_ID.DATE_110015, "");     // " を含む名前と空の日付
                 string strCsv = Path.Combine(DB.m_strDir, "out.csv");
                 Run(DB, frmMain =>
                 {
@@ -76,9 +80,13 @@ namespace IDListMgr.Tests
                     Assert.False(File.Exists(strCsv));
                     Pass("pass123");
                     UI.OnFileDialog(UI.Get<SaveFileDialog>(frmMain, "saveFDlg"), strCsv);
+                    Timer tmErr = OnMsgBox(DialogResult.OK);     // 書き出しのエラーで止まらない
                     UI.Click(frmMain, "mnuSaveToCSV_Click");
+                    tmErr.Dispose();
                 });
-                Assert.StartsWith("\"メール\",\"ID\",\"ID\",\"[taro(", File.ReadAllText(strCsv).TrimStart('\uFEFF'));
+                string[] lines = File.ReadAllText(strCsv).TrimStart('\uFEFF').Split('\n');
+                Assert.StartsWith("\"メール\",\"ID\",\"ID\",\"[taro(", lines[0]);
+                Assert.Equal("\"社\"\"A\"\"\",\"日付\",\"日付\",\"\"", lines[1]);
             }
         }
 
@@ -251,8 +259,12 @@ namespace IDListMgr.Tests
                 DB.Add("aフォルダ", true);
                 Run(DB, frmMain =>
                 {
+                    bool bRefused = false;
                     UI.OnForm<CFrmOption>(frm =>
                     {
+                        UI.Get<TextBox>(frm, "txtMSec").Text = "99999999999";    // 大きすぎる待ち時間は警告して保存しない
+                        UI.OnForm("MessageBoxForm", f => { bRefused = true; f.DialogResult = DialogResult.OK; });
+                        UI.Get<Button>(frm, "btnSave").PerformClick();
                         UI.Get<ComboBox>(frm, "cmbSortTree").SelectedIndex = CSortMgr.GetSortTypeIndex(CSortMgr.SORT_TYPE_DESC);
                         UI.Get<ComboBox>(frm, "cmbFolderFirst").SelectedIndex = 1;
                         UI.Get<ComboBox>(frm, "cmbLanguage").SelectedIndex = 1;
@@ -268,6 +280,7 @@ namespace IDListMgr.Tests
                         UI.Get<Button>(frm, "btnSave").PerformClick();
                     });
                     UI.Click(frmMain, "mnuOption_Click");
+                    Assert.True(bRefused);
                     Assert.Equal(new[] { "aフォルダ", "c項目", "b項目" }, UI.Get<TreeView>(frmMain, "tvIDData").Nodes[0].Nodes.Cast<TreeNode>().Select(n => n.Text));
                     Assert.Equal(new[] { 1, 120 }, new[] { CFuncGen.GetRegDataInt("language", 0), CFuncGen.GetRegDataInt("DefAfterInsertWait", 0) });
                     CIDItem Item = UI.Get<CIDDataMgr>(frmMain, "m_IDDataMgr").GetIDDataList().Single(d => d.getName() == "b項目").GetIDItemList().Single();

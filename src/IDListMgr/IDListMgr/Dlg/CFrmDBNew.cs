@@ -54,7 +54,7 @@ namespace IDListMgr
                  string strNewName;
                  // ファイル名設定
                  strNewName = txtFileName.Text;
-                 if (strNewName.EndsWith("d3b") == false)
+                 if (strNewName.EndsWith(".d3b") == false)
                  {
                     strNewName += ".d3b";
                  }
@@ -95,6 +95,7 @@ namespace IDListMgr
                     m_AppDataAll, m_strDBDir, strNewName);
                  _theIDDataMgr.setPass(txtPassNew.Text);
                  _theIDDataMgr.SaveData();
+                 m_strDBFileName = strNewName;
                  DialogResult = DialogResult.OK;
 
               }
@@ -263,6 +264,7 @@ namespace IDListMgr
               txtPassNew.Text = frmPassGen.GetPass();
               CheckOK();
            }
+           frmPassGen.Dispose();
         }
         #endregion
 
