@@ -146,8 +146,8 @@ namespace IDListMgr
                 {
                     m_iReSetSortNo = m_iReSetSortNo + 10;
                     IDData.setSortNo(this.m_iReSetSortNo);
-                    this.ReSetSortNo(tvN.Nodes);
                 }
+                this.ReSetSortNo(tvN.Nodes);    // Root（Tag なし）の下も番号を振る
             }
         }
 

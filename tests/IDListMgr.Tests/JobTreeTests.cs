@@ -33,6 +33,7 @@ namespace IDListMgr.Tests
                     UI.Click(frmMain, "contmnuItemAdd_Click");
                     CIDData Child = Selected(tv);
                     Assert.Same(Folder, Child.getParent());
+                    Assert.True(0 < Entry.getSortNo() && Entry.getSortNo() < Child.getSortNo());    // ツリーの順に番号を振り直す
                     UI.Click(frmMain, "contmnuItemCopy_Click");
                     CIDData Copy = Selected(tv);
                     Assert.Equal(Child.getName() + "_CP", Copy.getName());
