@@ -124,7 +124,7 @@ namespace IDListMgr.Tests
             }
         }
 
-        // 表示し直しても複数行の改行は増えず、マスクは掛かったまま、外したコントロールは破棄される。URL（その他）には開くボタンがある。値を変更禁止の日時は時刻もカレンダーも使えない
+        // 表示し直しても複数行の改行は増えず、マスクは掛かったまま、外したコントロールは破棄される。URL（その他）には開くボタンがある。値を変更禁止の日時・日付は時刻もカレンダーも使えない
         [Fact]
         public void Job13_ShownAgainLineBreaksStayMasksHideAndOtherBrowserUrlHasItsButton_ReadOnlyDateTimeIsLocked()
         {
@@ -138,6 +138,7 @@ namespace IDListMgr.Tests
                 Other.setItemType(CIDItem.ITEM_TYPE_URL_OTHER);
                 Other.setName("その他");
                 DB.AddItem(Entry, CIDItem.ITEM_TMPL_ID.DATE_110010, "2020/01/02 03:04:05");
+                CIDItem Date = DB.AddItem(Entry, CIDItem.ITEM_TMPL_ID.DATE_110015, "2020/01/02");
                 CFrmMain frmMain = Open(DB, "会員");
                 try
                 {
@@ -146,6 +147,7 @@ namespace IDListMgr.Tests
                         Ctrl<CheckBox>(frmMain, IDItem.getName(), "chkMask-").Checked = true;
                     }
                     ((CIDItem)ItemPanel(frmMain, "日時").Tag).getTmplItem().setNoEditData(true);    // 日時のテンプレートで値を変更禁止
+                    ((CIDItem)ItemPanel(frmMain, Date.getName()).Tag).getTmplItem().setNoEditData(true);    // 日付も
                     Control[] Olds = UI.Get<Panel>(frmMain, "panelIDItem").Controls.Cast<Control>().ToArray();
                     Reselect(frmMain, "会員");
                     Reselect(frmMain, "会員");
@@ -153,6 +155,7 @@ namespace IDListMgr.Tests
                     Assert.All(Masked, i => Assert.Equal('*', Ctrl<TextBox>(frmMain, i.getName(), "txtData-").PasswordChar));
                     Assert.True(Ctrl<Button>(frmMain, "その他", "btnUrl-").Enabled);
                     Assert.All(new[] { "ctrlDate1-", "ctrlTime-", "btnCalender-" }, strCtrl => Assert.False(Ctrl<Control>(frmMain, "日時", strCtrl).Enabled));
+                    Assert.All(new[] { "ctrlDate-", "btnCalender-" }, strCtrl => Assert.False(Ctrl<Control>(frmMain, Date.getName(), strCtrl).Enabled));
 
                     CIDData Entry2 = Saved(frmMain, DB, "会員");
                     Assert.Equal("1行目\r\n2行目", Entry2.GetIDItem(Multi.getID()).getData());

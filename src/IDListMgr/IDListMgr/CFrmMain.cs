@@ -206,6 +206,7 @@ namespace IDListMgr
                 //カレンダーボタン
                 var buttonCalender = new Button();
                 panelDate.Controls.Add(buttonCalender);
+                buttonCalender.Enabled = !IDItem.getTmplItem().isNoEditData();
                 buttonCalender.Name = "btnCalender-" + m_CtrlCordinateMgr.iIndex.ToString();
                 buttonCalender.Bounds = new Rectangle(193, 22, 23, 23);
                 buttonCalender.Tag = IDItem;
