@@ -743,8 +743,8 @@ namespace IDListMgr
                 frmChangeID iFrm = new frmChangeID(iIDData.getParentID().ToString(), iIDData.getID().ToString());
                 if (iFrm.ShowDialog() == DialogResult.OK)
                 {
-                    sInPID = iFrm.m_txtParentID;
-                    sInID = iFrm.m_txtID;
+                    sInPID = iFrm.m_strParentID;
+                    sInID = iFrm.m_strID;
 
                     long iPID;
                     long iID;

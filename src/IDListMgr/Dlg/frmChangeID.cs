@@ -9,14 +9,14 @@ namespace IDListMgr
     /// </summary>
     public partial class frmChangeID : Form
     {
-        public string m_txtParentID;
-        public string m_txtID;
+        public string m_strParentID;
+        public string m_strID;
 
         public frmChangeID(string strParentID, string strID)
         {
             InitializeComponent();
-            m_txtParentID = strParentID;
-            m_txtID = strID;
+            m_strParentID = strParentID;
+            m_strID = strID;
             txtParentID.Text = strParentID;
             txtID.Text = strID;
         }
@@ -30,8 +30,8 @@ namespace IDListMgr
                 MessageBox.Show(Resources.Msg_Error_Value_Enter_None, Resources.Title_Error, MessageBoxButtons.OK, MessageBoxIcon.Hand);
                 return;
             }
-            m_txtParentID = txtParentID.Text;
-            m_txtID = txtID.Text;
+            m_strParentID = txtParentID.Text;
+            m_strID = txtID.Text;
             DialogResult = DialogResult.OK;
         }
     }

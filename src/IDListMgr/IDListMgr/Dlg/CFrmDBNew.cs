@@ -3,11 +3,9 @@ using System.IO;
 using System.Windows.Forms;
 using Microsoft.Win32;
 using IDListMgr.ClsGen;
-using System.Diagnostics.CodeAnalysis;
 
 namespace IDListMgr
 {
-    [SuppressMessage("Microsoft.Naming", "CA1710:IdentifiersShouldHaveCorrectSuffix")]
     public partial class CFrmDBNew : Form
     {
         #region メンバー
@@ -24,7 +22,6 @@ namespace IDListMgr
         /// <summary>
         /// コンストラクタ
         /// </summary>
-        [SuppressMessage("Microsoft.Performance", "CA1810:InitializeReferenceTypeStaticFieldsInline")]
         public CFrmDBNew(CAppDataAll AppDataAll)
         {
            InitializeComponent();
@@ -91,10 +88,10 @@ namespace IDListMgr
                  CMgrFavorite MgrFavorite = new CMgrFavorite();
                  m_AppDataAll.SetMgrFavorite(MgrFavorite);
 
-                 CIDDataMgr _theIDDataMgr = new CIDDataMgr(
+                 CIDDataMgr IDDataMgr = new CIDDataMgr(
                     m_AppDataAll, m_strDBDir, strNewName);
-                 _theIDDataMgr.setPass(txtPassNew.Text);
-                 _theIDDataMgr.SaveData();
+                 IDDataMgr.setPass(txtPassNew.Text);
+                 IDDataMgr.SaveData();
                  m_strDBFileName = strNewName;
                  DialogResult = DialogResult.OK;
 
@@ -258,8 +255,7 @@ namespace IDListMgr
         private void btnPassGen_Click(object sender, EventArgs e)
         {
            CFrmPassGen frmPassGen = new CFrmPassGen();
-           DialogResult dRes = frmPassGen.ShowDialog();
-           if (dRes == DialogResult.OK)
+           if (frmPassGen.ShowDialog() == DialogResult.OK)
            {
               txtPassNew.Text = frmPassGen.GetPass();
               CheckOK();
