@@ -291,7 +291,7 @@ namespace IDListMgr.ClsGen
                 DBFileHead.iOsType = baiHead.ReadInt();
                 DBFileHead.strTitle = baiHead.ReadString();
 
-                if (DBFileHead.strTitle.CompareTo("idlistmgr") != 0)
+                if (DBFileHead.strTitle.CompareTo(CIDDataCore.SAVE_DATA_TITLE) != 0)
                 {
                     myCrypt = null;
                     CFuncGen.d("ReadData", "SAVE_DATA_TITLE-" + DBFileHead.strTitle);
@@ -301,7 +301,7 @@ namespace IDListMgr.ClsGen
                     return null;
                 }
                 DBFileHead.iVer = baiHead.ReadInt();
-                if (DBFileHead.iVer > 108 || DBFileHead.iVer < 100)
+                if (DBFileHead.iVer > CIDDataCore.SAVE_DATA_VER || DBFileHead.iVer < 100)
                 {
                     myCrypt = null;
                     CFuncGen.d("ReadData", "SAVE_DATA_VER-" + DBFileHead.iVer.ToString() +"]["+ fisData.Name);
@@ -316,7 +316,7 @@ namespace IDListMgr.ClsGen
                 DBFileHead.iFileAllWriteSizeEnc = baiHead.ReadInt();
 
                 DBFileHead.dtCreated = baiHead.ReadDate();
-                if (DBFileHead.iVer >= 101)
+                if (DBFileHead.iVer >= CIDDataCore.SAVE_DATA_VER_101)
                 {
                     DBFileHead.strTmplFileID  = baiHead.ReadString();
                 }
@@ -646,7 +646,7 @@ namespace IDListMgr.ClsGen
 
 
         /// <summary>
-        /// generate a password from the character sets chosen by iGenType
+        /// iGenType で選んだ文字種からパスワードを作る
         /// </summary>
         /// <param name="iGenType"></param>
         public static string GeneratePassword(int iPassLength, int iGenType, string strExcludeStr)
@@ -805,7 +805,7 @@ namespace IDListMgr.ClsGen
 
                 if (DBFH != null)
                 {
-                    if (DBFH.iHeadSizeDec == CMyCrypt.DB_FILE_HEAD_SIZE || (DBFH.iVer>=101 && DBFH.iHeadSizeDec == DB_FILE_HEAD_SIZE_V101) )
+                    if (DBFH.iHeadSizeDec == CMyCrypt.DB_FILE_HEAD_SIZE || (DBFH.iVer>=CIDDataCore.SAVE_DATA_VER_101 && DBFH.iHeadSizeDec == DB_FILE_HEAD_SIZE_V101) )
                     {
                         bResult = true;
                     }

@@ -8,7 +8,7 @@ namespace IDListMgr.ClsGen
 {
     public class CExtByteArrayOutputStream : System.IO.MemoryStream
     {
-        public void WriteByte( byte[] bytDataPlain )
+        public void WriteBytes( byte[] bytDataPlain )
         {
             //  バイトデータ長
             WriteInt(bytDataPlain.Length);
@@ -52,8 +52,7 @@ namespace IDListMgr.ClsGen
 
         public void WriteDTDataCellList(List<CDTDataCell> listDTDataCell)
         {
-            int iCount = listDTDataCell.Count;
-            WriteInt(iCount);
+            WriteInt(listDTDataCell.Count);
             foreach (CDTDataCell c_DataCell in listDTDataCell)
             {
                 WriteString(c_DataCell.getData());
@@ -71,10 +70,7 @@ namespace IDListMgr.ClsGen
 
         public void WriteDate(System.DateTime dtData)
         {
-            string strData = "";
-
-            strData = dtData.ToString("yyyy/MM/dd HH:mm:ss", CultureInfo.InvariantCulture);
-            WriteString(strData);
+            WriteString(dtData.ToString("yyyy/MM/dd HH:mm:ss", CultureInfo.InvariantCulture));
             return;
         }
     }

@@ -18,7 +18,7 @@ namespace IDListMgr.ClsGen
 
         private CIDData m_IDDataParent;                         // 親
         private long m_lID;
-        private long m_lParentID = -1;                          // ファイルから読んだ親ID
+        private long m_lParentID = CIDDataCore.DATA_PARENT_ROOT;                          // ファイルから読んだ親ID
         private long m_lCat;
         private String m_strDataPath = String.Empty;            // データのパス
         private bool m_bFolder = false;                         // フォルダーかどうか
@@ -120,7 +120,7 @@ namespace IDListMgr.ClsGen
         {
             if (m_IDDataParent == null)
             {
-                return -1;
+                return CIDDataCore.DATA_PARENT_ROOT;
             }
             return m_IDDataParent.getID();
         }

@@ -187,7 +187,7 @@ namespace IDListMgr.ClsGen
         {
             int iSortNoMax = 0;
 
-            long lIdParent = -1;
+            long lIdParent = DATA_PARENT_ROOT;
             if (IDDataParent != null)
             {
                 lIdParent = IDDataParent.getID();
@@ -204,7 +204,7 @@ namespace IDListMgr.ClsGen
                 }
             }
 
-            iSortNoMax += XML_TYPE_IDLISTMGR_WRITE;
+            iSortNoMax += 10;
 
             return iSortNoMax;
         }
@@ -269,7 +269,7 @@ namespace IDListMgr.ClsGen
         /// </summary>
         public List<CIDData> GetIDDataListCurrent()
         {
-            long lIdCur = -1;
+            long lIdCur = DATA_PARENT_ROOT;
             if (this.m_IDDataCur != null)
             {
                 lIdCur = this.m_IDDataCur.getID();
@@ -301,7 +301,7 @@ namespace IDListMgr.ClsGen
         /// </summary>
         public List<CIDData> GetIDDataOrCatListCurrent(bool bCat)
         {
-            long lIdCur = -1;
+            long lIdCur = DATA_PARENT_ROOT;
             if (this.m_IDDataCur != null)
             {
                 lIdCur = this.m_IDDataCur.getID();
@@ -833,8 +833,7 @@ namespace IDListMgr.ClsGen
                         DateTime[] dtaa = new DateTime[iDateModCount];
                         for (int iLoopDate = 0; iLoopDate < iDateModCount; iLoopDate++)
                         {
-                            DateTime dt = lciReaderB.ReadDate();
-                            dtaa[iLoopDate] = dt;
+                            dtaa[iLoopDate] = lciReaderB.ReadDate();
                         }
                         IDData.setDateMod(dtaa);
                     }
@@ -851,14 +850,13 @@ namespace IDListMgr.ClsGen
                         IDItem.setName(lciReaderB.ReadString());
 
                         // データの読み込み
-                        if (108 <= DBFileHead.iVer)
+                        if (SAVE_DATA_VER_108 <= DBFileHead.iVer)
                         {
                             IDItem.setDataListCopy(lciReaderB.ReadDTDataCellList());
                         }
                         else
                         {
-                            String strData = lciReaderB.ReadString();
-                            IDItem.setData(strData);
+                            IDItem.setData(lciReaderB.ReadString());
                         }
 
                         // 丸めているか
@@ -886,7 +884,7 @@ namespace IDListMgr.ClsGen
                             // それもなければデフォルトをセットする
                             if (TmplItem == null)
                             {
-                                TmplItem = TmplItemMgr.GetTmplItem(110000L);
+                                TmplItem = TmplItemMgr.GetTmplItem((long)CIDItem.ITEM_TMPL_ID.ONELINE_110000);
                             }
                         }
                         IDItem.setTmplItem(TmplItem);
@@ -1011,8 +1009,7 @@ namespace IDListMgr.ClsGen
                     MyCrypt.ReadInt(fs);
 
                     // ファイル名を読み込む
-                    String strPicFilename = MyCrypt.ReadString(fs);
-                    PicData.SetFileName(strPicFilename);
+                    PicData.SetFileName(MyCrypt.ReadString(fs));
 
                     // ファイルＩＤ
                     PicData.setID(MyCrypt.ReadLong(fs));
@@ -1043,8 +1040,7 @@ namespace IDListMgr.ClsGen
                     MyCrypt.ReadInt(fs);
 
                     // ファイル名を読み込む
-                    String strFilename = MyCrypt.ReadString(fs);
-                    FileData.SetFileName(strFilename);
+                    FileData.SetFileName(MyCrypt.ReadString(fs));
 
                     // ファイルＩＤ
                     FileData.setID(MyCrypt.ReadLong(fs));
@@ -1351,7 +1347,7 @@ namespace IDListMgr.ClsGen
                         // リストにのせておく
                         if (IDItem.getItemType() == CIDItem.ITEM_TYPE_PIC)
                         {
-                            if ( (IDItem.getPicNo()!= -1) &&
+                            if ( (IDItem.getPicNo()!= CPicData.PIC_NO_NONE) &&
                                 (IDItem.isPicInclude() == true))
                             {
                                 lstIDItemPic.Add(IDItem);
@@ -1359,7 +1355,7 @@ namespace IDListMgr.ClsGen
                         }
                         else if (IDItem.getItemType() == CIDItem.ITEM_TYPE_FILE)
                         {
-                            if ((IDItem.getFileNo() != -1) &&
+                            if ((IDItem.getFileNo() != CFileData.FILE_NO_NONE) &&
                                 (IDItem.isFileInclude() == true))
                             {
                                 lstIDItemFile.Add(IDItem);
@@ -1421,7 +1417,7 @@ namespace IDListMgr.ClsGen
                 lcoHeadRaw.WriteString(strTmplFileID);
 
                 // 初期化ベクトル
-                lcoHeadRaw.WriteByte(bytIV);
+                lcoHeadRaw.WriteBytes(bytIV);
 
                 // ヘッダーのバイト列を取得する
                 byte[] bytaHeadEncIv = lcoHeadRaw.ToArray();
@@ -1523,13 +1519,13 @@ namespace IDListMgr.ClsGen
                         if (PicData != null && bHasPic == true)
                         {
                             // 拡張ファイルは有効になっていて、ファイルが更新されていないファイルはそのまま書き換える
-                            if (PicData.getPicState() == 15 || PicData.getPicState() == 11)
+                            if (PicData.getPicState() == CPicData.PIC_STATE_INCLUDED_EXISTS || PicData.getPicState() == CPicData.PIC_STATE_INCLUDED)
                             {
                                 iPicOldBytesSize += MyCryptRUnEnc.WriteInt(fsW, iPicEncSize);
                                 iPicOldBytesSize += MyCryptRUnEnc.WriteString(fsW, strPicEncFileName);
                                 iPicOldBytesSize += MyCryptRUnEnc.WriteLong(fsW, lPicEncFileID);
-                                PicData.setPicState(15);
-                                iPicEncState = 15;
+                                PicData.setPicState(CPicData.PIC_STATE_INCLUDED_EXISTS);
+                                iPicEncState = CPicData.PIC_STATE_INCLUDED_EXISTS;
                                 iPicOldBytesSize += MyCryptRUnEnc.WriteInt(fsW, iPicEncState);
                                 PicData.setPicInclude(true);
                                 iPicOldBytesSize += MyCryptRUnEnc.Writebool(fsW, bPicEncIncludeOld);
@@ -1538,7 +1534,7 @@ namespace IDListMgr.ClsGen
                                 iPicOldBytesSize += MyCryptRUnEnc.WriteByte(fsW, bytImage);
                                 iPicListCount++;
                             }
-                            else if (PicData.getPicState() == 100 || PicData.getPicState() == 21)
+                            else if (PicData.getPicState() == CPicData.PIC_STATE_PLAN_DELETE || PicData.getPicState() == CPicData.PIC_STATE_EXCLUDED)
                             {
                                 // 未使用状態な場合は、読み飛ばして、リストからも削除する（バイト中にもいれない！）
                                 PicMgr.RemoveAtPic(PicData);
@@ -1567,12 +1563,12 @@ namespace IDListMgr.ClsGen
                 foreach (CPicData PicData in PicMgr.GetPicDataList())
                 {
                     // 本体ファイル参照済みのデータの更新
-                    if (PicData.getPicState() == 100 || PicData.getPicState() == 21)
+                    if (PicData.getPicState() == CPicData.PIC_STATE_PLAN_DELETE || PicData.getPicState() == CPicData.PIC_STATE_EXCLUDED)
                     {
                         // 未使用状態な場合は、書き込みせずに、リストからも削除する
                         PicMgr.RemoveAtPic(PicData);
                     }
-                    else if (PicData.getPicState() == 10)
+                    else if (PicData.getPicState() == CPicData.PIC_STATE_PLAN_INCLUDE)
                     {
                         // 新規に追加されて、リストには有るけど、ファイルの書き込みがない場合
                         String strFilePath = PicData.GetFileName();
@@ -1598,7 +1594,7 @@ namespace IDListMgr.ClsGen
                             iPicOldBytesSize += MyCryptRUnEnc.WriteLong(fsW, PicData.getID());
 
                             // ステータス
-                            PicData.setPicState(11);
+                            PicData.setPicState(CPicData.PIC_STATE_INCLUDED);
                             iPicOldBytesSize += MyCryptRUnEnc.WriteInt(fsW, PicData.getPicState());
 
                             // 添付の有無を記録
@@ -1617,7 +1613,7 @@ namespace IDListMgr.ClsGen
                         else
                         {
                             // ファイルデータがリストにない場合は、設定を元に戻して、アイテムの添付を解除する
-                            PicData.setPicState(12);
+                            PicData.setPicState(CPicData.PIC_STATE_INCLUDED_ERROR);
                             PicData.setPicInclude(false);
                         }
                     }
@@ -1659,27 +1655,27 @@ namespace IDListMgr.ClsGen
                         bool bFileEncIncludeOld = MyCryptROld.ReadBool(fsR);
 
                         // 参照のファイル一覧から該当のＩＤがあるか確認、なければ読み飛ばし
-                        bool bHasPic = false;
+                        bool bHasFile = false;
                         foreach (CIDItem IDItem in lstIDItemFile)
                         {
                             // ファイルが存在していて、かつ前回参照されていたファイルなら、読み飛ばしＯＫ
                             if (IDItem.getFileNo() == lFileEncFileID)
                             {
-                                bHasPic = true;
+                                bHasFile = true;
                             }
                         }
 
 
                         CFileData FileData = FileMgr.GetFileData(lFileEncFileID);
-                        if (FileData != null && bHasPic == true)
+                        if (FileData != null && bHasFile == true)
                         {
                             // 拡張ファイルは有効になっていて、ファイルが更新されていないファイルはそのまま書き換える
-                            if (FileData.getFileState() == 15 || FileData.getFileState() == 11)
+                            if (FileData.getFileState() == CFileData.FILE_STATE_INCLUDED_EXISTS || FileData.getFileState() == CFileData.FILE_STATE_INCLUDED)
                             {
                                 iFileOldBytesSize += MyCryptRUnEnc.WriteInt(fsW, iFileEncSize);
                                 iFileOldBytesSize += MyCryptRUnEnc.WriteString(fsW, strFileEncFileName);
                                 iFileOldBytesSize += MyCryptRUnEnc.WriteLong(fsW, lFileEncFileID);
-                                FileData.setFileState(15);
+                                FileData.setFileState(CFileData.FILE_STATE_INCLUDED_EXISTS);
                                 iFileEncState = FileData.getFileState();
                                 iFileOldBytesSize += MyCryptRUnEnc.WriteInt(fsW, iFileEncState);
                                 iFileOldBytesSize += MyCryptRUnEnc.Writebool(fsW, bFileEncIncludeOld);
@@ -1688,7 +1684,7 @@ namespace IDListMgr.ClsGen
                                 iFileOldBytesSize += MyCryptRUnEnc.WriteByte(fsW, bytFileLocal);
                                 iFileListCount++;
                             }
-                            else if (FileData.getFileState() == 100 || FileData.getFileState() == 21)
+                            else if (FileData.getFileState() == CFileData.FILE_STATE_PLAN_DELETE || FileData.getFileState() == CFileData.FILE_STATE_EXCLUDED)
                             {
                                 // 未使用状態な場合は、読み飛ばして、リストからも削除する（バイト中にもいれない！）
                                 FileMgr.RemoveAtFile(FileData);
@@ -1717,12 +1713,12 @@ namespace IDListMgr.ClsGen
                 foreach (CFileData FileData in FileMgr.GetFileDataList())
                 {
                     // 本体ファイル参照済みのデータの更新
-                    if (FileData.getFileState() == 100 || FileData.getFileState() == 21)
+                    if (FileData.getFileState() == CFileData.FILE_STATE_PLAN_DELETE || FileData.getFileState() == CFileData.FILE_STATE_EXCLUDED)
                     {
                         // 未使用状態な場合は、書き込みせずに、リストからも削除する
                         FileMgr.RemoveAtFile(FileData);
                     }
-                    else if (FileData.getFileState() == 10)
+                    else if (FileData.getFileState() == CFileData.FILE_STATE_PLAN_INCLUDE)
                     {
                         // 新規に追加されて、リストには有るけど、ファイルの書き込みがない場合
                         String strFilePath = FileData.GetFileName();
@@ -1745,7 +1741,7 @@ namespace IDListMgr.ClsGen
                             iFileOldBytesSize += MyCryptRUnEnc.WriteLong(fsW, FileData.getID());
 
                             // ステータス
-                            FileData.setFileState(11);
+                            FileData.setFileState(CFileData.FILE_STATE_INCLUDED);
                             iFileOldBytesSize += MyCryptRUnEnc.WriteInt(fsW, FileData.getFileState());
 
                             // 添付の有無を記録
@@ -1764,7 +1760,7 @@ namespace IDListMgr.ClsGen
                         else
                         {
                             // ファイルデータがリストにない場合は、設定を元に戻して、アイテムの添付を解除する
-                            FileData.setFileState(12);
+                            FileData.setFileState(CFileData.FILE_STATE_INCLUDED_ERROR);
                             FileData.setFileInclude(false);
                         }
                     }
@@ -1805,7 +1801,7 @@ namespace IDListMgr.ClsGen
                 strTmplFileID = this.m_AppDataAll.GetTmplMgr().GetTmplFileID();
                 lcoHeadRaw.WriteString(strTmplFileID);
 
-                lcoHeadRaw.WriteByte(bytIV);
+                lcoHeadRaw.WriteBytes(bytIV);
 
                 // ヘッダーのバイト列を取得する
                 byte[] bytaIV = lcoHeadRaw.ToArray();

@@ -66,9 +66,9 @@ namespace IDListMgr.ClsGen
         private bool m_bPassHide;
         private bool m_bPasteToOtherApp;
         private bool m_bPicInclude;
-        private long m_lPicNo = -1;
+        private long m_lPicNo = CPicData.PIC_NO_NONE;
         private bool m_bFileInclude;
-        private long m_lFileNo = -1;
+        private long m_lFileNo = CFileData.FILE_NO_NONE;
         private CSysKeyMgr m_SysKeyMgr = new CSysKeyMgr();
         private DateTime m_dtCreated = DateTime.Now;
         private DateTime[] m_dtMods;
@@ -100,8 +100,8 @@ namespace IDListMgr.ClsGen
             setFileInclude(TmplItem.isFileInclude());
 
             // 画像とファイルは新しいアイテムでは未設定
-            SetPicNo(-1);
-            setFileNo(-1);
+            SetPicNo(CPicData.PIC_NO_NONE);
+            setFileNo(CFileData.FILE_NO_NONE);
 
             // 送信キーは初期値
             CSysKeyMgr SysKeyMgr = new CSysKeyMgr();
