@@ -5,8 +5,8 @@ namespace IDListMgr.ClsGen
     class CMgrIME
     {
 
-        const int IME_ON = 0x00;
-        const int IME_OFF = 0x01;
+        const int IME_CLOSE = 0x00;
+        const int IME_OPEN = 0x01;
 
         const int WM_IME_CONTROL = 0x283;
 
@@ -24,11 +24,11 @@ namespace IDListMgr.ClsGen
         /* IME スイッチを ON / OFF する */
         public static void SetImeOnOff(IntPtr handle, bool bOn)
         {
-            int iOnOff = IME_ON;
+            int iOnOff = IME_CLOSE;
 
             if (bOn)
             {
-                iOnOff = IME_OFF;
+                iOnOff = IME_OPEN;
             }
 
             IntPtr hIme = ImmGetDefaultIMEWnd(handle);
@@ -39,7 +39,7 @@ namespace IDListMgr.ClsGen
             }
             else
             {
-                SendMessage(hIme, WM_IME_CONTROL, (IntPtr)IMC_SETOPENSTATUS, (IntPtr)IntPtr.Zero);
+                SendMessage(hIme, WM_IME_CONTROL, (IntPtr)IMC_SETOPENSTATUS, IntPtr.Zero);
             }
 
 
@@ -48,10 +48,10 @@ namespace IDListMgr.ClsGen
         /* IME が ON か OFF か確認する */
         public static bool isIMEOn(IntPtr handle)
         {
-            int iIMEOpen = SendMessage(ImmGetDefaultIMEWnd(handle), WM_IME_CONTROL, (IntPtr)IMC_GETOPENSTATUS, (IntPtr)IntPtr.Zero);
+            int iIMEOpen = SendMessage(ImmGetDefaultIMEWnd(handle), WM_IME_CONTROL, (IntPtr)IMC_GETOPENSTATUS, IntPtr.Zero);
             bool bOn = false;
 
-            if (iIMEOpen == IME_OFF)
+            if (iIMEOpen == IME_OPEN)
             {
                 bOn = true;
             }

@@ -23,7 +23,7 @@ namespace IDListMgr.ClsGen {
         private bool m_bFileInclude;
 
         // DB内の差分データのオフセット
-        private long m_lPicOffsetFromFileFirst;
+        private long m_lFileOffsetFromFileFirst;
 
         /// <summary>
         /// 内部ID
@@ -97,10 +97,10 @@ namespace IDListMgr.ClsGen {
         }
 
         public void SetFileOffsetFromFileFirst(long lOffset) {
-            m_lPicOffsetFromFileFirst = lOffset;
+            m_lFileOffsetFromFileFirst = lOffset;
         }
         public long GetFileOffsetFromFileFirst() {
-            return m_lPicOffsetFromFileFirst;
+            return m_lFileOffsetFromFileFirst;
         }
 
     }

@@ -54,8 +54,7 @@ namespace IDListMgr.ClsGen {
         /// <returns>空いてるID</returns>
         public long GetEmptyID() {
             long retValue =  DateTime.Now.Ticks;
-            int i, j;
-            j = m_lstFileData.Count;
+            int i;
             for (i = 0; i < 2000000000; i++) {
                 if (GetFileData(retValue) == null) {
                     break;
@@ -128,19 +127,19 @@ namespace IDListMgr.ClsGen {
                     fsRead.Seek(iLimitSize, SeekOrigin.Current);
 
                     fsRead.Seek(16 + dbhead.iPicAllWriteSizeEnc, SeekOrigin.Current);
-                    int iPicCount = mcrypt.ReadInt(fsRead);
-                    for (int iPicCounter = 0; iPicCounter < iPicCount; iPicCounter++) {
+                    int iFileCount = mcrypt.ReadInt(fsRead);
+                    for (int iFileCounter = 0; iFileCounter < iFileCount; iFileCounter++) {
                         int iFileResNo = mcrypt.ReadInt(fsRead);
                         String strFileName = mcrypt.ReadString(fsRead);
-                        long lPicID = mcrypt.ReadLong(fsRead);
-                        int iPicSize = mcrypt.ReadInt(fsRead);
+                        long lFileID = mcrypt.ReadLong(fsRead);
+                        int iFileSize = mcrypt.ReadInt(fsRead);
                         bool bFileInclude = mcrypt.ReadBool(fsRead);
-                        if (lPicID == lID) {
+                        if (lFileID == lID) {
                             byt = mcrypt.ReadByte(fsRead);
                             break;
                         } else {
-                            int ipicbytsize = mcrypt.ReadInt(fsRead);
-                            fsRead.Seek(ipicbytsize, SeekOrigin.Current);
+                            int iFileBytSize = mcrypt.ReadInt(fsRead);
+                            fsRead.Seek(iFileBytSize, SeekOrigin.Current);
                         }
                     }
                 }

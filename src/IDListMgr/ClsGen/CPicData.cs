@@ -128,8 +128,7 @@ namespace IDListMgr.ClsGen {
             fsRead = new FileStream( strPath, FileMode.Open, FileAccess.Read);
 
             try {
-                Image img = System.Drawing.Image.FromStream(fsRead);
-                return img;
+                return System.Drawing.Image.FromStream(fsRead);
             } finally {
                 fsRead.Close();
             }
@@ -187,8 +186,6 @@ namespace IDListMgr.ClsGen {
             try {
                 fsRead = new FileStream(strFullPath, FileMode.Open, FileAccess.Read);
                 CDBFileHead dbhead = CMyCrypt.GetDBFileHead(fsRead);
-                int iHeadLenI = dbhead.iDataHeadSizeEnc;
-                int iDataLenI = dbhead.iDataSizeEnc;
 
                 mcrypt = new CMyCrypt(strPass, dbhead.bytIVData);
 

@@ -129,8 +129,7 @@ namespace IDListMgr.ClsGen {
         /// <returns>空いてるID</returns>
         public long GetEmptyID() {
             long retValue =  DateTime.Now.Ticks;
-            int i, j;
-            j = m_lstPicData.Count;
+            int i;
 
             for (i = 0; i < 2000000000; i++) {
                 if (GetPictureData(retValue) == null) {
@@ -315,7 +314,7 @@ namespace IDListMgr.ClsGen {
         public void AddIconBrowseToImageList(ImageList imgList) {
             // ★ブラウザの画像登録
             // IE
-            String exe = CFuncGen.GetBrowserPath(10);
+            String exe = CFuncGen.GetBrowserPath(CFuncGen.TYPE_BROWSER_IE);
             if (!String.IsNullOrEmpty(exe) && File.Exists(exe)) {
                 System.Drawing.Icon icon = System.Drawing.Icon.ExtractAssociatedIcon(exe);
                 if (icon != null) {
@@ -331,7 +330,7 @@ namespace IDListMgr.ClsGen {
             }
 
             // Edge
-            exe = CFuncGen.GetBrowserPath(50);
+            exe = CFuncGen.GetBrowserPath(CFuncGen.TYPE_BROWSER_EDGE);
             if (!String.IsNullOrEmpty(exe) && File.Exists(exe)) {
                 System.Drawing.Icon icon = System.Drawing.Icon.ExtractAssociatedIcon(exe);
                 if (icon != null) {
@@ -351,7 +350,7 @@ namespace IDListMgr.ClsGen {
             }
 
             // FireFox
-            exe = CFuncGen.GetBrowserPath(20);
+            exe = CFuncGen.GetBrowserPath(CFuncGen.TYPE_BROWSER_FIREFOX);
             if (!String.IsNullOrEmpty(exe) && File.Exists(exe)) {
                 System.Drawing.Icon icon = System.Drawing.Icon.ExtractAssociatedIcon(exe);
                 if (icon != null) {
@@ -370,7 +369,7 @@ namespace IDListMgr.ClsGen {
                 }
             }
             // Chrome
-            exe = CFuncGen.GetBrowserPath(30);
+            exe = CFuncGen.GetBrowserPath(CFuncGen.TYPE_BROWSER_CHROME);
             if (!String.IsNullOrEmpty(exe) && File.Exists(exe)) {
                 System.Drawing.Icon icon = System.Drawing.Icon.ExtractAssociatedIcon(exe);
                 if (icon != null) {
@@ -385,7 +384,7 @@ namespace IDListMgr.ClsGen {
                 imgList.Images.Add("chrome", img);
             }
             // Safari
-            exe = CFuncGen.GetBrowserPath(40);
+            exe = CFuncGen.GetBrowserPath(CFuncGen.TYPE_BROWSER_SAFARI);
             if (!String.IsNullOrEmpty(exe) && File.Exists(exe)) {
                 System.Drawing.Icon icon = System.Drawing.Icon.ExtractAssociatedIcon(exe);
                 if (icon != null) {

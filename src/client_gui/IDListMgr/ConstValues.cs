@@ -32,10 +32,10 @@ namespace IDListMgr
             private bool m_bPasteToOtherApp = false;           // 他のアプリへのコピペ禁止
             private bool m_bPicInclude = false;               // 画像を登録する
             private bool m_bFileInclude = false;               // ファイルを登録する
-            private int m_iPicImgViewWidth = (int)300;
-            private int m_iPicImgViewHeight = (int)150;
+            private int m_iPicImgViewWidth = 300;
+            private int m_iPicImgViewHeight = 150;
 
-            private int m_iMTextLines = (int)5;             // html用
+            private int m_iMTextLines = 5;             // html用
 
             private DateTime m_dtCreated = new DateTime(0);           // データベースに作成された
             private DateTime[] m_dtMod;		// データベースから変更された時間 
@@ -82,9 +82,9 @@ namespace IDListMgr
                 return m_iMaxLength;
             }
 
-            public void setMaxLength(int m_iMaxLength)
+            public void setMaxLength(int iMaxLength)
             {
-                this.m_iMaxLength = m_iMaxLength;
+                m_iMaxLength = iMaxLength;
             }
 
             public int getSortNo()
@@ -362,70 +362,70 @@ namespace IDListMgr
             {
                 Boolean bRet = false;
 
-                if (TmplData.getID() == (110000)) // 国家コード
+                if (TmplData.getID() == CTmplData.TMPL_DATA_TYPE_SYS_TEXT)
                 {
                     bRet = true;
                 }
-                else if (TmplData.getID() == (110004)) // メール
+                else if (TmplData.getID() == CTmplData.TMPL_DATA_TYPE_SYS_ID)
                 {
                     bRet = true;
                 }
-                else if (TmplData.getID() == (110005)) // ブラウザログ
+                else if (TmplData.getID() == CTmplData.TMPL_DATA_TYPE_SYS_PASSWORD)
                 {
                     bRet = true;
                 }
-                else if (TmplData.getID() == (110010)) // タイトル備考
+                else if (TmplData.getID() == CTmplData.TMPL_DATA_TYPE_SYS_DATETIME)
                 {
                     bRet = true;
                 }
-                else if (TmplData.getID() == (110015)) // テンプレートメモ
+                else if (TmplData.getID() == CTmplData.TMPL_DATA_TYPE_SYS_DATE)
                 {
                     bRet = true;
                 }
-                else if (TmplData.getID() == (110100)) // 履歴ID	
+                else if (TmplData.getID() == CTmplData.TMPL_DATA_TYPE_SYS_URL)
                 {
                     bRet = true;
                 }
-                else if (TmplData.getID() == (110106)) // 評価
+                else if (TmplData.getID() == CTmplData.TMPL_DATA_TYPE_SYS_URL_IE)
                 {
                     bRet = true;
                 }
-                else if (TmplData.getID() == (110110)) // 履歴作成日時
+                else if (TmplData.getID() == CTmplData.TMPL_DATA_TYPE_SYS_URL_EDGE)
                 {
                     bRet = true;
                 }
-                else if (TmplData.getID() == (110107)) // 履歴最終更新日時
+                else if (TmplData.getID() == CTmplData.TMPL_DATA_TYPE_SYS_URL_FIREFOX)
                 {
                     bRet = true;
                 }
-                else if (TmplData.getID() == (110108)) // 履歴最終アクセス日時
+                else if (TmplData.getID() == CTmplData.TMPL_DATA_TYPE_SYS_URL_CHROME)
                 {
                     bRet = true;
                 }
-                else if (TmplData.getID() == (110109)) // 履歴アクセス数
+                else if (TmplData.getID() == CTmplData.TMPL_DATA_TYPE_SYS_URL_SAFARI)
                 {
                     bRet = true;
                 }
-                else if (TmplData.getID() == (110025)) // メールメモ
+                else if (TmplData.getID() == CTmplData.TMPL_DATA_TYPE_SYS_MAIL)
                 {
                     bRet = true;
                 }
-                else if (TmplData.getID() == (110030) ||
-                    TmplData.getID() == (110031) ||
-                    TmplData.getID() == (110032) ||
-                    TmplData.getID() == (110033))    // ランチャー 4種
+                else if (TmplData.getID() == CTmplData.TMPL_DATA_TYPE_SYS_MULTILINE ||
+                    TmplData.getID() == CTmplData.TMPL_DATA_TYPE_SYS_MULTILINE_2 ||
+                    TmplData.getID() == CTmplData.TMPL_DATA_TYPE_SYS_MULTILINE_3 ||
+                    TmplData.getID() == CTmplData.TMPL_DATA_TYPE_SYS_MULTILINE_4)
                 {
                     bRet = true;
                 }
-                else if (TmplData.getID() == (110035)) // 住所録
+                else if (TmplData.getID() == CTmplData.TMPL_DATA_TYPE_SYS_FILE)
                 {
                     bRet = true;
                 }
-                else if (TmplData.getID() == (110036)) // テンプレートデータ項目
+                else if (TmplData.getID() == CTmplData.TMPL_DATA_TYPE_SYS_PIC)
                 {
                     bRet = true;
                 }
-                else if (TmplData.getID() == (10000001)) // ファイル
+                else if (TmplData.getID() == CTmplData.TMPL_DATA_TYPE_SYS_KEY_OTHER)
                 {
                     bRet = true;
                 }

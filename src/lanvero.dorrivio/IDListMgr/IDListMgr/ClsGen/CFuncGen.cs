@@ -220,7 +220,7 @@ public class CFuncGen
         if(regkey2 != null)
         {
             //データを取得
-            strRes = (String)regkey2.GetValue(strKey, (String)strDefValue);
+            strRes = (String)regkey2.GetValue(strKey, strDefValue);
             regkey2.Close();
         }
         regkey.Close();
@@ -244,7 +244,7 @@ public class CFuncGen
             //データを取得
             try 
             {
-                if((int)regkey2.GetValue(strKey, (int)iDefValue) == 1)
+                if((int)regkey2.GetValue(strKey, iDefValue) == 1)
                 {
                     bRes = true;
                 }
@@ -453,7 +453,7 @@ public class CFuncGen
                 //ツリーの表示形式
                 regkey2.SetValue("treeviewtype",  0);
                 //既定のTmplのID
-                regkey2.SetValue("DefTmplID",  200000013L, RegistryValueKind.QWord);
+                regkey2.SetValue("DefTmplID",  CTmplData.TMPL_DATA_SYS_IDLISTMGR_8, RegistryValueKind.QWord);
                 //「追加先tmpl」に現在のTmplのIDを自動的に設定するかどうか(1=する)
                 regkey2.SetValue("SetTmplAddItem",  1);
 
