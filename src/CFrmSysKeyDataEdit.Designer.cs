@@ -50,88 +50,88 @@ namespace IDListMgr
             }
             if (rdbTab.Checked)
             {
-                m_skData.iOrder = 10;
+                m_skData.iOrder = CSysKeyData.SYS_KEY_ORDER_TAB;
                 m_skData.iCount = Int32.Parse(txtCount.Text);
             }
             else if (rdbEnter.Checked)
             {
-                m_skData.iOrder = 20;
+                m_skData.iOrder = CSysKeyData.SYS_KEY_ORDER_ENTER;
                 m_skData.iCount = Int32.Parse(txtCount.Text);
             }
             else if (rdbSpace.Checked)
             {
-                m_skData.iOrder = 21;
+                m_skData.iOrder = CSysKeyData.SYS_KEY_ORDER_SPACE;
                 m_skData.iCount = Int32.Parse(txtCount.Text);
             }
             else if (rdbDelete.Checked)
             {
-                m_skData.iOrder = 22;
+                m_skData.iOrder = CSysKeyData.SYS_KEY_ORDER_DELETE;
                 m_skData.iCount = Int32.Parse(txtCount.Text);
             }
             else if (rdbBackSpace.Checked)
             {
-                m_skData.iOrder = 23;
+                m_skData.iOrder = CSysKeyData.SYS_KEY_ORDER_BACKSPACE;
                 m_skData.iCount = Int32.Parse(txtCount.Text);
             }
             else if (rdbHome.Checked)
             {
-                m_skData.iOrder = 24;
+                m_skData.iOrder = CSysKeyData.SYS_KEY_ORDER_HOME;
                 m_skData.iCount = Int32.Parse(txtCount.Text);
             }
             else if (rdbEnd.Checked)
             {
-                m_skData.iOrder = 25;
+                m_skData.iOrder = CSysKeyData.SYS_KEY_ORDER_END;
                 m_skData.iCount = Int32.Parse(txtCount.Text);
             }
             else if (rdbEsc.Checked)
             {
-                m_skData.iOrder = 26;
+                m_skData.iOrder = CSysKeyData.SYS_KEY_ORDER_ESC;
                 m_skData.iCount = Int32.Parse(txtCount.Text);
             }
             else if (rdbLeft.Checked)
             {
-                m_skData.iOrder = 27;
+                m_skData.iOrder = CSysKeyData.SYS_KEY_ORDER_ARROW_LEFT;
                 m_skData.iCount = Int32.Parse(txtCount.Text);
             }
             else if (rdbRight.Checked)
             {
-                m_skData.iOrder = 28;
+                m_skData.iOrder = CSysKeyData.SYS_KEY_ORDER_ARROW_RIGHT;
                 m_skData.iCount = Int32.Parse(txtCount.Text);
             }
             else if (rdbUp.Checked)
             {
-                m_skData.iOrder = 29;
+                m_skData.iOrder = CSysKeyData.SYS_KEY_ORDER_ARROW_UP;
                 m_skData.iCount = Int32.Parse(txtCount.Text);
             }
             else if (rdbDown.Checked)
             {
-                m_skData.iOrder = 30;
+                m_skData.iOrder = CSysKeyData.SYS_KEY_ORDER_ARROW_DOWN;
                 m_skData.iCount = Int32.Parse(txtCount.Text);
             }
             else if (rdbPageUp.Checked)
             {
-                m_skData.iOrder = 31;
+                m_skData.iOrder = CSysKeyData.SYS_KEY_ORDER_PAGE_UP;
                 m_skData.iCount = Int32.Parse(txtCount.Text);
             }
             else if (rdbPageDown.Checked)
             {
-                m_skData.iOrder = 32;
+                m_skData.iOrder = CSysKeyData.SYS_KEY_ORDER_PAGE_DOWN;
                 m_skData.iCount = Int32.Parse(txtCount.Text);
             }
             else if (rdbWait.Checked)
             {
-                m_skData.iOrder = 200;
+                m_skData.iOrder = CSysKeyData.SYS_KEY_ORDER_WAIT;
                 m_skData.iCount = Int32.Parse(txtMSec.Text);
             }
             else if (rdbOtherKey.Checked)
             {
-                m_skData.iOrder = 100;
+                m_skData.iOrder = CSysKeyData.SYS_KEY_ORDER_KEY_OTHER;
                 m_skData.strKey = txtKey.Text;
                 m_skData.iCount = Int32.Parse(txtCount.Text);
             }
             else if (rdbDirect.Checked)
             {
-                m_skData.iOrder = 300;
+                m_skData.iOrder = CSysKeyData.SYS_KEY_ORDER_KEY_DIRECT;
                 m_skData.strKey = txtDirect.Text;
                 m_skData.iCount = 0;
             }
@@ -158,7 +158,7 @@ namespace IDListMgr
                 return;
             }
 
-            if (m_skData.iOrder == 10)
+            if (m_skData.iOrder == CSysKeyData.SYS_KEY_ORDER_TAB)
             {
                 rdbTab.Checked = true;
                 txtCount.Enabled = true;
@@ -166,7 +166,7 @@ namespace IDListMgr
                 txtKey.Enabled = false;
                 txtCount.Text = m_skData.iCount.ToString();
             }
-            else if (m_skData.iOrder == 20)
+            else if (m_skData.iOrder == CSysKeyData.SYS_KEY_ORDER_ENTER)
             {
                 rdbEnter.Checked = true;
                 txtCount.Enabled = true;
@@ -174,7 +174,7 @@ namespace IDListMgr
                 txtKey.Enabled = false;
                 txtCount.Text = m_skData.iCount.ToString();
             }
-            else if (m_skData.iOrder == 21)
+            else if (m_skData.iOrder == CSysKeyData.SYS_KEY_ORDER_SPACE)
             {
                 rdbSpace.Checked = true;
                 txtCount.Enabled = true;
@@ -182,7 +182,7 @@ namespace IDListMgr
                 txtKey.Enabled = false;
                 txtCount.Text = m_skData.iCount.ToString();
             }
-            else if (m_skData.iOrder == 22)
+            else if (m_skData.iOrder == CSysKeyData.SYS_KEY_ORDER_DELETE)
             {
                 rdbDelete.Checked = true;
                 txtCount.Enabled = true;
@@ -190,7 +190,7 @@ namespace IDListMgr
                 txtKey.Enabled = false;
                 txtCount.Text = m_skData.iCount.ToString();
             }
-            else if (m_skData.iOrder == 23)
+            else if (m_skData.iOrder == CSysKeyData.SYS_KEY_ORDER_BACKSPACE)
             {
                 rdbBackSpace.Checked = true;
                 txtCount.Enabled = true;
@@ -198,7 +198,7 @@ namespace IDListMgr
                 txtKey.Enabled = false;
                 txtCount.Text = m_skData.iCount.ToString();
             }
-            else if (m_skData.iOrder == 24)
+            else if (m_skData.iOrder == CSysKeyData.SYS_KEY_ORDER_HOME)
             {
                 rdbHome.Checked = true;
                 txtCount.Enabled = true;
@@ -206,7 +206,7 @@ namespace IDListMgr
                 txtKey.Enabled = false;
                 txtCount.Text = m_skData.iCount.ToString();
             }
-            else if (m_skData.iOrder == 25)
+            else if (m_skData.iOrder == CSysKeyData.SYS_KEY_ORDER_END)
             {
                 rdbEnd.Checked = true;
                 txtCount.Enabled = true;
@@ -214,7 +214,7 @@ namespace IDListMgr
                 txtKey.Enabled = false;
                 txtCount.Text = m_skData.iCount.ToString();
             }
-            else if (m_skData.iOrder == 26)
+            else if (m_skData.iOrder == CSysKeyData.SYS_KEY_ORDER_ESC)
             {
                 rdbEsc.Checked = true;
                 txtCount.Enabled = true;
@@ -222,7 +222,7 @@ namespace IDListMgr
                 txtKey.Enabled = false;
                 txtCount.Text = m_skData.iCount.ToString();
             }
-            else if (m_skData.iOrder == 27)
+            else if (m_skData.iOrder == CSysKeyData.SYS_KEY_ORDER_ARROW_LEFT)
             {
                 rdbLeft.Checked = true;
                 txtCount.Enabled = true;
@@ -230,7 +230,7 @@ namespace IDListMgr
                 txtKey.Enabled = false;
                 txtCount.Text = m_skData.iCount.ToString();
             }
-            else if (m_skData.iOrder == 28)
+            else if (m_skData.iOrder == CSysKeyData.SYS_KEY_ORDER_ARROW_RIGHT)
             {
                 rdbRight.Checked = true;
                 txtCount.Enabled = true;
@@ -238,7 +238,7 @@ namespace IDListMgr
                 txtKey.Enabled = false;
                 txtCount.Text = m_skData.iCount.ToString();
             }
-            else if (m_skData.iOrder == 29)
+            else if (m_skData.iOrder == CSysKeyData.SYS_KEY_ORDER_ARROW_UP)
             {
                 rdbUp.Checked = true;
                 txtCount.Enabled = true;
@@ -246,7 +246,7 @@ namespace IDListMgr
                 txtKey.Enabled = false;
                 txtCount.Text = m_skData.iCount.ToString();
             }
-            else if (m_skData.iOrder == 30)
+            else if (m_skData.iOrder == CSysKeyData.SYS_KEY_ORDER_ARROW_DOWN)
             {
                 rdbDown.Checked = true;
                 txtCount.Enabled = true;
@@ -254,7 +254,7 @@ namespace IDListMgr
                 txtKey.Enabled = false;
                 txtCount.Text = m_skData.iCount.ToString();
             }
-            else if (m_skData.iOrder == 31)
+            else if (m_skData.iOrder == CSysKeyData.SYS_KEY_ORDER_PAGE_UP)
             {
                 rdbPageUp.Checked = true;
                 txtCount.Enabled = true;
@@ -262,7 +262,7 @@ namespace IDListMgr
                 txtKey.Enabled = false;
                 txtCount.Text = m_skData.iCount.ToString();
             }
-            else if (m_skData.iOrder == 32)
+            else if (m_skData.iOrder == CSysKeyData.SYS_KEY_ORDER_PAGE_DOWN)
             {
                 rdbPageDown.Checked = true;
                 txtCount.Enabled = true;
@@ -270,7 +270,7 @@ namespace IDListMgr
                 txtKey.Enabled = false;
                 txtCount.Text = m_skData.iCount.ToString();
             }
-            else if (m_skData.iOrder == 200)
+            else if (m_skData.iOrder == CSysKeyData.SYS_KEY_ORDER_WAIT)
             {
                 rdbWait.Checked = true;
                 txtCount.Enabled = false;
@@ -278,7 +278,7 @@ namespace IDListMgr
                 txtKey.Enabled = false;
                 txtMSec.Text = m_skData.iCount.ToString();
             }
-            else if (m_skData.iOrder == 100)
+            else if (m_skData.iOrder == CSysKeyData.SYS_KEY_ORDER_KEY_OTHER)
             {
                 rdbOtherKey.Checked = true;
                 txtCount.Enabled = true;
@@ -287,7 +287,7 @@ namespace IDListMgr
                 txtKey.Text = m_skData.strKey;
                 txtCount.Text = m_skData.iCount.ToString();
             }
-            else if (m_skData.iOrder == 300)
+            else if (m_skData.iOrder == CSysKeyData.SYS_KEY_ORDER_KEY_DIRECT)
             {
                 rdbDirect.Checked = true;
                 txtCount.Enabled = false;
@@ -338,7 +338,7 @@ namespace IDListMgr
                 chkSameAlt.Enabled = false;
                 chkSameShift.Enabled = false;
                 chkSameCtrl.Enabled = false;
-                txtMSec.Text = "50";
+                txtMSec.Text = CSysKeyMgr.DEF_WAIT_TIME.ToString();
             }
             else if (String.Compare(rdb.Name, "rdbOtherKey") == 0)
             {

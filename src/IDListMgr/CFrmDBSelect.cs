@@ -134,7 +134,6 @@ namespace IDListMgr
             regKeyBase.Close();
 
             lvDB.Items.Clear();
-            int i = 0;
 
             foreach (string strFile in GetDBFilesNameList(strDBDir))
             {
@@ -146,7 +145,6 @@ namespace IDListMgr
                 lviNew.SubItems.Add(timeFileLast.ToString("yyyy年MM月dd日 HH:mm:ss"));
                 lviNew.SubItems.Add(Resources.Title_DB_Folder);
                 lviNew.Tag = strFile;
-                i++;
             }
             ReadOtherDBFile(Path.Combine(strDBDir, DB_OTHER_FILENAME));
 
@@ -207,9 +205,9 @@ namespace IDListMgr
             fs.Read(iv, 0, iv.Length);
             string strPath = string.Empty;
             CMyCrypt myCrypt = new CMyCrypt(CMyCrypt.PASS_GENERAL, iv);
-            int ii = myCrypt.ReadInt(fs);
+            int iCount = myCrypt.ReadInt(fs);
 
-            for (int i = 0; i < ii; i++)
+            for (int i = 0; i < iCount; i++)
             {
                 strPath = myCrypt.ReadString(fs);
                 if (File.Exists(strPath))
@@ -251,9 +249,9 @@ namespace IDListMgr
             string strPath = string.Empty;
             CMyCrypt myCrypt = new CMyCrypt(CMyCrypt.PASS_GENERAL, iv);
 
-            int ii = myCrypt.ReadInt(fs);
+            int iCount = myCrypt.ReadInt(fs);
 
-            for (int i = 0; i < ii; i++)
+            for (int i = 0; i < iCount; i++)
             {
                 strPath = myCrypt.ReadString(fs);
                 if (File.Exists(strPath))
@@ -410,11 +408,11 @@ namespace IDListMgr
         {
             if (e.Label != null)
             {
-                foreach (ListViewItem lvw in ((ListView)sender).Items)
+                foreach (ListViewItem lvi in ((ListView)sender).Items)
                 {
-                    if (lvw.Index != e.Item)
+                    if (lvi.Index != e.Item)
                     {
-                        if (lvw.Text == e.Label)
+                        if (lvi.Text == e.Label)
                         {
                             MessageBox.Show(Resources.Msg_Error_FileName_Same, Resources.Title_Error, MessageBoxButtons.OK, MessageBoxIcon.Error);
                             e.CancelEdit = true;
@@ -425,7 +423,7 @@ namespace IDListMgr
 
                 if (!e.CancelEdit)
                 {
-                    string strNameOld = (lvDB.FocusedItem as ListViewItem).Text;
+                    string strNameOld = lvDB.FocusedItem.Text;
                     string strDBDir = CFuncGen.GetRegDataString("pathdatadb", string.Empty);
                     string strNameNowFull = Path.Combine(strDBDir, e.Label + ".d3b");
                     string strNameOldFull = Path.Combine(strDBDir, strNameOld + ".d3b");

@@ -37,11 +37,9 @@ namespace IDListMgr
             int i = 0;
             foreach (object obj in m_imgIconOther.Images)
             {
-                System.Drawing.Image img = (System.Drawing.Image)obj;
-                if (m_imgIconOther.Images.Keys[i].IndexOf("Other_") != -1)
+                if (m_imgIconOther.Images.Keys[i].IndexOf(CPicMgr.PIC_ICON_OTHER_HEAD) != -1)
                 {
-                    string strName = m_imgIconOther.Images.Keys[i];
-                    lsvIconOther.Items.Add(strName.Replace("Other_", ""), i);
+                    lsvIconOther.Items.Add(m_imgIconOther.Images.Keys[i].Replace(CPicMgr.PIC_ICON_OTHER_HEAD, ""), i);
                 }
                 i++;
             }
@@ -81,11 +79,11 @@ namespace IDListMgr
         {
             bool bSelected = false;
 
-            ListView.SelectedListViewItemCollection c = lsvIconOther.SelectedItems;
-            if (c != null && c.Count > 0)
+            ListView.SelectedListViewItemCollection SelItems = lsvIconOther.SelectedItems;
+            if (SelItems != null && SelItems.Count > 0)
             {
-                string strFile = c[0].Text;
-                strFile = strFile.Replace("Other_", "");
+                string strFile = SelItems[0].Text;
+                strFile = strFile.Replace(CPicMgr.PIC_ICON_OTHER_HEAD, "");
                 m_IDDataSelected.SetIconFileName(strFile);
                 bSelected = true;
             }

@@ -51,7 +51,6 @@ namespace IDListMgr
                         if (System.IO.File.Exists(strFileData) && ClsGen.CMyCrypt.isDBFileValid(strFileData))
                         {
                             string strPath = System.IO.Path.GetDirectoryName(strFileData);
-                            String strFile = System.IO.Path.GetFileName(strFileData);
                             txtDBPath.Text = CFuncGen.GetFileTitle(strFileData, "d3b") + ":" + strPath;
                             txtPass.Enabled = true;
                         }
@@ -103,7 +102,6 @@ namespace IDListMgr
                         if (strFile.IndexOf("\\") != -1)
                         {
                             string strPt = System.IO.Path.GetDirectoryName(strFile);
-                            String strF = System.IO.Path.GetFileName(strFile);
                             txtDBPath.Text = CFuncGen.GetFileTitle(strFile, "d3b") + ":" + strPt;
                         }
                         else

@@ -39,8 +39,7 @@ namespace IDListMgr
             {
                 this.cmbSortTree.Items.Add( item);
             }
-            int regDataInt  = CFuncGen.GetRegDataInt("SortTypeTree", 0);
-            this.cmbSortTree.SelectedIndex = CSortMgr.GetSortTypeIndex(regDataInt);
+            this.cmbSortTree.SelectedIndex = CSortMgr.GetSortTypeIndex(CFuncGen.GetRegDataInt("SortTypeTree", 0));
             this.chkClipBDel.Checked =  CFuncGen.GetRegDataBool("ClipBDel", true);
             this.chkXmlImpAllDel.Checked =  CFuncGen.GetRegDataBool("XmlImpAllDel", true);
             this.chkItemAddFromTmplAllDel.Checked = CFuncGen.GetRegDataBool("ItemAddFromTmplAllDel", false);
@@ -48,12 +47,12 @@ namespace IDListMgr
             this.cmbLanguage.Items.Add(Resources.Lang_Type_Auto);
             this.cmbLanguage.Items.Add(Resources.Lang_Type_Japanese);
             this.cmbLanguage.Items.Add(Resources.Lang_Type_English);
-            int num = CFuncGen.GetRegDataInt("language", 0);
-            if (num == 1)
+            int iLanguage = CFuncGen.GetRegDataInt("language", 0);
+            if (iLanguage == 1)
             {
                 this.cmbLanguage.SelectedIndex = 1;
             }
-            else if (num == 2)
+            else if (iLanguage == 2)
             {
                 this.cmbLanguage.SelectedIndex = 2;
             }
@@ -64,12 +63,12 @@ namespace IDListMgr
             this.cmbFolderFirst.Items.Add(Resources.FolderFirst_None);
             this.cmbFolderFirst.Items.Add(Resources.FolderFirst_Front);
             this.cmbFolderFirst.Items.Add(Resources.FolderFirst_Back);
-            int num2 = CFuncGen.GetRegDataInt("FolderFirst", 0);
-            if (num2 == 1)
+            int iFolderFirst = CFuncGen.GetRegDataInt("FolderFirst", 0);
+            if (iFolderFirst == 1)
             {
                 this.cmbFolderFirst.SelectedIndex = 1;
             }
-            else if (num2 == 2)
+            else if (iFolderFirst == 2)
             {
                 this.cmbFolderFirst.SelectedIndex = 2;
             }
@@ -78,13 +77,13 @@ namespace IDListMgr
                 this.cmbFolderFirst.SelectedIndex = 0;
             }
             this.InitTabEtcKeyInsert();
-            var tmplDir = CFuncGen.GetRegDataString("TmplDir", "");
-            if (tmplDir == string.Empty)
+            string strTmplDir = CFuncGen.GetRegDataString("TmplDir", "");
+            if (strTmplDir == string.Empty)
             {
-                tmplDir = CFuncGen.GetRegDataString("pathdatadb", "");
+                strTmplDir = CFuncGen.GetRegDataString("pathdatadb", "");
             }
-            this.txtPathTmpl.Text = tmplDir;
-            this.nudLogoffTime.Value = (decimal)Settings.Default.TimerLoginLogoffTime;
+            this.txtPathTmpl.Text = strTmplDir;
+            this.nudLogoffTime.Value = Settings.Default.TimerLoginLogoffTime;
             this.chkTimerLogoff.Checked = Settings.Default.TimerLoginUse;
             this.chkDBCloseEnd.Checked = Settings.Default.TimerLoginAfterCloseEnd;
             nudLogoffTime.Enabled = chkTimerLogoff.Checked;
@@ -109,7 +108,7 @@ namespace IDListMgr
             int iTime = CFuncGen.GetRegDataInt("DefAfterInsertWait", -1);
             if (iTime == -1)
             {
-                iTime = 50;
+                iTime = CSysKeyMgr.DEF_WAIT_TIME;
             }
             this.txtMSec.Text = iTime.ToString();
         }
@@ -132,25 +131,25 @@ namespace IDListMgr
                 return;
             }
             CFuncGen.WriteRegDataString("TmplDir", this.txtPathTmpl.Text);
-            RegistryKey hKeyHKCU =  Registry.CurrentUser;
-            RegistryKey key2 =hKeyHKCU.OpenSubKey(@"Software\lanvero\IDListMgr", true);
-            if (key2 != null)
+            RegistryKey regKeyBase =  Registry.CurrentUser;
+            RegistryKey regKeySettings =regKeyBase.OpenSubKey(@"Software\lanvero\IDListMgr", true);
+            if (regKeySettings != null)
             {
-                key2.SetValue("SortTypeTree", CSortMgr.GetSortTypeID(this.cmbSortTree.SelectedIndex));
-                key2.SetValue("ClipBDel", CFuncGen.ConvertBoolToInt(this.chkClipBDel.Checked));
-                key2.SetValue("XmlImpAllDel", CFuncGen.ConvertBoolToInt(this.chkXmlImpAllDel.Checked));
-                key2.SetValue("ItemAddFromTmplAllDel", CFuncGen.ConvertBoolToInt(this.chkItemAddFromTmplAllDel.Checked));
-                key2.SetValue("SetTmplAddItem", CFuncGen.ConvertBoolToInt(this.chkSetTmplAddItem.Checked));
+                regKeySettings.SetValue("SortTypeTree", CSortMgr.GetSortTypeID(this.cmbSortTree.SelectedIndex));
+                regKeySettings.SetValue("ClipBDel", CFuncGen.ConvertBoolToInt(this.chkClipBDel.Checked));
+                regKeySettings.SetValue("XmlImpAllDel", CFuncGen.ConvertBoolToInt(this.chkXmlImpAllDel.Checked));
+                regKeySettings.SetValue("ItemAddFromTmplAllDel", CFuncGen.ConvertBoolToInt(this.chkItemAddFromTmplAllDel.Checked));
+                regKeySettings.SetValue("SetTmplAddItem", CFuncGen.ConvertBoolToInt(this.chkSetTmplAddItem.Checked));
                 if (!this.chkSetTmplAddItem.Checked)
                 {
-                    key2.SetValue("DefTmplID", (long)0, RegistryValueKind.QWord);
+                    regKeySettings.SetValue("DefTmplID", (long)0, RegistryValueKind.QWord);
                 }
-                key2.SetValue("language", this.cmbLanguage.SelectedIndex);
-                key2.SetValue("FolderFirst", this.cmbFolderFirst.SelectedIndex);
-                key2.SetValue("DefAfterInsertWait", Convert.ToInt32( this.txtMSec.Text));
-                key2.Close();
+                regKeySettings.SetValue("language", this.cmbLanguage.SelectedIndex);
+                regKeySettings.SetValue("FolderFirst", this.cmbFolderFirst.SelectedIndex);
+                regKeySettings.SetValue("DefAfterInsertWait", Convert.ToInt32( this.txtMSec.Text));
+                regKeySettings.Close();
             }
-            hKeyHKCU.Close();
+            regKeyBase.Close();
             int iLanguage =  CFuncGen.GetRegDataInt("language", 0);
             if (iLanguage == 1)
             {
@@ -176,8 +175,7 @@ namespace IDListMgr
             if (MessageBox.Show(Properties.Resources.Msg_Confirm_Option_Init, Properties.Resources.Title_Confirm_Option_Init, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
             {
                 CFuncGen.InitReg(true);
-                int regDataInt =CFuncGen.GetRegDataInt("SortTypeTree", 0);
-                this.cmbSortTree.SelectedIndex = CSortMgr.GetSortTypeIndex(regDataInt);
+                this.cmbSortTree.SelectedIndex = CSortMgr.GetSortTypeIndex(CFuncGen.GetRegDataInt("SortTypeTree", 0));
                 this.chkClipBDel.Checked = CFuncGen.GetRegDataBool("ClipBDel", false);
                 this.chkXmlImpAllDel.Checked = CFuncGen.GetRegDataBool("XmlImpAllDel", false);
                 this.chkItemAddFromTmplAllDel.Checked = CFuncGen.GetRegDataBool("ItemAddFromTmplAllDel", false);
@@ -190,12 +188,12 @@ namespace IDListMgr
             }
         }
 
-        private void ChangeEtcInsertDefValue(int iType, string strValue, int iInsertType = 0)
+        private void ChangeEtcInsertDefValue(int iType, string strValue, int iInsertType = INSERT_TYPE_ALL)
         {
-            int lNo = 0;
-            if (iType == 10 || iType == 200)
+            int iValue = 0;
+            if (iType == CSysKeyData.SYS_KEY_ORDER_TAB || iType == CSysKeyData.SYS_KEY_ORDER_WAIT)
             {
-                lNo = Convert.ToInt32(strValue);
+                iValue = Convert.ToInt32(strValue);
             }
             foreach (CIDData iddata in this.m_IDDataMgr.GetIDDataList())
             {
@@ -203,25 +201,25 @@ namespace IDListMgr
                 {
                     foreach (CSysKeyData data in item.GetSysKeyMgr().GetSysKeyDataList())
                     {
-                        if ((iType != 200) || (data.iOrder == 200))
+                        if ((iType != CSysKeyData.SYS_KEY_ORDER_WAIT) || (data.iOrder == CSysKeyData.SYS_KEY_ORDER_WAIT))
                         {
-                            if ((iType != 10) || (data.iOrder == 10))
+                            if ((iType != CSysKeyData.SYS_KEY_ORDER_TAB) || (data.iOrder == CSysKeyData.SYS_KEY_ORDER_TAB))
                             {
-                                if ((iType != 20) || (data.iOrder == 20))
+                                if ((iType != CSysKeyData.SYS_KEY_ORDER_ENTER) || (data.iOrder == CSysKeyData.SYS_KEY_ORDER_ENTER))
                                 {
-                                    if ((iType != 100) || (data.iOrder == 100))
+                                    if ((iType != CSysKeyData.SYS_KEY_ORDER_KEY_OTHER) || (data.iOrder == CSysKeyData.SYS_KEY_ORDER_KEY_OTHER))
                                     {
-                                        if (iInsertType == 0)
+                                        if (iInsertType == INSERT_TYPE_ALL)
                                         {
                                             switch (iType)
                                             {
-                                                case 10:
-                                                case 20:
-                                                case 200:
-                                                    data.iCount = lNo;
+                                                case CSysKeyData.SYS_KEY_ORDER_TAB:
+                                                case CSysKeyData.SYS_KEY_ORDER_ENTER:
+                                                case CSysKeyData.SYS_KEY_ORDER_WAIT:
+                                                    data.iCount = iValue;
                                                     continue;
 
-                                                case 100:
+                                                case CSysKeyData.SYS_KEY_ORDER_KEY_OTHER:
                                                     data.strKey = strValue;
                                                     break;
 
@@ -230,16 +228,16 @@ namespace IDListMgr
                                             }
                                             continue;
                                         }
-                                        if (iInsertType == 5)
+                                        if (iInsertType == INSERT_TYPE_MIN)
                                         {
-                                            if (data.iCount < lNo)
+                                            if (data.iCount < iValue)
                                             {
-                                                data.iCount = lNo;
+                                                data.iCount = iValue;
                                             }
                                         }
-                                        else if ((iInsertType == 10) && (data.iCount > lNo))
+                                        else if ((iInsertType == INSERT_TYPE_MAX) && (data.iCount > iValue))
                                         {
-                                            data.iCount = lNo;
+                                            data.iCount = iValue;
                                         }
                                     }
                                 }
@@ -252,13 +250,13 @@ namespace IDListMgr
 
         private void btnChangeAllWait_Click(object sender, EventArgs e)
         {
-            if (this.tabOption.SelectedIndex == 1)
+            if (this.tabOption.SelectedIndex == TAB_NO_ETC_KEY_INSERT)
             {
                 if (int.TryParse(this.txtMSec.Text, out _))
                 {
                     if (MessageBox.Show(Resources.Msg_Confirm_Etc_Insert_All, Resources.Title_Confirm, MessageBoxButtons.OKCancel, MessageBoxIcon.Question) == DialogResult.OK)
                     {
-                        this.ChangeEtcInsertDefValue(200, this.txtMSec.Text, 0);
+                        this.ChangeEtcInsertDefValue(CSysKeyData.SYS_KEY_ORDER_WAIT, this.txtMSec.Text, INSERT_TYPE_ALL);
                     }
                 }
                 else
@@ -270,13 +268,13 @@ namespace IDListMgr
 
         private void btnChangeMinWait_Click(object sender, EventArgs e)
         {
-            if (this.tabOption.SelectedIndex == 1)
+            if (this.tabOption.SelectedIndex == TAB_NO_ETC_KEY_INSERT)
             {
                 if (int.TryParse(this.txtMSec.Text, out _))
                 {
                     if (MessageBox.Show(Resources.Msg_Confirm_Etc_Insert_Min, Resources.Title_Confirm, MessageBoxButtons.OKCancel, MessageBoxIcon.Question) == DialogResult.OK)
                     {
-                        this.ChangeEtcInsertDefValue(200, this.txtMSec.Text, 5);
+                        this.ChangeEtcInsertDefValue(CSysKeyData.SYS_KEY_ORDER_WAIT, this.txtMSec.Text, INSERT_TYPE_MIN);
                     }
                 }
                 else
@@ -288,13 +286,13 @@ namespace IDListMgr
 
         private void btnChangeMaxWait_Click(object sender, EventArgs e)
         {
-            if (this.tabOption.SelectedIndex == 1)
+            if (this.tabOption.SelectedIndex == TAB_NO_ETC_KEY_INSERT)
             {
                 if (int.TryParse(this.txtMSec.Text, out _))
                 {
                     if (MessageBox.Show(Resources.Msg_Confirm_Etc_Insert_Max, Resources.Title_Confirm, MessageBoxButtons.OKCancel, MessageBoxIcon.Question) == DialogResult.OK)
                     {
-                        this.ChangeEtcInsertDefValue(200, this.txtMSec.Text, 10);
+                        this.ChangeEtcInsertDefValue(CSysKeyData.SYS_KEY_ORDER_WAIT, this.txtMSec.Text, INSERT_TYPE_MAX);
                     }
                 }
                 else
@@ -318,7 +316,7 @@ namespace IDListMgr
         {
             if (nudLogoffTime.Text == "")
             {
-                nudLogoffTime.Value = (decimal)Settings.Default.TimerLoginLogoffTime;
+                nudLogoffTime.Value = Settings.Default.TimerLoginLogoffTime;
             }
         }
 
@@ -364,9 +362,7 @@ namespace IDListMgr
                         
                         if (-1 < item.getID() && item.getID() < 10000)
                         {
-                            var guid = Guid.NewGuid();
-                            var id = BitConverter.ToInt64(guid.ToByteArray(), 0);
-                            item.setID(id);
+                            item.setID(BitConverter.ToInt64(Guid.NewGuid().ToByteArray(), 0));
                             item.setParent(iddata);
                         }
                     }

@@ -423,7 +423,7 @@ namespace IDListMgr.ClsGen
             strAttName = xmlElmCur.GetAttribute("filever");
             if (strAttName.Length > 0)
             {
-                if (int.Parse(strAttName) < 108)
+                if (int.Parse(strAttName) < SAVE_DATA_VER_108)
                 {//Rel1.08未満であったとき
                     MessageBox.Show(Resources.Msg_Error_FileVer_Wrong, Resources.Title_Error, MessageBoxButtons.OK, MessageBoxIcon.Error);
                     return false;
@@ -439,7 +439,7 @@ namespace IDListMgr.ClsGen
             strAttName = xmlElmCur.GetAttribute("fileverx");
             if (strAttName.Length > 0)
             {
-                if (int.Parse(strAttName) < 101)
+                if (int.Parse(strAttName) < SAVE_DATA_VER_XML)
                 {
                     MessageBox.Show(Resources.Msg_Error_FileVer_XML_Wrong, Resources.Title_Error, MessageBoxButtons.OK, MessageBoxIcon.Error);
                     return false;
@@ -902,8 +902,7 @@ namespace IDListMgr.ClsGen
                         }
                         else
                         {
-                            string strInnerText = xmlElmCur.InnerText;
-                            IDItemChild.setData(strInnerText);
+                            IDItemChild.setData(xmlElmCur.InnerText);
                         }
 
                         IDDataParent.AddItem(IDItemChild); //親を設定
@@ -943,9 +942,9 @@ namespace IDListMgr.ClsGen
             doc.AppendChild(elmRoot);
 
             elmRoot.SetAttribute("filetagname", SAVE_DATA_TITLE);
-            elmRoot.SetAttribute("filever", 108.ToString());
-            elmRoot.SetAttribute("fileverx", 101.ToString());
-            elmRoot.SetAttribute("os", 1.ToString());
+            elmRoot.SetAttribute("filever", SAVE_DATA_VER.ToString());
+            elmRoot.SetAttribute("fileverx", SAVE_DATA_VER_XML.ToString());
+            elmRoot.SetAttribute("os", WRITE_OS_TYPE.ToString());
 
             //ファイル作成日時
             DateTime dt = getDateCreated();
@@ -967,11 +966,9 @@ namespace IDListMgr.ClsGen
                 }
             }
 
-            XmlElement elmAppModuleParentElement = doc.CreateElement("element");
-
             if (!bgWorker.CancellationPending)
             {
-                AddXMLChildForIDListMgr(doc, elmRoot, -1);
+                AddXMLChildForIDListMgr(doc, elmRoot, DATA_PARENT_ROOT);
             }
 
             if (!bgWorker.CancellationPending)
@@ -1136,8 +1133,7 @@ namespace IDListMgr.ClsGen
                 XmlElement elmChildChild = doc.CreateElement("datacell");
                 elmChildWork.AppendChild(elmChildChild);
 
-                XmlText AttIDData01 = doc.CreateTextNode(DTDataCell.getData());
-                elmChildChild.AppendChild(AttIDData01);
+                elmChildChild.AppendChild(doc.CreateTextNode(DTDataCell.getData()));
 
                 DateTime dtadd = DTDataCell.getdtAdd();
                 elmChildChild.SetAttribute("no", iChildCnt.ToString());
@@ -1472,18 +1468,18 @@ namespace IDListMgr.ClsGen
                                         foreach (string strGroup in lstGrp)
                                         {
                                             //このカテゴリは存在しているか？
-                                            CIDData ID = GetIDDataByCatName(strGroup);
+                                            CIDData IDDataGrp = GetIDDataByCatName(strGroup);
 
-                                            if (ID == null)
+                                            if (IDDataGrp == null)
                                             {
-                                                ID = new CIDData();
-                                                AddIDData(ID);
-                                                ID.setFolder(true);
-                                                ID.setName(strGroup);
+                                                IDDataGrp = new CIDData();
+                                                AddIDData(IDDataGrp);
+                                                IDDataGrp.setFolder(true);
+                                                IDDataGrp.setName(strGroup);
                                             }
 
-                                            CurIDData.setParent(ID); //親を設定
-                                            CurIDData = ID; //ここで値を更新する
+                                            CurIDData.setParent(IDDataGrp); //親を設定
+                                            CurIDData = IDDataGrp; //ここで値を更新する
                                         }
                                     }
                                 }

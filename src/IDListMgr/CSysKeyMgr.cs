@@ -36,23 +36,21 @@ namespace IDListMgr.ClsGen
         public void AddNewCreate()
         {
             //  初期値追加
-            CSysKeyData c_tabData = new CSysKeyData();
-            c_tabData.iNo = 1;
-            c_tabData.iOrder = CSysKeyData.SYS_KEY_ORDER_WAIT;
-            int iCount = CFuncGen.GetRegDataInt("DefAfterInsertWait", DEF_WAIT_TIME);
-            c_tabData.iCount = iCount;
-            c_tabData.iSortNo = 0;
-            c_tabData.strKey = "";
-            AddSysKeyData(c_tabData);
+            CSysKeyData SysKeyData = new CSysKeyData();
+            SysKeyData.iNo = 1;
+            SysKeyData.iOrder = CSysKeyData.SYS_KEY_ORDER_WAIT;
+            SysKeyData.iCount = CFuncGen.GetRegDataInt("DefAfterInsertWait", DEF_WAIT_TIME);
+            SysKeyData.iSortNo = 0;
+            SysKeyData.strKey = "";
+            AddSysKeyData(SysKeyData);
 
-            c_tabData = new CSysKeyData();
-            c_tabData.iNo = 2;
-            c_tabData.iOrder = CSysKeyData.SYS_KEY_ORDER_TAB;
-            int iTabCount = DEF_TAB_COUNT;
-            c_tabData.iCount = iTabCount;
-            c_tabData.iSortNo = 1;
-            c_tabData.strKey = "";
-            AddSysKeyData(c_tabData);
+            SysKeyData = new CSysKeyData();
+            SysKeyData.iNo = 2;
+            SysKeyData.iOrder = CSysKeyData.SYS_KEY_ORDER_TAB;
+            SysKeyData.iCount = DEF_TAB_COUNT;
+            SysKeyData.iSortNo = 1;
+            SysKeyData.strKey = "";
+            AddSysKeyData(SysKeyData);
         }
 
         public List<CSysKeyData> GetSysKeyDataList()
@@ -176,8 +174,7 @@ namespace IDListMgr.ClsGen
         public void WriteData(CExtByteArrayOutputStream baiStreamData)
         {
             //  システムキーコントロールLIST数
-            int iSysKeyCount = m_lstSysKeyData.Count;
-            baiStreamData.WriteInt(iSysKeyCount);
+            baiStreamData.WriteInt(m_lstSysKeyData.Count);
 
             foreach (CSysKeyData SysKeyData in m_lstSysKeyData)
             {

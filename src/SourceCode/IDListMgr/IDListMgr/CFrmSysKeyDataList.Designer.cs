@@ -133,7 +133,7 @@ namespace IDListMgr
             this.Name = "CFrmSysKeyDataList";
             this.ShowIcon = false;
             this.ShowInTaskbar = false;
-            this.Load += new System.EventHandler(this.CFrmSysKeyMgrEdit_Load);
+            this.Load += new System.EventHandler(this.CFrmSysKeyDataList_Load);
             this.cmnSysKey.ResumeLayout(false);
             this.ResumeLayout(false);
             this.PerformLayout();

@@ -21,10 +21,10 @@ namespace IDListMgr
 
         public CFrmSysKeyDataList(CSysKeyMgr skMgr)
         {
-            // run designer code
+            // コントロールの初期化
             InitializeComponent();
 
-            // Assingment
+            // キー管理を保持
             m_skMgr = skMgr;
         }
 
@@ -42,9 +42,7 @@ namespace IDListMgr
             // 新規作成
             CFrmSysKeyDataEdit frmSKDataEdit = new CFrmSysKeyDataEdit(skData, true);
 
-            DialogResult result = frmSKDataEdit.ShowDialog();
-
-            if (result == DialogResult.OK)
+            if (frmSKDataEdit.ShowDialog() == DialogResult.OK)
             {
                 // システムキー管理へ設定
                 m_skMgr.AddSysKeyData(skData);
@@ -56,7 +54,7 @@ namespace IDListMgr
             frmSKDataEdit.Dispose();
         }
 
-        private void CFrmSysKeyMgrEdit_Load(object sender, EventArgs e)
+        private void CFrmSysKeyDataList_Load(object sender, EventArgs e)
         {
             int nCount = 1;
 
@@ -367,7 +365,7 @@ namespace IDListMgr
 
 
                 // 再ソートする
-                lstDatas.Sort(new CCompareSKDate());
+                lstDatas.Sort(new CCompareSKData());
 
                 int nCount = 1;
 
@@ -396,7 +394,7 @@ namespace IDListMgr
 
 
         // ソート比較クラス
-        public class CCompareSKDate : IComparer<CSysKeyData>
+        public class CCompareSKData : IComparer<CSysKeyData>
         {
             public int Compare(CSysKeyData objA, CSysKeyData objB)
             {
