@@ -77,7 +77,7 @@ namespace IDListMgr
 			this.m_TmplItem = TmplItem;
 		}
 
-		private void CFrmTmplItemAdd_Load(object sender, EventArgs e)
+		private void CFrmTmplItemTypeAdd_Load(object sender, EventArgs e)
 		{
 			foreach (CTmplItemTypeInsert current in this.m_AppDataAll.GetTmplMgr().GetTmplItemTypeInsertList())
 			{
@@ -88,8 +88,7 @@ namespace IDListMgr
 			{
 				this.txtTmplName.Text = this.m_TmplItem.getName();
 				this.txtTmplData.Text = this.m_TmplItem.getData();
-				int tmplItemTypeInsertIndex = this.m_AppDataAll.GetTmplMgr().GetTmplItemTypeInsertIndex(this.m_TmplItem.getItemType());
-				this.cmbTmplTypeInsert.SelectedIndex = tmplItemTypeInsertIndex;
+				this.cmbTmplTypeInsert.SelectedIndex = this.m_AppDataAll.GetTmplMgr().GetTmplItemTypeInsertIndex(this.m_TmplItem.getItemType());
 				this.chkNoEditName.Checked = this.m_TmplItem.isNoEditName();
 				this.chkNoEditData.Checked = this.m_TmplItem.isNoEditData();
 				this.chkNoEditItemType.Checked = this.m_TmplItem.isNoEditItemType();
@@ -136,7 +135,7 @@ namespace IDListMgr
 			return this.m_TmplItem;
 		}
 
-		private void CFrmTmplItemAdd_FormClosing(object sender, FormClosingEventArgs e)
+		private void CFrmTmplItemTypeAdd_FormClosing(object sender, FormClosingEventArgs e)
 		{
 			if (sender.GetType() == typeof(CFrmTmplItemTypeAdd) && e.CloseReason == CloseReason.UserClosing)
 			{
@@ -374,8 +373,8 @@ namespace IDListMgr
 			base.Name = "CFrmTmplItemTypeAdd";
 			base.ShowIcon = false;
 			this.Text = "テンプレート項目追加";
-			base.FormClosing += new FormClosingEventHandler(this.CFrmTmplItemAdd_FormClosing);
-			base.Load += new EventHandler(this.CFrmTmplItemAdd_Load);
+			base.FormClosing += new FormClosingEventHandler(this.CFrmTmplItemTypeAdd_FormClosing);
+			base.Load += new EventHandler(this.CFrmTmplItemTypeAdd_Load);
 			this.groupBox1.ResumeLayout(false);
 			this.groupBox1.PerformLayout();
 			((ISupportInitialize)this.numUDMaxLength).EndInit();

@@ -149,10 +149,10 @@ namespace IDListMgr.ClsGen
         /// <summary>
         /// setNoDel
         /// </summary>
-        /// <param name="m_bNoDel"></param>
-        public void setNoDel(bool m_bNoDel)
+        /// <param name="bNoDel"></param>
+        public void setNoDel(bool bNoDel)
         {
-            this.m_bNoDel = m_bNoDel;
+            this.m_bNoDel = bNoDel;
         }
 
         /// <summary>

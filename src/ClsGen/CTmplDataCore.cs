@@ -343,7 +343,7 @@ namespace IDListMgr.ClsGen
         {
             List<String> lstReturn = new List<String>(DEF_ALLOC_SIZE);
 
-            List<CTmplData> lstCat = GetTmplTmplDataCatList();
+            List<CTmplData> lstCat = GetTmplDataCatList();
             foreach (CTmplData Cat in lstCat)
             {
                 lstReturn.Add(Cat.getName());
@@ -353,11 +353,11 @@ namespace IDListMgr.ClsGen
         }
 
         /// <summary>
-        /// GetTmplTmplDataCatList
+        /// GetTmplDataCatList
         /// カテゴリー一覧を取得
         /// </summary>
         /// <returns></returns>
-        public List<CTmplData> GetTmplTmplDataCatList()
+        public List<CTmplData> GetTmplDataCatList()
         {
             List<CTmplData> lstReturn = new List<CTmplData>(DEF_ALLOC_SIZE);
 
@@ -450,7 +450,7 @@ namespace IDListMgr.ClsGen
         /// <returns></returns>
         public CTmplData GetTmplCatByIndex(int iIndex)
         {
-            return GetTmplTmplDataCatList()[iIndex];
+            return GetTmplDataCatList()[iIndex];
         }
 
         /// <summary>
@@ -555,46 +555,46 @@ namespace IDListMgr.ClsGen
             }
 
             CTmplFileHead TmplFileHead = null;
-            System.IO.FileStream fos = null;
+            System.IO.FileStream fis = null;
             CMyCrypt MyCrypt = null;
 
             try
             {
                 TmplFileHead = new CTmplFileHead();
 
-                fos = new System.IO.FileStream(strFullPath, System.IO.FileMode.Open, System.IO.FileAccess.Read);
+                fis = new System.IO.FileStream(strFullPath, System.IO.FileMode.Open, System.IO.FileAccess.Read);
 
-                TmplFileHead.bytIV  = CMyCrypt.ReadIV(fos);
+                TmplFileHead.bytIV  = CMyCrypt.ReadIV(fis);
 
                 MyCrypt = new CMyCrypt(CMyCrypt.PASS_GENERAL, TmplFileHead.bytIV);
                 // タイトルを読み込み
-                TmplFileHead.strTitle = MyCrypt.ReadString(fos);
+                TmplFileHead.strTitle = MyCrypt.ReadString(fis);
 
                 // タイトル一致か確認
                 if (TmplFileHead.strTitle.CompareTo(SAVE_DATA_TMPL_TITLE) != 0)
                 {
                     // タイトル不一致：処理終了
                     MyCrypt = null;
-                    fos.Close();
-                    fos = null;
+                    fis.Close();
+                    fis = null;
                     return null;
                 }
 
                 // バージョン
-                TmplFileHead.iVer = MyCrypt.ReadInt(fos);
+                TmplFileHead.iVer = MyCrypt.ReadInt(fis);
                 // バージョン未対応の場合は終了
                 if (TmplFileHead.iVer < SAVE_DATA_TMPL_VER_MIN)
                 {
                     // バージョン未対応：処理終了
                     MyCrypt = null;
-                    fos.Close();
-                    fos = null;
+                    fis.Close();
+                    fis = null;
                     return null;
                 }
 
-                TmplFileHead.strTmplFileID = MyCrypt.ReadString(fos);
+                TmplFileHead.strTmplFileID = MyCrypt.ReadString(fis);
                 // ファイル経緯
-                TmplFileHead.bis = fos;
+                TmplFileHead.bis = fis;
 
                 // Mycrypt
                 TmplFileHead.MyCrypt = MyCrypt;
@@ -602,10 +602,10 @@ namespace IDListMgr.ClsGen
             catch (FileNotFoundException ex)
             {
                 MyCrypt = null;
-                if (fos != null)
+                if (fis != null)
                 {
-                    fos.Close();
-                    fos = null;
+                    fis.Close();
+                    fis = null;
                 }
 
                 TmplFileHead = null;
@@ -614,10 +614,10 @@ namespace IDListMgr.ClsGen
             catch (System.IO.IOException ex)
             {
                 MyCrypt = null;
-                if (fos != null)
+                if (fis != null)
                 {
-                    fos.Close();
-                    fos = null;
+                    fis.Close();
+                    fis = null;
                 }
 
                 TmplFileHead = null;
@@ -626,10 +626,10 @@ namespace IDListMgr.ClsGen
             catch (Exception ex)
             {
                 MyCrypt = null;
-                if (fos != null)
+                if (fis != null)
                 {
-                    fos.Close();
-                    fos = null;
+                    fis.Close();
+                    fis = null;
                 }
 
                 TmplFileHead = null;

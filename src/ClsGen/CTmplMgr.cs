@@ -75,9 +75,7 @@ namespace IDListMgr.ClsGen
                 if (tmplFileHead != null)
                 {   // データあるとき
                     tmplFileHead.close();
-                    String tname = Path.GetFileName(strFile);
-                    String ttname = TMPL_FILE_NAME + String.Format("{0:D3}", iNo) + "." + TMPL_FILE_EXT;
-                    if (String.Compare(tname, ttname) == 0)
+                    if (String.Compare(Path.GetFileName(strFile), TMPL_FILE_NAME + String.Format("{0:D3}", iNo) + "." + TMPL_FILE_EXT) == 0)
                     {   // 同じファイルがあったら次の番号
                         iNo++;
                     }
@@ -221,9 +219,9 @@ namespace IDListMgr.ClsGen
             {
                 fosData = new FileStream(strFullPath, FileMode.Create, FileAccess.Write);
                 CMyCrypt.WriteIV(fosData, MyCrypt.GetIV());
-                MyCrypt.WriteString(fosData, "ilmTmplMgr");      // テンプレートモジュールを特定するID
+                MyCrypt.WriteString(fosData, CTmplDataCore.SAVE_DATA_TMPL_TITLE);      // テンプレートモジュールを特定するID
 
-                MyCrypt.WriteInt(fosData, 101);    // テンプレートモジュールのバージョン
+                MyCrypt.WriteInt(fosData, CTmplDataCore.SAVE_DATA_TMPL_VER);    // テンプレートモジュールのバージョン
                                                                         // TmplFileID作成
                 if (m_strTmplFileID == null || (m_strTmplFileID != null && m_strTmplFileID.Length < 1))
                 {
@@ -300,11 +298,11 @@ namespace IDListMgr.ClsGen
 
         public CTmplItemTypeInsert GetTmplItemTypeInsert(string strTmplType)
         {
-            foreach (CTmplItemTypeInsert iTmplItemTypeIns in m_lstTmplItemTypeInsert)
+            foreach (CTmplItemTypeInsert TmplItemTypeInsert in m_lstTmplItemTypeInsert)
             {
-                if (iTmplItemTypeIns.getName() == strTmplType)
+                if (TmplItemTypeInsert.getName() == strTmplType)
                 {
-                    return iTmplItemTypeIns;
+                    return TmplItemTypeInsert;
                 }
             }
             return null;
@@ -317,11 +315,11 @@ namespace IDListMgr.ClsGen
 
         public CTmplItemTypeInsert GetTmplItemTypeInsert(Int64 lID)
         {
-            foreach (CTmplItemTypeInsert iTmplItemTypeIns in m_lstTmplItemTypeInsert)
+            foreach (CTmplItemTypeInsert TmplItemTypeInsert in m_lstTmplItemTypeInsert)
             {
-                if (iTmplItemTypeIns.getID() == lID)
+                if (TmplItemTypeInsert.getID() == lID)
                 {
-                    return iTmplItemTypeIns;
+                    return TmplItemTypeInsert;
                 }
             }
             return null;
@@ -329,16 +327,16 @@ namespace IDListMgr.ClsGen
 
         public List<CTmplItemTypeInsert> GetTmplItemTypeInsertList(Int64 lTmplItemTypeInsType)
         {
-            List<CTmplItemTypeInsert> rlTîmplID = new List<CTmplItemTypeInsert>(20);
+            List<CTmplItemTypeInsert> lstReturn = new List<CTmplItemTypeInsert>(20);
 
-            foreach (CTmplItemTypeInsert iTmplItemTypeIns in m_lstTmplItemTypeInsert)
+            foreach (CTmplItemTypeInsert TmplItemTypeInsert in m_lstTmplItemTypeInsert)
             {
-                if (iTmplItemTypeIns.getID() == lTmplItemTypeInsType)
+                if (TmplItemTypeInsert.getID() == lTmplItemTypeInsType)
                 {
-                    rlTîmplID.Add(iTmplItemTypeIns);
+                    lstReturn.Add(TmplItemTypeInsert);
                 }
             }
-            return rlTîmplID;
+            return lstReturn;
         }
 
         public List<CTmplItemTypeInsert> GetTmplItemTypeInsertList()
@@ -348,21 +346,21 @@ namespace IDListMgr.ClsGen
 
         public List<string> GetTmplItemTypeInsertStrList()
         {
-            List<string> rlTîmplID = new List<string>(20);
-            foreach (CTmplItemTypeInsert iTmplItemTypeIns in GetTmplItemTypeInsertList())
+            List<string> lstReturn = new List<string>(20);
+            foreach (CTmplItemTypeInsert TmplItemTypeInsert in GetTmplItemTypeInsertList())
             {
-                rlTîmplID.Add(iTmplItemTypeIns.getName());
+                lstReturn.Add(TmplItemTypeInsert.getName());
             }
-            return rlTîmplID;
+            return lstReturn;
         }
 
         public int GetTmplItemTypeInsertIndex(Int64 lID)
         {
             int i = 0;
 
-            foreach (CTmplItemTypeInsert iTmplItemTypeIns in m_lstTmplItemTypeInsert)
+            foreach (CTmplItemTypeInsert TmplItemTypeInsert in m_lstTmplItemTypeInsert)
             {
-                if (iTmplItemTypeIns.getID() == lID)
+                if (TmplItemTypeInsert.getID() == lID)
                 {
                     return i;
                 }
@@ -374,253 +372,253 @@ namespace IDListMgr.ClsGen
         // テンプレ内容を追加する
         private void AddTmplDataMgr()
         {
-            CTmplData tmplData1;
-            CTmplData tmplData2;
+            CTmplData TmplDataSysFolder;
+            CTmplData TmplDataSys;
             CTmplItem ifi;
-            tmplData1 = new CTmplData();
-            m_TmplDataMgr.AddTmplData(tmplData1);
-            tmplData1.setID(123456789);         // ルートフォルダ
-            tmplData1.setFolder(true);
-            tmplData1.setDateCreated(DateTime.Now);
-            tmplData1.setName(Resources.item_name_System);
+            TmplDataSysFolder = new CTmplData();
+            m_TmplDataMgr.AddTmplData(TmplDataSysFolder);
+            TmplDataSysFolder.setID(CTmplData.TMPL_CAT_SYSTEM_ID);         // ルートフォルダ
+            TmplDataSysFolder.setFolder(true);
+            TmplDataSysFolder.setDateCreated(DateTime.Now);
+            TmplDataSysFolder.setName(Resources.item_name_System);
 
             // 共通内部データオブジェクトをセット
-            tmplData2 = new CTmplData();
-            m_TmplDataMgr.AddTmplData(tmplData2);
-            tmplData2.setID(200000001);
-            tmplData2.setParent(tmplData1);
-            tmplData2.setName(Resources.Tmpl_Name_Sys_1);
-            tmplData2.setDateCreated(DateTime.Now);
-            tmplData2.setCat(tmplData1.getID());
-            ifi = m_TmplItemMgr.GetTmplItem(110004);       // システムID
-            tmplData2.AddItemUpdateNone(ifi);
+            TmplDataSys = new CTmplData();
+            m_TmplDataMgr.AddTmplData(TmplDataSys);
+            TmplDataSys.setID(CTmplData.TMPL_DATA_SYS_IDLISTMGR_1);
+            TmplDataSys.setParent(TmplDataSysFolder);
+            TmplDataSys.setName(Resources.Tmpl_Name_Sys_1);
+            TmplDataSys.setDateCreated(DateTime.Now);
+            TmplDataSys.setCat(TmplDataSysFolder.getID());
+            ifi = m_TmplItemMgr.GetTmplItem(CTmplData.TMPL_DATA_TYPE_SYS_ID);       // システムID
+            TmplDataSys.AddItemUpdateNone(ifi);
 
-            ifi = m_TmplItemMgr.GetTmplItem(110005);        // システムパスワード
-            tmplData2.AddItemUpdateNone(ifi);
+            ifi = m_TmplItemMgr.GetTmplItem(CTmplData.TMPL_DATA_TYPE_SYS_PASSWORD);        // システムパスワード
+            TmplDataSys.AddItemUpdateNone(ifi);
 
             // ログインID（アカウント)メールアドレス　サイトURL　パスワード
-            tmplData2 = new CTmplData();
-            m_TmplDataMgr.AddTmplData(tmplData2);
-            tmplData2.setID(200000003);
-            tmplData2.setParent(tmplData1);
-            tmplData2.setName(Resources.Tmpl_Name_Sys_2);
-            tmplData2.setDateCreated(DateTime.Now);
-            tmplData2.setCat(tmplData1.getID());
-            ifi = m_TmplItemMgr.GetTmplItem(110100);        // サイトURL
-            tmplData2.AddItemUpdateNone(ifi);
+            TmplDataSys = new CTmplData();
+            m_TmplDataMgr.AddTmplData(TmplDataSys);
+            TmplDataSys.setID(CTmplData.TMPL_DATA_SYS_IDLISTMGR_2);
+            TmplDataSys.setParent(TmplDataSysFolder);
+            TmplDataSys.setName(Resources.Tmpl_Name_Sys_2);
+            TmplDataSys.setDateCreated(DateTime.Now);
+            TmplDataSys.setCat(TmplDataSysFolder.getID());
+            ifi = m_TmplItemMgr.GetTmplItem(CTmplData.TMPL_DATA_TYPE_SYS_URL);        // サイトURL
+            TmplDataSys.AddItemUpdateNone(ifi);
 
-            ifi = m_TmplItemMgr.GetTmplItem(110004);        // システムID
-            tmplData2.AddItemUpdateNone(ifi);
+            ifi = m_TmplItemMgr.GetTmplItem(CTmplData.TMPL_DATA_TYPE_SYS_ID);        // システムID
+            TmplDataSys.AddItemUpdateNone(ifi);
 
-            ifi = m_TmplItemMgr.GetTmplItem(110005);        // システムパスワード
-            tmplData2.AddItemUpdateNone(ifi);
+            ifi = m_TmplItemMgr.GetTmplItem(CTmplData.TMPL_DATA_TYPE_SYS_PASSWORD);        // システムパスワード
+            TmplDataSys.AddItemUpdateNone(ifi);
 
-            ifi = m_TmplItemMgr.GetTmplItem(110025);        // メールアドレス
-            tmplData2.AddItemUpdateNone(ifi);
+            ifi = m_TmplItemMgr.GetTmplItem(CTmplData.TMPL_DATA_TYPE_SYS_MAIL);        // メールアドレス
+            TmplDataSys.AddItemUpdateNone(ifi);
 
-            ifi = m_TmplItemMgr.GetTmplItem(110010);        // 作成日
-            tmplData2.AddItemUpdateNone(ifi);
+            ifi = m_TmplItemMgr.GetTmplItem(CTmplData.TMPL_DATA_TYPE_SYS_DATETIME);        // 作成日
+            TmplDataSys.AddItemUpdateNone(ifi);
 
-            ifi = m_TmplItemMgr.GetTmplItem(110030);       // 備考
-            tmplData2.AddItemUpdateNone(ifi);
+            ifi = m_TmplItemMgr.GetTmplItem(CTmplData.TMPL_DATA_TYPE_SYS_MULTILINE);       // 備考
+            TmplDataSys.AddItemUpdateNone(ifi);
 
             // 銀行ログイン　仮想通貨（bitcoin など)　ホームページURL パスワード　会社
-            tmplData2 = new CTmplData();
-            m_TmplDataMgr.AddTmplData(tmplData2);
-            tmplData2.setID(200000005);
-            tmplData2.setParent(tmplData1);
-            tmplData2.setName(Resources.Tmpl_Name_Sys_3);
-            tmplData2.setDateCreated(DateTime.Now);
-            tmplData2.setCat(tmplData1.getID());
-            ifi = m_TmplItemMgr.GetTmplItem(110107);        // URL FireFox
-            tmplData2.AddItemUpdateNone(ifi);
+            TmplDataSys = new CTmplData();
+            m_TmplDataMgr.AddTmplData(TmplDataSys);
+            TmplDataSys.setID(CTmplData.TMPL_DATA_SYS_IDLISTMGR_3);
+            TmplDataSys.setParent(TmplDataSysFolder);
+            TmplDataSys.setName(Resources.Tmpl_Name_Sys_3);
+            TmplDataSys.setDateCreated(DateTime.Now);
+            TmplDataSys.setCat(TmplDataSysFolder.getID());
+            ifi = m_TmplItemMgr.GetTmplItem(CTmplData.TMPL_DATA_TYPE_SYS_URL_FIREFOX);        // URL FireFox
+            TmplDataSys.AddItemUpdateNone(ifi);
 
-            ifi = m_TmplItemMgr.GetTmplItem(110110);        // URL Edge
-            tmplData2.AddItemUpdateNone(ifi);
+            ifi = m_TmplItemMgr.GetTmplItem(CTmplData.TMPL_DATA_TYPE_SYS_URL_EDGE);        // URL Edge
+            TmplDataSys.AddItemUpdateNone(ifi);
 
-            ifi = m_TmplItemMgr.GetTmplItem(110004);        // システムID
-            tmplData2.AddItemUpdateNone(ifi);
+            ifi = m_TmplItemMgr.GetTmplItem(CTmplData.TMPL_DATA_TYPE_SYS_ID);        // システムID
+            TmplDataSys.AddItemUpdateNone(ifi);
 
-            ifi = m_TmplItemMgr.GetTmplItem(110005);        // システムパスワード
-            tmplData2.AddItemUpdateNone(ifi);
+            ifi = m_TmplItemMgr.GetTmplItem(CTmplData.TMPL_DATA_TYPE_SYS_PASSWORD);        // システムパスワード
+            TmplDataSys.AddItemUpdateNone(ifi);
 
-            ifi = m_TmplItemMgr.GetTmplItem(110025);        // メールアドレス
-            tmplData2.AddItemUpdateNone(ifi);
+            ifi = m_TmplItemMgr.GetTmplItem(CTmplData.TMPL_DATA_TYPE_SYS_MAIL);        // メールアドレス
+            TmplDataSys.AddItemUpdateNone(ifi);
 
-            ifi = m_TmplItemMgr.GetTmplItem(110010);        // 作成日
-            tmplData2.AddItemUpdateNone(ifi);
+            ifi = m_TmplItemMgr.GetTmplItem(CTmplData.TMPL_DATA_TYPE_SYS_DATETIME);        // 作成日
+            TmplDataSys.AddItemUpdateNone(ifi);
 
-            ifi = m_TmplItemMgr.GetTmplItem(110030);       // 備考
-            tmplData2.AddItemUpdateNone(ifi);
+            ifi = m_TmplItemMgr.GetTmplItem(CTmplData.TMPL_DATA_TYPE_SYS_MULTILINE);       // 備考
+            TmplDataSys.AddItemUpdateNone(ifi);
 
             // 結婚記念日-男   女
-            tmplData2 = new CTmplData();
-            m_TmplDataMgr.AddTmplData(tmplData2);
-            tmplData2.setID(200000007);
-            tmplData2.setParent(tmplData1);
-            tmplData2.setName(Resources.Tmpl_Name_Sys_4);
-            tmplData2.setDateCreated(DateTime.Now);
-            tmplData2.setCat(tmplData1.getID());
-            ifi = m_TmplItemMgr.GetTmplItem(110004);        // システムID
-            tmplData2.AddItemUpdateNone(ifi);
+            TmplDataSys = new CTmplData();
+            m_TmplDataMgr.AddTmplData(TmplDataSys);
+            TmplDataSys.setID(CTmplData.TMPL_DATA_SYS_IDLISTMGR_4);
+            TmplDataSys.setParent(TmplDataSysFolder);
+            TmplDataSys.setName(Resources.Tmpl_Name_Sys_4);
+            TmplDataSys.setDateCreated(DateTime.Now);
+            TmplDataSys.setCat(TmplDataSysFolder.getID());
+            ifi = m_TmplItemMgr.GetTmplItem(CTmplData.TMPL_DATA_TYPE_SYS_ID);        // システムID
+            TmplDataSys.AddItemUpdateNone(ifi);
 
-            ifi = m_TmplItemMgr.GetTmplItem(110005);        // システムパスワード
-            tmplData2.AddItemUpdateNone(ifi);
+            ifi = m_TmplItemMgr.GetTmplItem(CTmplData.TMPL_DATA_TYPE_SYS_PASSWORD);        // システムパスワード
+            TmplDataSys.AddItemUpdateNone(ifi);
 
-            ifi = m_TmplItemMgr.GetTmplItem(110005);        // システムパスワード
-            tmplData2.AddItemUpdateNone(ifi);
+            ifi = m_TmplItemMgr.GetTmplItem(CTmplData.TMPL_DATA_TYPE_SYS_PASSWORD);        // システムパスワード
+            TmplDataSys.AddItemUpdateNone(ifi);
 
-            ifi = m_TmplItemMgr.GetTmplItem(110005);        // システムパスワード
-            tmplData2.AddItemUpdateNone(ifi);
+            ifi = m_TmplItemMgr.GetTmplItem(CTmplData.TMPL_DATA_TYPE_SYS_PASSWORD);        // システムパスワード
+            TmplDataSys.AddItemUpdateNone(ifi);
 
-            ifi = m_TmplItemMgr.GetTmplItem(110000);        // テキスト
-            tmplData2.AddItemUpdateNone(ifi);
+            ifi = m_TmplItemMgr.GetTmplItem(CTmplData.TMPL_DATA_TYPE_SYS_TEXT);        // テキスト
+            TmplDataSys.AddItemUpdateNone(ifi);
 
-            ifi = m_TmplItemMgr.GetTmplItem(110107);        // URL FireFox
-            tmplData2.AddItemUpdateNone(ifi);
+            ifi = m_TmplItemMgr.GetTmplItem(CTmplData.TMPL_DATA_TYPE_SYS_URL_FIREFOX);        // URL FireFox
+            TmplDataSys.AddItemUpdateNone(ifi);
 
-            ifi = m_TmplItemMgr.GetTmplItem(110110);        // URL Edge
-            tmplData2.AddItemUpdateNone(ifi);
+            ifi = m_TmplItemMgr.GetTmplItem(CTmplData.TMPL_DATA_TYPE_SYS_URL_EDGE);        // URL Edge
+            TmplDataSys.AddItemUpdateNone(ifi);
 
-            ifi = m_TmplItemMgr.GetTmplItem(110025);        // メールアドレス
-            tmplData2.AddItemUpdateNone(ifi);
+            ifi = m_TmplItemMgr.GetTmplItem(CTmplData.TMPL_DATA_TYPE_SYS_MAIL);        // メールアドレス
+            TmplDataSys.AddItemUpdateNone(ifi);
 
-            ifi = m_TmplItemMgr.GetTmplItem(110010);        // 作成日
-            tmplData2.AddItemUpdateNone(ifi);
+            ifi = m_TmplItemMgr.GetTmplItem(CTmplData.TMPL_DATA_TYPE_SYS_DATETIME);        // 作成日
+            TmplDataSys.AddItemUpdateNone(ifi);
 
-            ifi = m_TmplItemMgr.GetTmplItem(110030);       // 備考
-            tmplData2.AddItemUpdateNone(ifi);
+            ifi = m_TmplItemMgr.GetTmplItem(CTmplData.TMPL_DATA_TYPE_SYS_MULTILINE);       // 備考
+            TmplDataSys.AddItemUpdateNone(ifi);
 
             // 地方銀行ネット支店　（支店だけのコード番号)氏名　口座名　口座番号　パスワード
-            tmplData2 = new CTmplData();
-            m_TmplDataMgr.AddTmplData(tmplData2);
-            tmplData2.setID(200000009);
-            tmplData2.setParent(tmplData1);
-            tmplData2.setName(Resources.Tmpl_Name_Sys_5);
-            tmplData2.setDateCreated(DateTime.Now);
-            tmplData2.setCat(tmplData1.getID());
-            ifi = m_TmplItemMgr.GetTmplItem(110108);        // URL Chrome
-            tmplData2.AddItemUpdateNone(ifi);
+            TmplDataSys = new CTmplData();
+            m_TmplDataMgr.AddTmplData(TmplDataSys);
+            TmplDataSys.setID(CTmplData.TMPL_DATA_SYS_IDLISTMGR_5);
+            TmplDataSys.setParent(TmplDataSysFolder);
+            TmplDataSys.setName(Resources.Tmpl_Name_Sys_5);
+            TmplDataSys.setDateCreated(DateTime.Now);
+            TmplDataSys.setCat(TmplDataSysFolder.getID());
+            ifi = m_TmplItemMgr.GetTmplItem(CTmplData.TMPL_DATA_TYPE_SYS_URL_CHROME);        // URL Chrome
+            TmplDataSys.AddItemUpdateNone(ifi);
 
-            ifi = m_TmplItemMgr.GetTmplItem(110004);        // システムID
-            tmplData2.AddItemUpdateNone(ifi);
+            ifi = m_TmplItemMgr.GetTmplItem(CTmplData.TMPL_DATA_TYPE_SYS_ID);        // システムID
+            TmplDataSys.AddItemUpdateNone(ifi);
 
-            ifi = m_TmplItemMgr.GetTmplItem(110005);        // システムパスワード
-            tmplData2.AddItemUpdateNone(ifi);
+            ifi = m_TmplItemMgr.GetTmplItem(CTmplData.TMPL_DATA_TYPE_SYS_PASSWORD);        // システムパスワード
+            TmplDataSys.AddItemUpdateNone(ifi);
 
-            ifi = m_TmplItemMgr.GetTmplItem(110005);        // システムパスワード
-            tmplData2.AddItemUpdateNone(ifi);
+            ifi = m_TmplItemMgr.GetTmplItem(CTmplData.TMPL_DATA_TYPE_SYS_PASSWORD);        // システムパスワード
+            TmplDataSys.AddItemUpdateNone(ifi);
 
-            ifi = m_TmplItemMgr.GetTmplItem(110005);        // システムパスワード
-            tmplData2.AddItemUpdateNone(ifi);
+            ifi = m_TmplItemMgr.GetTmplItem(CTmplData.TMPL_DATA_TYPE_SYS_PASSWORD);        // システムパスワード
+            TmplDataSys.AddItemUpdateNone(ifi);
 
-            ifi = m_TmplItemMgr.GetTmplItem(110030);        // 備考
-            tmplData2.AddItemUpdateNone(ifi);
+            ifi = m_TmplItemMgr.GetTmplItem(CTmplData.TMPL_DATA_TYPE_SYS_MULTILINE);        // 備考
+            TmplDataSys.AddItemUpdateNone(ifi);
 
-            ifi = m_TmplItemMgr.GetTmplItem(110025);        // メールアドレス
-            tmplData2.AddItemUpdateNone(ifi);
+            ifi = m_TmplItemMgr.GetTmplItem(CTmplData.TMPL_DATA_TYPE_SYS_MAIL);        // メールアドレス
+            TmplDataSys.AddItemUpdateNone(ifi);
 
-            ifi = m_TmplItemMgr.GetTmplItem(110010);        // 作成日
-            tmplData2.AddItemUpdateNone(ifi);
+            ifi = m_TmplItemMgr.GetTmplItem(CTmplData.TMPL_DATA_TYPE_SYS_DATETIME);        // 作成日
+            TmplDataSys.AddItemUpdateNone(ifi);
 
-            ifi = m_TmplItemMgr.GetTmplItem(110030);       // 備考
-            tmplData2.AddItemUpdateNone(ifi);
+            ifi = m_TmplItemMgr.GetTmplItem(CTmplData.TMPL_DATA_TYPE_SYS_MULTILINE);       // 備考
+            TmplDataSys.AddItemUpdateNone(ifi);
 
             // 共済　証券番号　パスワード
-            tmplData2 = new CTmplData();
-            m_TmplDataMgr.AddTmplData(tmplData2);
-            tmplData2.setID(200000011);
-            tmplData2.setParent(tmplData1);
-            tmplData2.setName(Resources.Tmpl_Name_Sys_6);
-            tmplData2.setDateCreated(DateTime.Now);
-            tmplData2.setCat(tmplData1.getID());
-            ifi = m_TmplItemMgr.GetTmplItem(110100);        // サイトURL
-            tmplData2.AddItemUpdateNone(ifi);
+            TmplDataSys = new CTmplData();
+            m_TmplDataMgr.AddTmplData(TmplDataSys);
+            TmplDataSys.setID(CTmplData.TMPL_DATA_SYS_IDLISTMGR_6);
+            TmplDataSys.setParent(TmplDataSysFolder);
+            TmplDataSys.setName(Resources.Tmpl_Name_Sys_6);
+            TmplDataSys.setDateCreated(DateTime.Now);
+            TmplDataSys.setCat(TmplDataSysFolder.getID());
+            ifi = m_TmplItemMgr.GetTmplItem(CTmplData.TMPL_DATA_TYPE_SYS_URL);        // サイトURL
+            TmplDataSys.AddItemUpdateNone(ifi);
 
-            ifi = m_TmplItemMgr.GetTmplItem(110004);        // システムID
-            tmplData2.AddItemUpdateNone(ifi);
+            ifi = m_TmplItemMgr.GetTmplItem(CTmplData.TMPL_DATA_TYPE_SYS_ID);        // システムID
+            TmplDataSys.AddItemUpdateNone(ifi);
 
-            ifi = m_TmplItemMgr.GetTmplItem(110005);        // システムパスワード
-            tmplData2.AddItemUpdateNone(ifi);
+            ifi = m_TmplItemMgr.GetTmplItem(CTmplData.TMPL_DATA_TYPE_SYS_PASSWORD);        // システムパスワード
+            TmplDataSys.AddItemUpdateNone(ifi);
 
-            ifi = m_TmplItemMgr.GetTmplItem(110000);        // テキスト
-            tmplData2.AddItemUpdateNone(ifi);
+            ifi = m_TmplItemMgr.GetTmplItem(CTmplData.TMPL_DATA_TYPE_SYS_TEXT);        // テキスト
+            TmplDataSys.AddItemUpdateNone(ifi);
 
-            ifi = m_TmplItemMgr.GetTmplItem(110025);        // メールアドレス
-            tmplData2.AddItemUpdateNone(ifi);
+            ifi = m_TmplItemMgr.GetTmplItem(CTmplData.TMPL_DATA_TYPE_SYS_MAIL);        // メールアドレス
+            TmplDataSys.AddItemUpdateNone(ifi);
 
-            ifi = m_TmplItemMgr.GetTmplItem(110036);        // 画像
-            tmplData2.AddItemUpdateNone(ifi);
+            ifi = m_TmplItemMgr.GetTmplItem(CTmplData.TMPL_DATA_TYPE_SYS_PIC);        // 画像
+            TmplDataSys.AddItemUpdateNone(ifi);
 
-            ifi = m_TmplItemMgr.GetTmplItem(110035);        // ファイル
-            tmplData2.AddItemUpdateNone(ifi);
+            ifi = m_TmplItemMgr.GetTmplItem(CTmplData.TMPL_DATA_TYPE_SYS_FILE);        // ファイル
+            TmplDataSys.AddItemUpdateNone(ifi);
 
-            ifi = m_TmplItemMgr.GetTmplItem(110010);        // 作成日
-            tmplData2.AddItemUpdateNone(ifi);
+            ifi = m_TmplItemMgr.GetTmplItem(CTmplData.TMPL_DATA_TYPE_SYS_DATETIME);        // 作成日
+            TmplDataSys.AddItemUpdateNone(ifi);
 
-            ifi = m_TmplItemMgr.GetTmplItem(110030);       // 備考
-            tmplData2.AddItemUpdateNone(ifi);
+            ifi = m_TmplItemMgr.GetTmplItem(CTmplData.TMPL_DATA_TYPE_SYS_MULTILINE);       // 備考
+            TmplDataSys.AddItemUpdateNone(ifi);
 
             // iDeCo　証券会社　パスワード
-            tmplData2 = new CTmplData();
-            m_TmplDataMgr.AddTmplData(tmplData2);
-            tmplData2.setID(200000012);
-            tmplData2.setParent(tmplData1);
-            tmplData2.setName(Resources.Tmpl_Name_Sys_7);
-            tmplData2.setDateCreated(DateTime.Now);
-            tmplData2.setCat(tmplData1.getID());
-            ifi = m_TmplItemMgr.GetTmplItem(110100);        // サイトURL
-            tmplData2.AddItemUpdateNone(ifi);
+            TmplDataSys = new CTmplData();
+            m_TmplDataMgr.AddTmplData(TmplDataSys);
+            TmplDataSys.setID(CTmplData.TMPL_DATA_SYS_IDLISTMGR_7);
+            TmplDataSys.setParent(TmplDataSysFolder);
+            TmplDataSys.setName(Resources.Tmpl_Name_Sys_7);
+            TmplDataSys.setDateCreated(DateTime.Now);
+            TmplDataSys.setCat(TmplDataSysFolder.getID());
+            ifi = m_TmplItemMgr.GetTmplItem(CTmplData.TMPL_DATA_TYPE_SYS_URL);        // サイトURL
+            TmplDataSys.AddItemUpdateNone(ifi);
 
-            ifi = m_TmplItemMgr.GetTmplItem(110004);        // システムID
-            tmplData2.AddItemUpdateNone(ifi);
+            ifi = m_TmplItemMgr.GetTmplItem(CTmplData.TMPL_DATA_TYPE_SYS_ID);        // システムID
+            TmplDataSys.AddItemUpdateNone(ifi);
 
-            ifi = m_TmplItemMgr.GetTmplItem(110005);        // システムパスワード
-            tmplData2.AddItemUpdateNone(ifi);
+            ifi = m_TmplItemMgr.GetTmplItem(CTmplData.TMPL_DATA_TYPE_SYS_PASSWORD);        // システムパスワード
+            TmplDataSys.AddItemUpdateNone(ifi);
 
-            ifi = m_TmplItemMgr.GetTmplItem(110025);        // メールアドレス
-            tmplData2.AddItemUpdateNone(ifi);
+            ifi = m_TmplItemMgr.GetTmplItem(CTmplData.TMPL_DATA_TYPE_SYS_MAIL);        // メールアドレス
+            TmplDataSys.AddItemUpdateNone(ifi);
 
-            ifi = m_TmplItemMgr.GetTmplItem(110010);        // 作成日
-            tmplData2.AddItemUpdateNone(ifi);
+            ifi = m_TmplItemMgr.GetTmplItem(CTmplData.TMPL_DATA_TYPE_SYS_DATETIME);        // 作成日
+            TmplDataSys.AddItemUpdateNone(ifi);
 
-            ifi = m_TmplItemMgr.GetTmplItem(110031);        // 備考25行
-            tmplData2.AddItemUpdateNone(ifi);
+            ifi = m_TmplItemMgr.GetTmplItem(CTmplData.TMPL_DATA_TYPE_SYS_MULTILINE_2);        // 備考25行
+            TmplDataSys.AddItemUpdateNone(ifi);
 
-            ifi = m_TmplItemMgr.GetTmplItem(110032);        // 備考40行
-            tmplData2.AddItemUpdateNone(ifi);
+            ifi = m_TmplItemMgr.GetTmplItem(CTmplData.TMPL_DATA_TYPE_SYS_MULTILINE_3);        // 備考40行
+            TmplDataSys.AddItemUpdateNone(ifi);
 
-            ifi = m_TmplItemMgr.GetTmplItem(110033);        // 備考50行
-            tmplData2.AddItemUpdateNone(ifi);
+            ifi = m_TmplItemMgr.GetTmplItem(CTmplData.TMPL_DATA_TYPE_SYS_MULTILINE_4);        // 備考50行
+            TmplDataSys.AddItemUpdateNone(ifi);
 
             // データベースのパスワード　（システムとは別の場合）
-            tmplData2 = new CTmplData();
-            m_TmplDataMgr.AddTmplData(tmplData2);
-            tmplData2.setID(200000013);
-            tmplData2.setParent(tmplData1);
-            tmplData2.setName(Resources.Tmpl_Name_Sys_8);
-            tmplData2.setDateCreated(DateTime.Now);
-            tmplData2.setCat(tmplData1.getID());
-            ifi = m_TmplItemMgr.GetTmplItem(110100);        // サイトURL
-            tmplData2.AddItemUpdateNone(ifi);
+            TmplDataSys = new CTmplData();
+            m_TmplDataMgr.AddTmplData(TmplDataSys);
+            TmplDataSys.setID(CTmplData.TMPL_DATA_SYS_IDLISTMGR_8);
+            TmplDataSys.setParent(TmplDataSysFolder);
+            TmplDataSys.setName(Resources.Tmpl_Name_Sys_8);
+            TmplDataSys.setDateCreated(DateTime.Now);
+            TmplDataSys.setCat(TmplDataSysFolder.getID());
+            ifi = m_TmplItemMgr.GetTmplItem(CTmplData.TMPL_DATA_TYPE_SYS_URL);        // サイトURL
+            TmplDataSys.AddItemUpdateNone(ifi);
 
-            ifi = m_TmplItemMgr.GetTmplItem(110004);        // システムID
-            tmplData2.AddItemUpdateNone(ifi);
+            ifi = m_TmplItemMgr.GetTmplItem(CTmplData.TMPL_DATA_TYPE_SYS_ID);        // システムID
+            TmplDataSys.AddItemUpdateNone(ifi);
 
-            ifi = m_TmplItemMgr.GetTmplItem(110005);        // システムパスワード
-            tmplData2.AddItemUpdateNone(ifi);
+            ifi = m_TmplItemMgr.GetTmplItem(CTmplData.TMPL_DATA_TYPE_SYS_PASSWORD);        // システムパスワード
+            TmplDataSys.AddItemUpdateNone(ifi);
 
-            ifi = m_TmplItemMgr.GetTmplItem(110000);        // テキスト
-            tmplData2.AddItemUpdateNone(ifi);
+            ifi = m_TmplItemMgr.GetTmplItem(CTmplData.TMPL_DATA_TYPE_SYS_TEXT);        // テキスト
+            TmplDataSys.AddItemUpdateNone(ifi);
 
-            ifi = m_TmplItemMgr.GetTmplItem(110025);        // メールアドレス
-            tmplData2.AddItemUpdateNone(ifi);
+            ifi = m_TmplItemMgr.GetTmplItem(CTmplData.TMPL_DATA_TYPE_SYS_MAIL);        // メールアドレス
+            TmplDataSys.AddItemUpdateNone(ifi);
 
-            ifi = m_TmplItemMgr.GetTmplItem(110010);        // 作成日
-            tmplData2.AddItemUpdateNone(ifi);
+            ifi = m_TmplItemMgr.GetTmplItem(CTmplData.TMPL_DATA_TYPE_SYS_DATETIME);        // 作成日
+            TmplDataSys.AddItemUpdateNone(ifi);
 
-            ifi = m_TmplItemMgr.GetTmplItem(110030);       // 備考
-            tmplData2.AddItemUpdateNone(ifi);
+            ifi = m_TmplItemMgr.GetTmplItem(CTmplData.TMPL_DATA_TYPE_SYS_MULTILINE);       // 備考
+            TmplDataSys.AddItemUpdateNone(ifi);
         }
 
         private void AddTmplItemMgrData()
@@ -628,7 +626,7 @@ namespace IDListMgr.ClsGen
             CTmplData ft;
             ft = new CTmplData();
             m_TmplItemMgr.AddTmplDataFromFile(ft);
-            ft.setID(123456789);       // システム項目用フォルダーのID = テンプレートファイルであるか
+            ft.setID(CTmplData.TMPL_CAT_SYSTEM_ID);       // システム項目用フォルダーのID = テンプレートファイルであるか
             ft.setFolder(true);
             ft.setDateCreated(System.DateTime.Now);
             ft.setName(Resources.item_name_System);
@@ -638,7 +636,7 @@ namespace IDListMgr.ClsGen
 
             // 内部IDデータ追加
             ftd = new CTmplData();
-            ftd.setID(110004);
+            ftd.setID(CTmplData.TMPL_DATA_TYPE_SYS_ID);
             ftd.setFolder(false);
             ftd.setDateCreated(System.DateTime.Now);
             ftd.setCat(ft.getCat());
@@ -650,7 +648,7 @@ namespace IDListMgr.ClsGen
             ftd.setIconNo(ftid.getIconNo());
             CTmplItem fi = new CTmplItem();     // テンプレートアイテム作成用
             ftd.AddItem(fi);
-            fi.SetTmplItemTypeInsert(ftid);
+            fi.SetTmplItemFromTmplItemTypeInsert(ftid);
             fi.setNoDel(false);
             fi.setTmplDataParent(ftd);
             fi.setID(ftid.getID());
@@ -669,7 +667,7 @@ namespace IDListMgr.ClsGen
 
             // 内部 テキスト
             ftd = new CTmplData();
-            ftd.setID(110000);
+            ftd.setID(CTmplData.TMPL_DATA_TYPE_SYS_TEXT);
             ftd.setFolder(false);
             ftd.setDateCreated(System.DateTime.Now);
             ftd.setCat(ft.getCat());
@@ -679,7 +677,7 @@ namespace IDListMgr.ClsGen
             ftd.setIconNo(ftid.getIconNo());
             fi = new CTmplItem();
             ftd.AddItem(fi);
-            fi.SetTmplItemTypeInsert(ftid);
+            fi.SetTmplItemFromTmplItemTypeInsert(ftid);
             fi.setNoDel(false);
             fi.setTmplDataParent(ftd);
             fi.setDateCreated(System.DateTime.Now);
@@ -695,7 +693,7 @@ namespace IDListMgr.ClsGen
 
             // 内部 パスワード
             ftd = new CTmplData();
-            ftd.setID(110005);
+            ftd.setID(CTmplData.TMPL_DATA_TYPE_SYS_PASSWORD);
             ftd.setFolder(false);
             ftd.setDateCreated(System.DateTime.Now);
             ftd.setCat(ft.getCat());
@@ -704,7 +702,7 @@ namespace IDListMgr.ClsGen
             ftid = GetTmplItemTypeInsert(CIDItem.ITEM_TYPE_PASSWORD);
             ftd.setIconNo(ftid.getIconNo());
             fi = new CTmplItem();
-            fi.SetTmplItemTypeInsert(ftid);
+            fi.SetTmplItemFromTmplItemTypeInsert(ftid);
             ftd.AddItem(fi);
             fi.setNoDel(false);
             fi.setTmplDataParent(ftd);
@@ -724,7 +722,7 @@ namespace IDListMgr.ClsGen
 
             // 内部 日付時刻
             ftd = new CTmplData();
-            ftd.setID(110010);
+            ftd.setID(CTmplData.TMPL_DATA_TYPE_SYS_DATETIME);
             ftd.setFolder(false);
             ftd.setDateCreated(System.DateTime.Now);
             ftd.setCat(ft.getCat());
@@ -734,7 +732,7 @@ namespace IDListMgr.ClsGen
             ftd.setIconNo(ftid.getIconNo());
             fi = new CTmplItem();
             ftd.AddItem(fi);
-            fi.SetTmplItemTypeInsert(ftid);
+            fi.SetTmplItemFromTmplItemTypeInsert(ftid);
             fi.setNoDel(false);
             fi.setTmplDataParent(ftd);
             fi.setDateCreated(System.DateTime.Now);
@@ -751,7 +749,7 @@ namespace IDListMgr.ClsGen
 
             // 内部 日付
             ftd = new CTmplData();
-            ftd.setID(110015);
+            ftd.setID(CTmplData.TMPL_DATA_TYPE_SYS_DATE);
             ftd.setFolder(false);
             ftd.setDateCreated(System.DateTime.Now);
             ftd.setCat(ft.getCat());
@@ -761,7 +759,7 @@ namespace IDListMgr.ClsGen
             ftd.setIconNo(ftid.getIconNo());
             fi = new CTmplItem();
             ftd.AddItem(fi);
-            fi.SetTmplItemTypeInsert(ftid);
+            fi.SetTmplItemFromTmplItemTypeInsert(ftid);
             fi.setNoDel(false);
             fi.setTmplDataParent(ftd);
             fi.setDateCreated(System.DateTime.Now);
@@ -778,7 +776,7 @@ namespace IDListMgr.ClsGen
 
             // 内部 ファイル
             ftd = new CTmplData();
-            ftd.setID(110035);
+            ftd.setID(CTmplData.TMPL_DATA_TYPE_SYS_FILE);
             ftd.setFolder(false);
             ftd.setDateCreated(System.DateTime.Now);
             ftd.setCat(ft.getCat());
@@ -788,7 +786,7 @@ namespace IDListMgr.ClsGen
             ftd.setIconNo(ftid.getIconNo());
             fi = new CTmplItem();
             ftd.AddItem(fi);
-            fi.SetTmplItemTypeInsert(ftid);
+            fi.SetTmplItemFromTmplItemTypeInsert(ftid);
             fi.setNoDel(false);
             fi.setTmplDataParent(ftd);
             fi.setDateCreated(System.DateTime.Now);
@@ -805,7 +803,7 @@ namespace IDListMgr.ClsGen
 
             // 内部 URL
             ftd = new CTmplData();
-            ftd.setID(110100);
+            ftd.setID(CTmplData.TMPL_DATA_TYPE_SYS_URL);
             ftd.setFolder(false);
             ftd.setDateCreated(System.DateTime.Now);
             ftd.setCat(ft.getCat());
@@ -815,7 +813,7 @@ namespace IDListMgr.ClsGen
             ftd.setIconNo(ftid.getIconNo());
             fi = new CTmplItem();
             ftd.AddItem(fi);
-            fi.SetTmplItemTypeInsert(ftid);
+            fi.SetTmplItemFromTmplItemTypeInsert(ftid);
             fi.setNoDel(false);
             fi.setTmplDataParent(ftd);
             fi.setDateCreated(System.DateTime.Now);
@@ -832,7 +830,7 @@ namespace IDListMgr.ClsGen
 
             // 内部 URL
             ftd = new CTmplData();
-            ftd.setID(110106);
+            ftd.setID(CTmplData.TMPL_DATA_TYPE_SYS_URL_IE);
             ftd.setFolder(false);
             ftd.setDateCreated(System.DateTime.Now);
             ftd.setCat(ft.getCat());
@@ -842,7 +840,7 @@ namespace IDListMgr.ClsGen
             ftd.setIconNo(ftid.getIconNo());
             fi = new CTmplItem();
             ftd.AddItem(fi);
-            fi.SetTmplItemTypeInsert(ftid);
+            fi.SetTmplItemFromTmplItemTypeInsert(ftid);
             fi.setNoDel(false);
             fi.setTmplDataParent(ftd);
             fi.setDateCreated(System.DateTime.Now);
@@ -859,7 +857,7 @@ namespace IDListMgr.ClsGen
 
             // 内部 URL
             ftd = new CTmplData();
-            ftd.setID(110110);
+            ftd.setID(CTmplData.TMPL_DATA_TYPE_SYS_URL_EDGE);
             ftd.setFolder(false);
             ftd.setDateCreated(System.DateTime.Now);
             ftd.setCat(ft.getCat());
@@ -869,7 +867,7 @@ namespace IDListMgr.ClsGen
             ftd.setIconNo(ftid.getIconNo());
             fi = new CTmplItem();
             ftd.AddItem(fi);
-            fi.SetTmplItemTypeInsert(ftid);
+            fi.SetTmplItemFromTmplItemTypeInsert(ftid);
             fi.setNoDel(false);
             fi.setTmplDataParent(ftd);
             fi.setDateCreated(System.DateTime.Now);
@@ -886,7 +884,7 @@ namespace IDListMgr.ClsGen
 
             // 内部 URL
             ftd = new CTmplData();
-            ftd.setID(110107);
+            ftd.setID(CTmplData.TMPL_DATA_TYPE_SYS_URL_FIREFOX);
             ftd.setFolder(false);
             ftd.setDateCreated(System.DateTime.Now);
             ftd.setCat(ft.getCat());
@@ -896,7 +894,7 @@ namespace IDListMgr.ClsGen
             ftd.setIconNo(ftid.getIconNo());
             fi = new CTmplItem();
             ftd.AddItem(fi);
-            fi.SetTmplItemTypeInsert(ftid);
+            fi.SetTmplItemFromTmplItemTypeInsert(ftid);
             fi.setNoDel(false);
             fi.setTmplDataParent(ftd);
             fi.setDateCreated(System.DateTime.Now);
@@ -913,7 +911,7 @@ namespace IDListMgr.ClsGen
 
             // 内部 URL
             ftd = new CTmplData();
-            ftd.setID(110108);
+            ftd.setID(CTmplData.TMPL_DATA_TYPE_SYS_URL_CHROME);
             ftd.setFolder(false);
             ftd.setDateCreated(System.DateTime.Now);
             ftd.setCat(ft.getCat());
@@ -923,7 +921,7 @@ namespace IDListMgr.ClsGen
             ftd.setIconNo(ftid.getIconNo());
             fi = new CTmplItem();
             ftd.AddItem(fi);
-            fi.SetTmplItemTypeInsert(ftid);
+            fi.SetTmplItemFromTmplItemTypeInsert(ftid);
             fi.setNoDel(false);
             fi.setTmplDataParent(ftd);
             fi.setDateCreated(System.DateTime.Now);
@@ -940,7 +938,7 @@ namespace IDListMgr.ClsGen
 
             // 内部 URL
             ftd = new CTmplData();
-            ftd.setID(110109);
+            ftd.setID(CTmplData.TMPL_DATA_TYPE_SYS_URL_SAFARI);
             ftd.setFolder(false);
             ftd.setDateCreated(System.DateTime.Now);
             ftd.setCat(ft.getCat());
@@ -950,7 +948,7 @@ namespace IDListMgr.ClsGen
             ftd.setIconNo(ftid.getIconNo());
             fi = new CTmplItem();
             ftd.AddItem(fi);
-            fi.SetTmplItemTypeInsert(ftid);
+            fi.SetTmplItemFromTmplItemTypeInsert(ftid);
             fi.setNoDel(false);
             fi.setTmplDataParent(ftd);
             fi.setDateCreated(System.DateTime.Now);
@@ -967,7 +965,7 @@ namespace IDListMgr.ClsGen
 
             // 内部 メール
             ftd = new CTmplData();
-            ftd.setID(110025);
+            ftd.setID(CTmplData.TMPL_DATA_TYPE_SYS_MAIL);
             ftd.setFolder(false);
             ftd.setDateCreated(System.DateTime.Now);
             ftd.setCat(ft.getCat());
@@ -977,7 +975,7 @@ namespace IDListMgr.ClsGen
             ftd.setIconNo(ftid.getIconNo());
             fi = new CTmplItem();
             ftd.AddItem(fi);
-            fi.SetTmplItemTypeInsert(ftid);
+            fi.SetTmplItemFromTmplItemTypeInsert(ftid);
             fi.setNoDel(false);
             fi.setTmplDataParent(ftd);
             fi.setDateCreated(System.DateTime.Now);
@@ -994,7 +992,7 @@ namespace IDListMgr.ClsGen
 
             // 内部 備考
             ftd = new CTmplData();
-            ftd.setID(110030);
+            ftd.setID(CTmplData.TMPL_DATA_TYPE_SYS_MULTILINE);
             ftd.setFolder(false);
             ftd.setDateCreated(System.DateTime.Now);
             ftd.setCat(ft.getCat());
@@ -1004,7 +1002,7 @@ namespace IDListMgr.ClsGen
             ftd.setIconNo(ftid.getIconNo());
             fi = new CTmplItem();
             ftd.AddItem(fi);
-            fi.SetTmplItemTypeInsert(ftid);
+            fi.SetTmplItemFromTmplItemTypeInsert(ftid);
             fi.setNoDel(false);
             fi.setTmplDataParent(ftd);
             fi.setDateCreated(System.DateTime.Now);
@@ -1021,7 +1019,7 @@ namespace IDListMgr.ClsGen
 
             // 内部 備考25行
             ftd = new CTmplData();
-            ftd.setID(110031);
+            ftd.setID(CTmplData.TMPL_DATA_TYPE_SYS_MULTILINE_2);
             ftd.setFolder(false);
             ftd.setDateCreated(System.DateTime.Now);
             ftd.setCat(ft.getCat());
@@ -1031,7 +1029,7 @@ namespace IDListMgr.ClsGen
             ftd.setIconNo(ftid.getIconNo());
             fi = new CTmplItem();
             ftd.AddItem(fi);
-            fi.SetTmplItemTypeInsert(ftid);
+            fi.SetTmplItemFromTmplItemTypeInsert(ftid);
             fi.setNoDel(false);
             fi.setTmplDataParent(ftd);
             fi.setDateCreated(System.DateTime.Now);
@@ -1048,7 +1046,7 @@ namespace IDListMgr.ClsGen
 
             // 内部 備考40行
             ftd = new CTmplData();
-            ftd.setID(110032);
+            ftd.setID(CTmplData.TMPL_DATA_TYPE_SYS_MULTILINE_3);
             ftd.setFolder(false);
             ftd.setDateCreated(System.DateTime.Now);
             ftd.setCat(ft.getCat());
@@ -1058,7 +1056,7 @@ namespace IDListMgr.ClsGen
             ftd.setIconNo(ftid.getIconNo());
             fi = new CTmplItem();
             ftd.AddItem(fi);
-            fi.SetTmplItemTypeInsert(ftid);
+            fi.SetTmplItemFromTmplItemTypeInsert(ftid);
             fi.setNoDel(false);
             fi.setTmplDataParent(ftd);
             fi.setDateCreated(System.DateTime.Now);
@@ -1075,7 +1073,7 @@ namespace IDListMgr.ClsGen
 
             // 内部 備考50行
             ftd = new CTmplData();
-            ftd.setID(110033);
+            ftd.setID(CTmplData.TMPL_DATA_TYPE_SYS_MULTILINE_4);
             ftd.setFolder(false);
             ftd.setDateCreated(System.DateTime.Now);
             ftd.setCat(ft.getCat());
@@ -1085,7 +1083,7 @@ namespace IDListMgr.ClsGen
             ftd.setIconNo(ftid.getIconNo());
             fi = new CTmplItem();
             ftd.AddItem(fi);
-            fi.SetTmplItemTypeInsert(ftid);
+            fi.SetTmplItemFromTmplItemTypeInsert(ftid);
             fi.setNoDel(false);
             fi.setTmplDataParent(ftd);
             fi.setDateCreated(System.DateTime.Now);
@@ -1102,7 +1100,7 @@ namespace IDListMgr.ClsGen
 
             // 内部 写真
             ftd = new CTmplData();
-            ftd.setID(110036);
+            ftd.setID(CTmplData.TMPL_DATA_TYPE_SYS_PIC);
             ftd.setFolder(false);
             ftd.setDateCreated(System.DateTime.Now);
             ftd.setCat(ft.getCat());
@@ -1112,7 +1110,7 @@ namespace IDListMgr.ClsGen
             ftd.setIconNo(ftid.getIconNo());
             fi = new CTmplItem();
             ftd.AddItem(fi);
-            fi.SetTmplItemTypeInsert(ftid);
+            fi.SetTmplItemFromTmplItemTypeInsert(ftid);
             fi.setNoDel(false);
             fi.setTmplDataParent(ftd);
             fi.setDateCreated(System.DateTime.Now);
@@ -1129,7 +1127,7 @@ namespace IDListMgr.ClsGen
 
             // システムキーコントロール
             ftd = new CTmplData();
-            ftd.setID(10000001);
+            ftd.setID(CTmplData.TMPL_DATA_TYPE_SYS_KEY_OTHER);
             ftd.setFolder(false);
             ftd.setDateCreated(System.DateTime.Now);
             ftd.setCat(ft.getCat());
@@ -1139,7 +1137,7 @@ namespace IDListMgr.ClsGen
             ftd.setIconNo(ftid.getIconNo());
             fi = new CTmplItem();
             ftd.AddItem(fi);
-            fi.SetTmplItemTypeInsert(ftid);
+            fi.SetTmplItemFromTmplItemTypeInsert(ftid);
             fi.setNoDel(false);
             fi.setTmplDataParent(ftd);
             fi.setDateCreated(System.DateTime.Now);
@@ -1474,15 +1472,15 @@ namespace IDListMgr.ClsGen
         // テンプレートがシステムで使用するものかどうかを判定する
         public static bool isSystemTmplDataSet(CTmplData TmplData)
         {
-            if ((TmplData.getID() == 123456789)
-                || (TmplData.getID() == 200000001)
-                || (TmplData.getID() == 200000003)
-                || (TmplData.getID() == 200000005)
-                || (TmplData.getID() == 200000007)
-                || (TmplData.getID() == 200000009)
-                || (TmplData.getID() == 200000011)
-                || (TmplData.getID() == 200000012)
-                || (TmplData.getID() == 200000013)
+            if ((TmplData.getID() == CTmplData.TMPL_CAT_SYSTEM_ID)
+                || (TmplData.getID() == CTmplData.TMPL_DATA_SYS_IDLISTMGR_1)
+                || (TmplData.getID() == CTmplData.TMPL_DATA_SYS_IDLISTMGR_2)
+                || (TmplData.getID() == CTmplData.TMPL_DATA_SYS_IDLISTMGR_3)
+                || (TmplData.getID() == CTmplData.TMPL_DATA_SYS_IDLISTMGR_4)
+                || (TmplData.getID() == CTmplData.TMPL_DATA_SYS_IDLISTMGR_5)
+                || (TmplData.getID() == CTmplData.TMPL_DATA_SYS_IDLISTMGR_6)
+                || (TmplData.getID() == CTmplData.TMPL_DATA_SYS_IDLISTMGR_7)
+                || (TmplData.getID() == CTmplData.TMPL_DATA_SYS_IDLISTMGR_8)
                 )
             {
                 return true;

@@ -19,7 +19,7 @@ namespace IDListMgr
         private bool m_bChange;
         private bool m_bOK;
         private bool m_bModeSelect;
-        private int m_iReSetIDItemSortNo;
+        private int m_iReSetTmplItemSortNo;
         private IContainer components;
         private Button btnClose;
         private SplitContainer splitContainer1;
@@ -114,12 +114,12 @@ namespace IDListMgr
                 SelectedImageKey = "ic_star.png"
             };
             this.tvTmplData.Nodes.Add(tvNodeParent);
-            this.AddIDDataChildsToTreeView(tvNodeParent, null);
+            this.AddTmplDataChildsToTreeView(tvNodeParent, null);
             this.HideCheckBox(this.tvTmplData, tvNodeParent);
             this.tvTmplData.ExpandAll();
         }
 
-        private void AddIDDataChildsToTreeView(TreeNode tvNodeParent, CTmplData TmplDataParent)
+        private void AddTmplDataChildsToTreeView(TreeNode tvNodeParent, CTmplData TmplDataParent)
         {
             long IDParent = -1L;
             if (TmplDataParent != null)
@@ -131,8 +131,7 @@ namespace IDListMgr
                 TreeNode node = new TreeNode(data.getName());
                 node.Tag = data;
                 tvNodeParent.Nodes.Add(node);
-                long defTmplID = CFuncGen.GetRegDataLong("DefTmplID");
-                if (data.getID() == defTmplID)
+                if (data.getID() == CFuncGen.GetRegDataLong("DefTmplID"))
                 {
                     node.Checked = true;
                 }
@@ -147,7 +146,7 @@ namespace IDListMgr
                     node.ImageIndex = 2;
                     node.SelectedImageIndex = 2;
                 }
-                this.AddIDDataChildsToTreeView(node, data);
+                this.AddTmplDataChildsToTreeView(node, data);
             }
         }
 
@@ -247,10 +246,10 @@ namespace IDListMgr
             else if (e.Button == MouseButtons.Right)
             {
                 this.tvTmplData.SelectedNode = e.Node;
-                CTmplData data2 = (CTmplData) e.Node.Tag;
-                if (data2 != null)
+                CTmplData TmplData = (CTmplData) e.Node.Tag;
+                if (TmplData != null)
                 {
-                    if (data2.isFolder())
+                    if (TmplData.isFolder())
                     {
                         this.mnuCatAdd.Enabled = false;
                         this.mnuCatMod.Enabled = true;
@@ -274,7 +273,7 @@ namespace IDListMgr
                         this.btnTmplItemDel.Enabled = true;
                         this.btnTmplItemSort.Enabled = true;
                     }
-                    if (CTmplMgr.isSystemTmplDataSet(data2))
+                    if (CTmplMgr.isSystemTmplDataSet(TmplData))
                     {
                         this.btnItemAdd.Enabled = false;
                         this.btnTmplItemDel.Enabled = false;
@@ -419,13 +418,13 @@ namespace IDListMgr
 
         private void CatAdd(CTmplData TmplDataParent, string strtvNodeNameNew)
         {
-            CTmplData item = new CTmplData();
-            this.m_TmplDataMgr.AddTmplData(item);
-            item.setFolder(true);
-            item.setName(strtvNodeNameNew);
-            item.setParent(TmplDataParent);
+            CTmplData TmplDataNew = new CTmplData();
+            this.m_TmplDataMgr.AddTmplData(TmplDataNew);
+            TmplDataNew.setFolder(true);
+            TmplDataNew.setName(strtvNodeNameNew);
+            TmplDataNew.setParent(TmplDataParent);
             TreeNode node = new TreeNode(strtvNodeNameNew) {
-                Tag = item
+                Tag = TmplDataNew
             };
             node.ImageKey = "folder_close48.png";
             node.SelectedImageKey = "folder_open48.png";
@@ -544,8 +543,7 @@ namespace IDListMgr
 
         private void btnTmplItemSort_Click(object sender, EventArgs e)
         {
-            CTmplData tag = this.m_TmplDataSelected;     // 一覧に出ているテンプレート（Root を選んでも変わらない）
-            this.ReSetIDItemSortNo(tag);
+            this.ReSetTmplItemSortNo(this.m_TmplDataSelected);     // 一覧に出ているテンプレート（Root を選んでも変わらない）
             CFrmChangeItemPos pos = new CFrmChangeItemPos(this.m_TmplDataSelected, this.m_AppDataAll.GetPicMgr().GetIconOtherImageList());
             if (pos.ShowDialog() == DialogResult.OK)
             {
@@ -554,14 +552,14 @@ namespace IDListMgr
             }
         }
 
-        private void ReSetIDItemSortNo(CTmplData TmplData)
+        private void ReSetTmplItemSortNo(CTmplData TmplData)
         {
             foreach (CTmplItem item in TmplData.GetTmplItemList())
             {
-                this.m_iReSetIDItemSortNo += 10;
-                item.setSortNo(this.m_iReSetIDItemSortNo);
+                this.m_iReSetTmplItemSortNo += 10;
+                item.setSortNo(this.m_iReSetTmplItemSortNo);
             }
-            this.m_iReSetIDItemSortNo = 0;
+            this.m_iReSetTmplItemSortNo = 0;
         }
 
         private void CFrmTmplDataList_FormClosed(object sender, FormClosedEventArgs e)

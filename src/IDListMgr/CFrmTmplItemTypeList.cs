@@ -119,7 +119,7 @@ namespace IDListMgr
         //----- TreeView -----
         //-------------
 
-        private void CFrmTmplTypeList_Load(object sender, EventArgs e)
+        private void CFrmTmplItemTypeList_Load(object sender, EventArgs e)
         {
             //ツリーアイコン取得とリストビューアイテムイメージリスト設定
             m_AppDataAll.GetPicMgr().AddIconBrowseToImageList(this.imgLstItem);
@@ -127,7 +127,7 @@ namespace IDListMgr
             this.tvTmplType.ImageIndex = 0;
             this.tvTmplType.SelectedImageIndex = 1;
             this.tvTmplType.ItemHeight = 18;
-            this.tvTmplType.Font = new System.Drawing.Font("MS UI Gothic", (float)12.0);
+            this.tvTmplType.Font = new System.Drawing.Font("MS UI Gothic", 12f);
 
             SetTmplItemToTreeView();
             this.lsvDataItem.SmallImageList = this.imgLstItem;
@@ -172,8 +172,7 @@ namespace IDListMgr
                 else
                 {
                     string strIconName = ClsGen.CPicMgr.GetPicKeyNameFromID(TmplData.getIconNo());
-                    Image img = null;
-                    img = this.tvTmplType.ImageList.Images[strIconName];
+                    Image img = this.tvTmplType.ImageList.Images[strIconName];
                     if (img == null)
                     {
                         strIconName = "ic_iconnone.png";
@@ -410,7 +409,7 @@ namespace IDListMgr
             this.Controls.Add(this.btnClose);
             this.Name = "CFrmTmplItemTypeList";
             this.ShowIcon = false;
-            this.Load += new System.EventHandler(this.CFrmTmplTypeList_Load);
+            this.Load += new System.EventHandler(this.CFrmTmplItemTypeList_Load);
             this.splitContainer1.Panel1.ResumeLayout(false);
             this.splitContainer1.Panel2.ResumeLayout(false);
             ((System.ComponentModel.ISupportInitialize)(this.splitContainer1)).EndInit();

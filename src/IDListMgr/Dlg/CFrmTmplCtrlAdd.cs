@@ -41,7 +41,7 @@ namespace IDListMgr
         {
             CTmplItemTypeInsert TmplItemTypeInsert = m_AppDataAll.GetTmplMgr().GetTmplItemTypeInsertByIndex(cmbTmplTypeInsert.SelectedIndex);
             CTmplItem TmplItem = new CTmplItem();
-            TmplItem.SetTmplItemTypeInsert(TmplItemTypeInsert);
+            TmplItem.SetTmplItemFromTmplItemTypeInsert(TmplItemTypeInsert);
             TmplItem.setTmplItemTypeInsert(TmplItemTypeInsert);
             TmplItem.setName(txtName.Text);
             TmplItem.setTmplDataParent(m_TmplData);

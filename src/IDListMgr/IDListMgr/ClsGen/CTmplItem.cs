@@ -177,8 +177,7 @@ namespace IDListMgr.ClsGen {
             foreach (CDTDataCell tmpDTDataCell in lstDTDataCell) {
                 CDTDataCell DTDataCellNew = new CDTDataCell();
                 DTDataCellNew.setData(tmpDTDataCell.getData());
-                DateTime tmpdt = new DateTime(tmpDTDataCell.getdtAdd().Ticks);
-                DTDataCellNew.setdtAdd(tmpdt);
+                DTDataCellNew.setdtAdd(new DateTime(tmpDTDataCell.getdtAdd().Ticks));
 
                 this.m_lstDTDataCell.Add(DTDataCellNew);
             }
@@ -186,8 +185,7 @@ namespace IDListMgr.ClsGen {
 
         public void setData(string strData) {
             m_lstDTDataCell.Clear();
-            CDTDataCell DTData = new CDTDataCell(strData);
-            m_lstDTDataCell.Add(DTData);
+            m_lstDTDataCell.Add(new CDTDataCell(strData));
 
         }
 
@@ -234,7 +232,7 @@ namespace IDListMgr.ClsGen {
                 dtMods[0] = dtMod;
             } else {
                 int iLen = m_dtMods.Length;
-                if (iLen < 5) {
+                if (iLen < CTmplDataCore.DATE_MOD_COUNT_MAX) {
                     iLen++;
                 }
                 dtMods = new DateTime[iLen];
@@ -287,8 +285,8 @@ namespace IDListMgr.ClsGen {
         public bool isNoDel() {
             return this.m_bNoDel;
         }
-        public void setNoDel(bool m_bNoDel) {
-            this.m_bNoDel = m_bNoDel;
+        public void setNoDel(bool bNoDel) {
+            this.m_bNoDel = bNoDel;
         }
 
         #endregion ★★★ add
@@ -353,7 +351,7 @@ namespace IDListMgr.ClsGen {
 
         #endregion ★★★
 
-        public void SetTmplItemTypeInsert(CTmplItemTypeInsert TITInsert) {
+        public void SetTmplItemFromTmplItemTypeInsert(CTmplItemTypeInsert TITInsert) {
             setItemType(TITInsert.getID());
             setName(TITInsert.getName());
             setDataListCopy(TITInsert.getDataList());
