@@ -181,8 +181,7 @@ namespace IDListMgr.ClsGen
             for (int index = 0; index < tmplst.Count; index++)
             {
 
-                CDTFavorite DTFavtmp = tmplst[index];
-                RemoveDTFavoriteWithChild(DTFavtmp);    // 子フォルダの中身も消す
+                RemoveDTFavoriteWithChild(tmplst[index]);    // 子フォルダの中身も消す
             }
 
             m_lstDTFavorite.Remove(DTFavThis);
@@ -212,9 +211,9 @@ namespace IDListMgr.ClsGen
         {
             try
             {
-                Int32 lCountMax = baiStreamData.ReadInt();
+                Int32 iCountMax = baiStreamData.ReadInt();
 
-                for (Int32 iCount = 0; iCount < lCountMax; iCount++)
+                for (Int32 iCount = 0; iCount < iCountMax; iCount++)
                 {
                     CDTFavorite DTFavorite = new CDTFavorite();
                     DTFavorite.setID(baiStreamData.ReadLong());

@@ -35,8 +35,7 @@ namespace IDListMgr
 
         private void tvFavSelect_AfterSelect(object sender, TreeViewEventArgs e)
         {
-            TreeNode tNode = e.Node;
-            m_tvNodeSelected = tNode;
+            m_tvNodeSelected = e.Node;
         }
 
         //-------------
@@ -173,12 +172,12 @@ namespace IDListMgr
             try
             {
                 RegistryKey regCUser = Registry.CurrentUser;
-                RegistryKey regKeyAccWkSW = regCUser.OpenSubKey("Software\\lanvero\\IDListMgr");
-                if (regKeyAccWkSW != null)
+                RegistryKey regKeyIDListMgr = regCUser.OpenSubKey("Software\\lanvero\\IDListMgr");
+                if (regKeyIDListMgr != null)
                 {
-                    int iSortTypeTree = (int)regKeyAccWkSW.GetValue("SortTypeTree", ClsGen.CSortMgr.SORT_TYPE_NONE);
+                    int iSortTypeTree = (int)regKeyIDListMgr.GetValue("SortTypeTree", ClsGen.CSortMgr.SORT_TYPE_NONE);
                     ClsGen.CSortMgr.SortDTFavorite(m_MgrFavorite.GetDTFavoriteList(), iSortTypeTree);
-                    regKeyAccWkSW.Close();
+                    regKeyIDListMgr.Close();
                 }
                 regCUser.Close();
                 this.tvFavSelect.Nodes.Clear();
@@ -244,9 +243,7 @@ namespace IDListMgr
                     }
                     tNode.Tag = objDTFavorite;
                     // アイコン存在チェック
-                    Image img = null;
-                    img = this.tvFavSelect.ImageList.Images[strIconName];
-                    if (img == null)
+                    if (this.tvFavSelect.ImageList.Images[strIconName] == null)
                     {
                         tNode.ImageKey = "folder_close48.png";
                         tNode.SelectedImageKey = "folder_open48.png";

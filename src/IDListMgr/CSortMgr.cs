@@ -79,7 +79,7 @@ namespace IDListMgr.ClsGen
             {
                 return SORT_TYPE_FAV_DESC;
             }
-            return 0;
+            return SORT_TYPE_NONE;
         }
 
         public static string GetSortTypeName(int iSortType)

@@ -67,7 +67,7 @@ namespace IDListMgr.ClsGen
           TreeNode tvNode
         )
         {
-            if (CFuncGen.GetRegDataInt("Tree_View_Show_Type", 0) == 1)
+            if (CFuncGen.GetRegDataInt("Tree_View_Show_Type", 0) == CFuncGen.TREE_VIEW_SHOW_TYPE_FAVORITE)
             {
                 // 名前だけの表示の場合は、ノード選択で項目フォームを表示する
 
@@ -137,7 +137,7 @@ namespace IDListMgr.ClsGen
                     }
 
                     // お気に入りを、本体ツリーとの同期モードの場合は、フォルダボタンの使用不可
-                    if (CFuncGen.GetRegDataInt("treeviewtype", 0) == 0)
+                    if (CFuncGen.GetRegDataInt("treeviewtype", CFuncGen.TREE_TYPE_TREE) == CFuncGen.TREE_TYPE_TREE)
                     {
                         tbarFolderAdd.Enabled = false;
                         tbarItemAdd.Enabled = false;
@@ -163,7 +163,7 @@ namespace IDListMgr.ClsGen
           TreeViewCancelEventArgs e
         )
         {
-            if ((CFuncGen.GetRegDataInt("Tree_View_Show_Type", 0) == 1) &&
+            if ((CFuncGen.GetRegDataInt("Tree_View_Show_Type", 0) == CFuncGen.TREE_VIEW_SHOW_TYPE_FAVORITE) &&
                 (m_tvNodeFavSelected != null) &&
                 (m_tvNodeFavSelected.Tag != null) &&
                 (!m_tvNodeFavSelected.Tag.Equals(e.Node.Tag)))
@@ -255,9 +255,9 @@ namespace IDListMgr.ClsGen
                 ShowEmptyData();
 
             }
-            catch (ArgumentException argumentExpression)
+            catch (ArgumentException ex)
             {
-                MessageBox.Show(argumentExpression.Message, IDListMgr.Properties.Resources.Title_Error,
+                MessageBox.Show(ex.Message, IDListMgr.Properties.Resources.Title_Error,
                   MessageBoxButtons.OK, MessageBoxIcon.Hand);
                 return;
             }
@@ -280,19 +280,19 @@ namespace IDListMgr.ClsGen
         private TreeNode AddDTFavoriteChildsToTreeView(TreeNode tNodeParent, CDTFavorite DTFavoriteParent)
         {
 
-            long lavaFavoriteIDParent = -1;
+            long lParentID = -1;
             if (DTFavoriteParent != null)
             {
-                lavaFavoriteIDParent = DTFavoriteParent.getID();
+                lParentID = DTFavoriteParent.getID();
             }
 
             // お気に入りの可視化フラグ取得
             int iVisibleNoneFlag = CFuncGen.GetRegDataInt("VisibleNoneFlag", 0);
 
-            TreeNode tNodeVissited = null;    // 選択を覚えたノードが無ければ null
+            TreeNode tNodeRes = null;    // 選択を覚えたノードが無ければ null
 
             //  親ノード直下のお気に入りを取得する
-            foreach (CDTFavorite DTFavoriteCurrent in m_MgrFavorite.GetDTFavoriteListCurrent(lavaFavoriteIDParent))
+            foreach (CDTFavorite DTFavoriteCurrent in m_MgrFavorite.GetDTFavoriteListCurrent(lParentID))
             {
 
                 if ((DTFavoriteCurrent.GetIDData() != null) &&
@@ -303,11 +303,11 @@ namespace IDListMgr.ClsGen
                 }
                 else
                 {
-                    tNodeVissited = AddChildNode(tNodeParent, DTFavoriteParent, DTFavoriteCurrent) ?? tNodeVissited;
+                    tNodeRes = AddChildNode(tNodeParent, DTFavoriteParent, DTFavoriteCurrent) ?? tNodeRes;
                 }
             }
 
-            return tNodeVissited;
+            return tNodeRes;
         }
 
 
@@ -315,7 +315,7 @@ namespace IDListMgr.ClsGen
 
         public TreeNode AddChildNode(TreeNode tNodeParent, CDTFavorite DTFavoriteParent, CDTFavorite DTFavorite)
         {
-            TreeNode tNodeVissited = null;
+            TreeNode tNodeRes = null;
 
             try
             {
@@ -369,12 +369,12 @@ namespace IDListMgr.ClsGen
                 {
                     if (DTFavorite.isNodeSelected())
                     {
-                        tNodeVissited = chiledNode;
+                        tNodeRes = chiledNode;
                     }
                 }
                 else
                 {
-                    tNodeVissited = tNodeSelected;
+                    tNodeRes = tNodeSelected;
                 }
 
             }
@@ -383,7 +383,7 @@ namespace IDListMgr.ClsGen
                 throw e;
             }
 
-            return tNodeVissited;
+            return tNodeRes;
         }
 
         private void tvIDDataFav_MouseUp(object sender, MouseEventArgs e)
@@ -532,7 +532,7 @@ namespace IDListMgr.ClsGen
             // お気に入りよりDTFavoriteの削除
             m_MgrFavorite.RemoveDTFavoriteWithChild(DTFavorite);
 
-            // 親尾ノードよりTreeNodeを削除、内部要素も含めて削除
+            // 親ノードよりTreeNodeを削除、内部要素も含めて削除
             m_tvNodeFavSelected.Remove();
         }
 
@@ -546,7 +546,7 @@ namespace IDListMgr.ClsGen
 
                 foreach (CDTFavorite DTFavorite in DTFavoriteList)
                 {
-                    // 親尾ノードよりTreeNodeを削除、内部要素も含めて削除
+                    // 親ノードよりTreeNodeを削除、内部要素も含めて削除
                     TreeNode tvNode = SearchNode(tvNodeParent, DTFavorite);
                     if (tvNode != null)
                     {
@@ -606,7 +606,7 @@ namespace IDListMgr.ClsGen
         public void ShowEmptyData()
         {
 
-            if (CFuncGen.GetRegDataInt("Tree_View_Show_Type", 0) == 1)
+            if (CFuncGen.GetRegDataInt("Tree_View_Show_Type", 0) == CFuncGen.TREE_VIEW_SHOW_TYPE_FAVORITE)
             {
 
                 Panel panelIDItem = m_FrmMain.GetPanel();
@@ -628,9 +628,6 @@ namespace IDListMgr.ClsGen
                         {
                             lbFavDir = new Label();
                             lbFavDir.Name = "lbFavDir";
-
-                            int width = panelIDItem.ClientSize.Width;
-                            int height = panelIDItem.ClientSize.Height;
 
                             lbFavDir.Font = new Font("MSゴシック", 20f);
                             lbFavDir.TextAlign = ContentAlignment.MiddleCenter;
@@ -666,9 +663,6 @@ namespace IDListMgr.ClsGen
                     {
                         lbFavDir = new Label();
                         lbFavDir.Name = "lbFavDir";
-
-                        int width = panelIDItem.ClientSize.Width;
-                        int height = panelIDItem.ClientSize.Height;
 
                         lbFavDir.Font = new Font("MSゴシック", 20f);
                         lbFavDir.TextAlign = ContentAlignment.MiddleCenter;
@@ -881,7 +875,7 @@ namespace IDListMgr.ClsGen
         public TreeNode SearchNode(TreeNode tvNodeParent, CDTFavorite DTFav)
         {
 
-            // 最上位ノードもｙちえっく対象
+            // 最上位ノードもチェック対象
             foreach (TreeNode tvNodeCurrent in tvNodeParent.Nodes)
             {
 
