@@ -21,8 +21,7 @@ namespace IDListMgr
         /// <param name="IDDataParent"></param>
         private void CatAdd(CIDData IDDataParent)
         {
-            String strtvNodeNameNew = this.GetTreeNodeTitleNew(true);
-            this.CatAdd(IDDataParent, strtvNodeNameNew);
+            this.CatAdd(IDDataParent, this.GetTreeNodeTitleNew(true));
         }
 
         private void CatAdd(CIDData IDDataParent, String strtvNodeNameNew)
@@ -52,7 +51,7 @@ namespace IDListMgr
             tvNode.SelectedImageKey = "file48.png";
             tvNode.ImageKey = "file48.png";
             tvNode.Tag = IDData;
-            if (CFuncGen.GetRegDataInt("treeviewtype", 0) == 0)
+            if (CFuncGen.GetRegDataInt("treeviewtype", CFuncGen.TREE_TYPE_TREE) == CFuncGen.TREE_TYPE_TREE)
             {
                 TreeNode tvN = tvIDData.SelectedNode;
                 if (tvN != null)
@@ -103,7 +102,7 @@ namespace IDListMgr
             tvNode.SelectedImageKey = "file48.png";
             tvNode.ImageKey = "file48.png";
             tvNode.Tag = IDData;
-            if (CFuncGen.GetRegDataInt("treeviewtype", 0) == 0)
+            if (CFuncGen.GetRegDataInt("treeviewtype", CFuncGen.TREE_TYPE_TREE) == CFuncGen.TREE_TYPE_TREE)
             {
                 TreeNode tvN = tvIDData.SelectedNode;
                 if (tvN != null)
@@ -190,7 +189,7 @@ namespace IDListMgr
 
         private void tbarItemAdd_Click(object sender, EventArgs e)
         {
-            if (CFuncGen.GetRegDataInt("treeviewtype", 0) == 0)
+            if (CFuncGen.GetRegDataInt("treeviewtype", CFuncGen.TREE_TYPE_TREE) == CFuncGen.TREE_TYPE_TREE)
             {
                 if (this.m_tvNodeSelected != null)
                 {
@@ -281,7 +280,7 @@ namespace IDListMgr
             try
             {
                 //変数宣言
-                int iType = CFuncGen.GetRegDataInt("SortTypeTree", 0);
+                int iType = CFuncGen.GetRegDataInt("SortTypeTree", CSortMgr.SORT_TYPE_NONE);
                 List<CIDData> lstCIDData = m_IDDataMgr.GetIDDataList();
 
                 //ソート
@@ -343,7 +342,7 @@ namespace IDListMgr
                 return;
             }
 
-            CFuncGen.WriteRegDataInt("treeviewtype", 1);
+            CFuncGen.WriteRegDataInt("treeviewtype", CFuncGen.TREE_TYPE_LIST);
 
             mnuItemTreeViewTree.Checked = false;
             mnuItemTreeViewList.Checked = true;
@@ -357,8 +356,7 @@ namespace IDListMgr
 
         private void ReSetIDItemSortNo(CIDData IDData)
         {
-            List<CIDItem> lstIIDItems = IDData.GetIDItemList();
-            ReSetIDItemSortNo(lstIIDItems);
+            ReSetIDItemSortNo(IDData.GetIDItemList());
         }
 
         private void ReSetIDItemSortNo(List<CIDItem> lstIDItem)
@@ -617,7 +615,7 @@ namespace IDListMgr
         {
             TabControl iTabCont = (TabControl)sender;
             //TreeViewの選択Indexが0のとき、右ペインにIDItemを表示する。
-            if (iTabCont.SelectedIndex == 0)
+            if (iTabCont.SelectedIndex == CFuncGen.TREE_VIEW_SHOW_TYPE_NORMAL)
             {
                 panelIDItem.Controls.Clear();
                 ShowEmptyData();
@@ -637,15 +635,15 @@ namespace IDListMgr
                 }
 
                 //レジストリ
-                CFuncGen.WriteRegDataInt("Tree_View_Show_Type", 0);
+                CFuncGen.WriteRegDataInt("Tree_View_Show_Type", CFuncGen.TREE_VIEW_SHOW_TYPE_NORMAL);
 
                 tvIDData.Focus();
                 tvIDData.Select();
             }
-            else if (iTabCont.SelectedIndex == 1)
+            else if (iTabCont.SelectedIndex == CFuncGen.TREE_VIEW_SHOW_TYPE_FAVORITE)
             {
                 //レジストリ
-                CFuncGen.WriteRegDataInt("Tree_View_Show_Type", 1);
+                CFuncGen.WriteRegDataInt("Tree_View_Show_Type", CFuncGen.TREE_VIEW_SHOW_TYPE_FAVORITE);
 
                 m_ViewTreeFav.OnAfterSelect(panelIDItem, m_ViewTreeFav.GetSelectedNode());
                 tvIDDataFav.Focus();

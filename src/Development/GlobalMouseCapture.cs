@@ -5,7 +5,7 @@ namespace IDListMgr
     /* マウスのグローバルフック (フックを持っていれば外す) */
     public static class GlobalMouseCapture
     {
-        // フックのハンドル (今のコードはフックしない)
+        // フックのハンドル (フックしていなければ Zero)
         private static IntPtr m_hHook = IntPtr.Zero;
 
         public static void UnhookMouse()

@@ -112,13 +112,13 @@ namespace IDListMgr
         //TreeView の中身を作る
         private void SetIDDataToTreeView()
         {
-            int TVType = CFuncGen.GetRegDataInt("treeviewtype", 0);
+            int TVType = CFuncGen.GetRegDataInt("treeviewtype", CFuncGen.TREE_TYPE_TREE);
             //0:tree 1:List
-            if (TVType == 0)
+            if (TVType == CFuncGen.TREE_TYPE_TREE)
             {
                 SetIDDataToTreeViewTypeTree();
             }
-            else if (TVType == 1)
+            else if (TVType == CFuncGen.TREE_TYPE_LIST)
             {
                 SetIDDataToTreeViewTypeList();
             }
@@ -181,7 +181,7 @@ namespace IDListMgr
                 return;
             }
 
-            CFuncGen.WriteRegDataInt("treeviewtype", 0);
+            CFuncGen.WriteRegDataInt("treeviewtype", CFuncGen.TREE_TYPE_TREE);
             mnuItemTreeViewTree.Checked = true;
             mnuItemTreeViewList.Checked = false;
             mnuItemTreeOpenClose.Enabled = true;

@@ -24,20 +24,20 @@ namespace IDListMgr
             Control[] cFind = panelIDItem.Controls.Find("panelDate-" + strName, false);
             if ((cFind != null) && (cFind.Length > 0))
             {
-                Panel panelIDItem = (Panel)cFind[0];
-                DateTimePicker dtpData = (DateTimePicker)panelIDItem.Controls[5];
+                Panel panelDateItem = (Panel)cFind[0];
+                DateTimePicker dtpData = (DateTimePicker)panelDateItem.Controls[5];
 
                 try
                 {
                     string strDateTmp = dtpData.Value.ToString("yyyy/MM/dd HH:mm:ss");
                     CFrmCalender frmCalender = new CFrmCalender(ref strDateTmp);
-                    frmCalender.Location = new Point(panelIDItem.Location.X + btnCalender.Location.X 
+                    frmCalender.Location = new Point(panelDateItem.Location.X + btnCalender.Location.X 
                         + btnCalender.Width + Location.X + this.sptCont1.SplitterDistance 
                         + (SystemInformation.Border3DSize.Width + SystemInformation.FixedFrameBorderSize.Width) * 2 - frmCalender.Width,
                         Location.Y + (SystemInformation.CaptionHeight
                         + SystemInformation.Border3DSize.Height
                         + SystemInformation.FixedFrameBorderSize.Height) * 2
-                        + panelIDItem.Location.Y + sptCont1.Location.Y - frmCalender.Height);
+                        + panelDateItem.Location.Y + sptCont1.Location.Y - frmCalender.Height);
                     if (frmCalender.ShowDialog() == DialogResult.OK)
                     {
                         dtpData.Value = DateTime.Parse(frmCalender.GetDate());
@@ -314,8 +314,7 @@ namespace IDListMgr
                     }
                     else
                     {
-                        int intDivMode = CFuncGen.GetRegDataInt("treeviewtype", 0);
-                        if (intDivMode == 0)
+                        if (CFuncGen.GetRegDataInt("treeviewtype", CFuncGen.TREE_TYPE_TREE) == CFuncGen.TREE_TYPE_TREE)
                         {
                             tbarFolderAdd.Enabled = false;
                             tbarItemAdd.Enabled = false;
@@ -350,8 +349,8 @@ namespace IDListMgr
         public void SaveDataToCIDItems(Control.ControlCollection Controls)
         {
             bool bFav = false;
-            int intSwitchMode = CFuncGen.GetRegDataInt("Tree_View_Show_Type", 0);
-            if (intSwitchMode == 1)
+            int iTreeViewShowType = CFuncGen.GetRegDataInt("Tree_View_Show_Type", CFuncGen.TREE_VIEW_SHOW_TYPE_NORMAL);
+            if (iTreeViewShowType == CFuncGen.TREE_VIEW_SHOW_TYPE_FAVORITE)
             {
                 if (m_ViewTreeFav != null)
                 {
@@ -368,7 +367,7 @@ namespace IDListMgr
                 }
             }
 
-            if (intSwitchMode == 0 || (intSwitchMode == 1 && bFav == true)) 
+            if (iTreeViewShowType == CFuncGen.TREE_VIEW_SHOW_TYPE_NORMAL || (iTreeViewShowType == CFuncGen.TREE_VIEW_SHOW_TYPE_FAVORITE && bFav == true)) 
             {
                 foreach (Control ctrl in Controls)
                 {
@@ -446,7 +445,7 @@ namespace IDListMgr
                                 Panel panelText = (Panel)ctrl;
                                 if (!CIDItemSelected.isNoEditName())
                                 {
-                                    TextBox txtItemNameEdit = (TextBox)panelText.Controls[4];
+                                    TextBox txtItemNameEdit = (TextBox)panelText.Controls[CTRL_INDEX_IDITEM_NAME];
                                     CIDItemSelected.setName(txtItemNameEdit.Text);
                                 }
 
@@ -459,7 +458,7 @@ namespace IDListMgr
                                 Panel panelPic = (Panel)ctrl;
                                 if (!CIDItemSelected.isNoEditName())
                                 {
-                                    TextBox txtItemNameEdit = (TextBox)panelPic.Controls[4];
+                                    TextBox txtItemNameEdit = (TextBox)panelPic.Controls[CTRL_INDEX_IDITEM_NAME];
                                     CIDItemSelected.setName(txtItemNameEdit.Text);
                                 }
 
@@ -479,7 +478,7 @@ namespace IDListMgr
                                 Panel panelFile = (Panel)ctrl;
                                 if (!CIDItemSelected.isNoEditName())
                                 {
-                                    TextBox txtItemNameEdit = (TextBox)panelFile.Controls[4];
+                                    TextBox txtItemNameEdit = (TextBox)panelFile.Controls[CTRL_INDEX_IDITEM_NAME];
                                     CIDItemSelected.setName(txtItemNameEdit.Text);
                                 }
 
@@ -497,7 +496,7 @@ namespace IDListMgr
                                 Panel panelUrl = (Panel)ctrl;
                                 if (!CIDItemSelected.isNoEditName())
                                 {
-                                    TextBox txtItemNameEdit = (TextBox)panelUrl.Controls[4];
+                                    TextBox txtItemNameEdit = (TextBox)panelUrl.Controls[CTRL_INDEX_IDITEM_NAME];
                                     CIDItemSelected.setName(txtItemNameEdit.Text);
                                 }
 
@@ -510,7 +509,7 @@ namespace IDListMgr
                                 Panel panelDateTime = (Panel)ctrl;
                                 if (!CIDItemSelected.isNoEditName())
                                 {
-                                    TextBox txtItemNameEdit = (TextBox)panelDateTime.Controls[4];
+                                    TextBox txtItemNameEdit = (TextBox)panelDateTime.Controls[CTRL_INDEX_IDITEM_NAME];
                                     CIDItemSelected.setName(txtItemNameEdit.Text);
                                 }
 
@@ -530,7 +529,7 @@ namespace IDListMgr
                                 Panel panelDate = (Panel)ctrl;
                                 if (!CIDItemSelected.isNoEditName())
                                 {
-                                    TextBox txtItemNameEdit = (TextBox)panelDate.Controls[4];
+                                    TextBox txtItemNameEdit = (TextBox)panelDate.Controls[CTRL_INDEX_IDITEM_NAME];
                                     CIDItemSelected.setName(txtItemNameEdit.Text);
                                 }
 
@@ -547,7 +546,7 @@ namespace IDListMgr
                                 Panel panelTime = (Panel)ctrl;
                                 if (!CIDItemSelected.isNoEditName())
                                 {
-                                    TextBox txtItemNameEdit = (TextBox)panelTime.Controls[4];
+                                    TextBox txtItemNameEdit = (TextBox)panelTime.Controls[CTRL_INDEX_IDITEM_NAME];
                                     CIDItemSelected.setName(txtItemNameEdit.Text);
                                 }
 
@@ -612,12 +611,12 @@ namespace IDListMgr
         private void mnuOption_Click(object sender, EventArgs e)
         {
             int iDirFirst = CFuncGen.GetRegDataInt("FolderFirst", 0);
-            int iTreeViewSortType = CFuncGen.GetRegDataInt("SortTypeTree", 0);
+            int iTreeViewSortType = CFuncGen.GetRegDataInt("SortTypeTree", CSortMgr.SORT_TYPE_NONE);
             CFrmOption frmOption = new CFrmOption(m_AppDataAll);
             if (frmOption.ShowDialog() == DialogResult.OK)
             {
                 int iDirFirstNew = CFuncGen.GetRegDataInt("FolderFirst", 0);
-                int iTreeViewSortTypeNew = CFuncGen.GetRegDataInt("SortTypeTree", 0);
+                int iTreeViewSortTypeNew = CFuncGen.GetRegDataInt("SortTypeTree", CSortMgr.SORT_TYPE_NONE);
                 if((iTreeViewSortType != iTreeViewSortTypeNew) ||
                 (iDirFirst != iDirFirstNew))
                 {
@@ -677,7 +676,7 @@ namespace IDListMgr
                 {
                     IDDataMgrTemp.RemoveAll();
                 }
-                CFrmProgress fProg = new CFrmProgress(IDDataMgrTemp, openFDlg.FileName, 1);
+                CFrmProgress fProg = new CFrmProgress(IDDataMgrTemp, openFDlg.FileName, CIDDataCore.XML_TYPE_IDListMgr);
                 fProg.ShowDialog();
                 if(fProg.GetResult())
                 {
@@ -701,7 +700,7 @@ namespace IDListMgr
                 {
                     IDDataMgrTemp.RemoveAll();
                 }
-                CFrmProgress fProg = new CFrmProgress(IDDataMgrTemp, openFDlg.FileName, 2);
+                CFrmProgress fProg = new CFrmProgress(IDDataMgrTemp, openFDlg.FileName, CIDDataCore.XML_TYPE_IDManager);
                 fProg.ShowDialog();
                 if(fProg.GetResult())
                 {
@@ -726,7 +725,7 @@ namespace IDListMgr
                     IDDataMgrTemp.RemoveAll();
                 }
 
-                CFrmProgress fProg = new CFrmProgress(IDDataMgrTemp, openFDlg.FileName, 3);
+                CFrmProgress fProg = new CFrmProgress(IDDataMgrTemp, openFDlg.FileName, CIDDataCore.XML_TYPE_KPassV1);
                 fProg.ShowDialog();  
                 if(fProg.GetResult())
                 {
@@ -758,7 +757,7 @@ namespace IDListMgr
                     saveFDlg.Filter = Resources.Title_File_XML_Type_IDListMgr + "|*.xml";
                     if (saveFDlg.ShowDialog() == DialogResult.OK)
                     {
-                        CFrmProgress fProg = new CFrmProgress(m_IDDataMgr, saveFDlg.FileName, 10, 0);
+                        CFrmProgress fProg = new CFrmProgress(m_IDDataMgr, saveFDlg.FileName, CIDDataCore.XML_TYPE_IDLISTMGR_WRITE, 0);
                         fProg.ShowDialog();
                     }
                 }
@@ -842,19 +841,19 @@ namespace IDListMgr
         }
         private void tvIDData_AfterExpand(object sender, TreeViewEventArgs e)
         {
-            CIDData CIDData = (CIDData)e.Node.Tag;
-            if (CIDData != null)
+            CIDData IDData = (CIDData)e.Node.Tag;
+            if (IDData != null)
             {
-                CIDData.setNodeExpand(true);
+                IDData.setNodeExpand(true);
                 m_bChange = true;
             }
         }
         private void tvIDData_AfterCollapse(object sender, TreeViewEventArgs e)
         {
-            CIDData CIDData = (CIDData)e.Node.Tag;
-            if (CIDData != null)
+            CIDData IDData = (CIDData)e.Node.Tag;
+            if (IDData != null)
             {
-                CIDData.setNodeExpand(false);
+                IDData.setNodeExpand(false);
                 m_bChange = true;
             }
         }

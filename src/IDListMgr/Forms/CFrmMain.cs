@@ -232,7 +232,7 @@ namespace IDListMgr
                 {
                     if (!String.IsNullOrEmpty(txtData.Text) && txtData.Text.Length > 0)
                     {
-                        String strIEPath = "";
+                        String strBrowserPath = "";
                         CTmplItem cTmpItem = cItem.getTmplItem();
                         if (cTmpItem != null)
                         {
@@ -244,74 +244,74 @@ namespace IDListMgr
                             }
                             else if (cTmpItem.getItemType() == CIDItem.ITEM_TYPE_URL_EDGE)
                             {
-                                strIEPath = CFuncGen.GetBrowserPath(50);
-                                if (String.IsNullOrEmpty(strIEPath))
+                                strBrowserPath = CFuncGen.GetBrowserPath(CFuncGen.TYPE_BROWSER_EDGE);
+                                if (String.IsNullOrEmpty(strBrowserPath))
                                 {
                                     Process.Start(txtData.Text);
                                 }
                                 else
                                 {
-                                    Process.Start(strIEPath, txtData.Text);
+                                    Process.Start(strBrowserPath, txtData.Text);
                                 }
                             }
                             else if (cTmpItem.getItemType() == CIDItem.ITEM_TYPE_URL_IE)
                             {
-                                strIEPath = CFuncGen.GetBrowserPath(10);
-                                if (String.IsNullOrEmpty(strIEPath))
+                                strBrowserPath = CFuncGen.GetBrowserPath(CFuncGen.TYPE_BROWSER_IE);
+                                if (String.IsNullOrEmpty(strBrowserPath))
                                 {
                                     Process.Start(txtData.Text);
                                 }
                                 else
                                 {
-                                    OpenIE(strIEPath, txtData.Text);
+                                    OpenIE(strBrowserPath, txtData.Text);
                                 }
                             }
                             else if (cTmpItem.getItemType() == CIDItem.ITEM_TYPE_URL_FIREFOX)
                             {
-                                strIEPath = CFuncGen.GetBrowserPath(20);
-                                if (String.IsNullOrEmpty(strIEPath))
+                                strBrowserPath = CFuncGen.GetBrowserPath(CFuncGen.TYPE_BROWSER_FIREFOX);
+                                if (String.IsNullOrEmpty(strBrowserPath))
                                 {
                                     Process.Start(txtData.Text);
                                 }
                                 else
                                 {
-                                    Process.Start(strIEPath, txtData.Text);
+                                    Process.Start(strBrowserPath, txtData.Text);
                                 }
                             }
                             else if (cTmpItem.getItemType() == CIDItem.ITEM_TYPE_URL_CHROME)
                             {
-                                strIEPath = CFuncGen.GetBrowserPath(30);
-                                if (String.IsNullOrEmpty(strIEPath))
+                                strBrowserPath = CFuncGen.GetBrowserPath(CFuncGen.TYPE_BROWSER_CHROME);
+                                if (String.IsNullOrEmpty(strBrowserPath))
                                 {
                                     Process.Start(txtData.Text);
                                 }
                                 else
                                 {
-                                    Process.Start(strIEPath, txtData.Text);
+                                    Process.Start(strBrowserPath, txtData.Text);
                                 }
                             }
                             else if (cTmpItem.getItemType() == CIDItem.ITEM_TYPE_URL_SAFARI)
                             {
-                                strIEPath = CFuncGen.GetBrowserPath(40);
-                                if (String.IsNullOrEmpty(strIEPath))
+                                strBrowserPath = CFuncGen.GetBrowserPath(CFuncGen.TYPE_BROWSER_SAFARI);
+                                if (String.IsNullOrEmpty(strBrowserPath))
                                 {
                                     Process.Start(txtData.Text);
                                 }
                                 else
                                 {
-                                    Process.Start(strIEPath, txtData.Text);
+                                    Process.Start(strBrowserPath, txtData.Text);
                                 }
                             }
                             else if (cTmpItem.getItemType() == CIDItem.ITEM_TYPE_URL_OTHER)
                             {
-                                strIEPath = CFuncGen.GetBrowserOtherPath(cTmpItem.getName());
-                                if (String.IsNullOrEmpty(strIEPath))
+                                strBrowserPath = CFuncGen.GetBrowserOtherPath(cTmpItem.getName());
+                                if (String.IsNullOrEmpty(strBrowserPath))
                                 {
                                     Process.Start(txtData.Text);
                                 }
                                 else
                                 {
-                                    Process.Start(strIEPath, txtData.Text);
+                                    Process.Start(strBrowserPath, txtData.Text);
                                 }
                             }
                         }
@@ -466,7 +466,7 @@ namespace IDListMgr
         /// <returns></returns>
         public SHDocVw.InternetExplorer openNewInternetExplorerTab(ref SHDocVw.InternetExplorer ie, string url)
         {
-            object tabNav = (object)"test";
+            object tabNav = "test";
             SHDocVw.ShellWindows shellWnd = new SHDocVw.ShellWindows();
             int beforeShellWndNumber = shellWnd.Count;
 

@@ -10,7 +10,7 @@ namespace IDListMgr
     public partial class CFrmMain : Form
     {
         // IDアイテムのアイテムタイプ別のコントロールにぶら下げ スキンの設定のみ（編集操作等一切なし）
-        // SetupIDItemListPanel で使用 IDアイテムパネルに配置して使うのはこちら！
+        // SetIDItemToItemView で使用 IDアイテムパネルに配置して使うのはこちら！
         private void CreateCtrlToPanel(CIDItem IDItem)
         {
             var imglIconOther = m_AppDataAll.GetPicMgr().GetIconOtherImageList();
@@ -287,7 +287,7 @@ namespace IDListMgr
 
                 if (!IDItem.isNoEditName())
                 {
-                    var textBoxName = (TextBox)panelUrl.Controls[4];
+                    var textBoxName = (TextBox)panelUrl.Controls[CTRL_INDEX_IDITEM_NAME];
                     textBoxName.Bounds = new Rectangle(buttonUrlLoc + 2, textBoxName.Location.Y, textBoxName.Size.Width - buttonUrl.Width, textBoxName.Size.Height);
 
                 }
@@ -302,7 +302,7 @@ namespace IDListMgr
                     // IE
                     if (IDItem.getTmplItem().getItemType() == CIDItem.ITEM_TYPE_URL_IE)
                     {
-                        if (String.IsNullOrEmpty(CFuncGen.GetBrowserPath(10)))
+                        if (String.IsNullOrEmpty(CFuncGen.GetBrowserPath(CFuncGen.TYPE_BROWSER_IE)))
                         {
                             m_toolTip1.SetToolTip(buttonUrl, Resources.btn_Browser_Inst_IE_None);
                         }
@@ -533,8 +533,8 @@ namespace IDListMgr
                 var picData = m_PicMgr.GetPictureData(IDItem.getPicNo());
                 if (picData != null)
                 {
-                    if (picData.getPicState() == 11 ||
-                        picData.getPicState() == 15)
+                    if (picData.getPicState() == CPicData.PIC_STATE_INCLUDED ||
+                        picData.getPicState() == CPicData.PIC_STATE_INCLUDED_EXISTS)
                     {
                         // DBから取ってくる
                         img = picData.GetImageFromDB(m_IDDataMgr.getPass(), m_IDDataMgr.GetDBFullPath());
@@ -574,34 +574,34 @@ namespace IDListMgr
 
                 AddCtrlToFrontParts(panelFile, IDItem);
 
-                var buttonUrl = new Button();
-                panelFile.Controls.Add(buttonUrl);
-                buttonUrl.Name = "btnFile-" + m_CtrlCordinateMgr.iIndex.ToString();
-                buttonUrl.BackgroundImage = imglIconOther.Images["clipboard96"];
-                buttonUrl.BackgroundImageLayout = ImageLayout.Stretch;
-                buttonUrl.Bounds = new Rectangle(79, 8, 28, 28);
-                buttonUrl.Tag = IDItem;
-                buttonUrl.Click += new EventHandler(btnFile_Click);
-                buttonUrl.BackColor = SystemColors.ButtonFace;
-                m_toolTip1.SetToolTip(buttonUrl, Resources.btn_File_Start);
-                buttonUrl.Enabled = !IDItem.getTmplItem().isNoEditData();
+                var buttonFile = new Button();
+                panelFile.Controls.Add(buttonFile);
+                buttonFile.Name = "btnFile-" + m_CtrlCordinateMgr.iIndex.ToString();
+                buttonFile.BackgroundImage = imglIconOther.Images["clipboard96"];
+                buttonFile.BackgroundImageLayout = ImageLayout.Stretch;
+                buttonFile.Bounds = new Rectangle(79, 8, 28, 28);
+                buttonFile.Tag = IDItem;
+                buttonFile.Click += new EventHandler(btnFile_Click);
+                buttonFile.BackColor = SystemColors.ButtonFace;
+                m_toolTip1.SetToolTip(buttonFile, Resources.btn_File_Start);
+                buttonFile.Enabled = !IDItem.getTmplItem().isNoEditData();
 
                 if (String.IsNullOrEmpty(IDItem.getData()) == false)
                 {
-                    buttonUrl.Enabled = true;
-                    buttonUrl.BackgroundImage = imglIconOther.Images["open_48.png"];
+                    buttonFile.Enabled = true;
+                    buttonFile.BackgroundImage = imglIconOther.Images["open_48.png"];
                 }
                 else
                 {
-                    buttonUrl.Enabled = false;
-                    Image imgBk = buttonUrl.BackgroundImage;
+                    buttonFile.Enabled = false;
+                    Image imgBk = buttonFile.BackgroundImage;
                     if (imgBk == null)
                     {
                         imgBk = imglIconOther.Images["open_48.png"];
                     }
-                    buttonUrl.BackgroundImage = CPicMgr.GetBitmapDisabled(imgBk, buttonUrl.BackColor);
+                    buttonFile.BackgroundImage = CPicMgr.GetBitmapDisabled(imgBk, buttonFile.BackColor);
                 }
-                buttonUrl.BackgroundImageLayout = ImageLayout.Stretch;
+                buttonFile.BackgroundImageLayout = ImageLayout.Stretch;
 
                 //テキストボックス
 
@@ -609,7 +609,7 @@ namespace IDListMgr
                 textBoxFile.Name = "txtData-" + m_CtrlCordinateMgr.iIndex.ToString();
                 panelFile.Controls.Add(textBoxFile);
                 textBoxFile.Text = IDItem.getData();
-                textBoxFile.Bounds = new Rectangle(buttonUrl.Location.X + buttonUrl.Size.Width + 2, 23, panelIDItem.ClientSize.Width - 179, 20);
+                textBoxFile.Bounds = new Rectangle(buttonFile.Location.X + buttonFile.Size.Width + 2, 23, panelIDItem.ClientSize.Width - 179, 20);
                 textBoxFile.Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right;
                 textBoxFile.Tag = IDItem;
                 textBoxFile.TextChanged += new EventHandler(txtName_TextChanged);
@@ -669,9 +669,9 @@ namespace IDListMgr
 
                 if (!IDItem.isNoEditName())
                 {
-                    var textBoxName = (TextBox)panelFile.Controls[4];
-                    textBoxName.Bounds = new Rectangle(buttonUrl.Location.X + buttonUrl.Size.Width + 2, textBoxName.Location.Y,
-                        textBoxName.Size.Width - buttonUrl.Width, textBoxName.Size.Height);
+                    var textBoxName = (TextBox)panelFile.Controls[CTRL_INDEX_IDITEM_NAME];
+                    textBoxName.Bounds = new Rectangle(buttonFile.Location.X + buttonFile.Size.Width + 2, textBoxName.Location.Y,
+                        textBoxName.Size.Width - buttonFile.Width, textBoxName.Size.Height);
                 }
             }
             // その他（念のため）はテキスト小タイプを利用しておく

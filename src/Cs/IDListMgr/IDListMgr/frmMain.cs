@@ -349,7 +349,7 @@ namespace IDListMgr
                 e.Effect = DragDropEffects.None;
             }
 
-	        if ((int)e.Effect != 0) {
+	        if (e.Effect != DragDropEffects.None) {
                 TreeView treeView = (TreeView)sender;
                 Point    point    = treeView.PointToClient(new System.Drawing.Point(e.X, e.Y));
                 TreeNode destNode = treeView.GetNodeAt(point);
@@ -506,7 +506,7 @@ namespace IDListMgr
                     SetIDDataToTreeView();
                     m_ViewTreeFav = new CViewTreeFav(m_AppDataAll,this,tlStrip1lanvero,this.tvIDDataFav);
                     m_ViewTreeFav.SetDTFavoriteToTreeView();
-                    if ( CFuncGen.GetRegDataInt("Tree_View_Show_Type",0) == 0)
+                    if ( CFuncGen.GetRegDataInt("Tree_View_Show_Type",CFuncGen.TREE_VIEW_SHOW_TYPE_NORMAL) == CFuncGen.TREE_VIEW_SHOW_TYPE_NORMAL)
                     {
                         this.tabTree.SelectedIndex = CFuncGen.TREE_VIEW_SHOW_TYPE_NORMAL;
                         this.tvIDData.Focus();

@@ -92,7 +92,7 @@ namespace IDListMgr
             {
                 if (txtPass != null)
                 {
-                    // 선택한 이전 비밀번호로 현재 비밀번호를 변경한다.
+                    // 選んだ以前のパスワードで今のパスワードを変える
                     txtPass.Text = frmPassHistory.GetReSetPassword();
                     if (m_strPassword_Prev.CompareTo(txtPass.Text) != 0)
                     {
@@ -222,7 +222,7 @@ namespace IDListMgr
                     TextBox txtPicData = (TextBox)panelPic_parent.Controls[5];
 
                     long givenPicNo = idItem.getPicNo();
-                    if (givenPicNo != -1)   // 이전에 포함시킨 사진 정보가 있으면
+                    if (givenPicNo != CPicData.PIC_NO_NONE)   // 以前に同梱した画像の情報があれば
                     {
                         CPicData picData = this.m_PicMgr.GetPictureData(givenPicNo);
 
@@ -254,10 +254,10 @@ namespace IDListMgr
                                 picData.SetFileName(this.saveFDlg.FileName);
                                 idItem.SetPicInclude(false);
                                 idItem.setData(this.saveFDlg.FileName);
-                                idItem.SetPicNo(-1);
+                                idItem.SetPicNo(CPicData.PIC_NO_NONE);
                                 picData.setPicInclude(false);
                                 txtPicData.Text = this.saveFDlg.FileName;
-                                picData.setPicState(20);
+                                picData.setPicState(CPicData.PIC_STATE_PLAN_EXCLUDE);
                                 this.m_PicMgr.RemoveAtPic(picData);
                             }
                         }
@@ -268,9 +268,9 @@ namespace IDListMgr
                             chkPicInclude.CheckedChanged += new EventHandler(chkPicInclude_CheckedChanged);
                             idItem.SetPicInclude(false);
                             idItem.setData("");
-                            idItem.SetPicNo(-1);
+                            idItem.SetPicNo(CPicData.PIC_NO_NONE);
                             picData.setPicInclude(false);
-                            picData.setPicState(0);
+                            picData.setPicState(CPicData.PIC_STATE_NONE);
                             txtPicData.Text = "";
                             
                             this.m_PicMgr.RemoveAtPic(picData);
@@ -306,7 +306,7 @@ namespace IDListMgr
                         idItem.setData(this.openFDlg.FileName);
                         picboxPic.BackgroundImage = CPicData.GetImageFromPath(this.openFDlg.FileName);
                         picboxPic.BackgroundImageLayout = ImageLayout.Center;
-                        idItem.SetPicNo(-1);
+                        idItem.SetPicNo(CPicData.PIC_NO_NONE);
                         idItem.SetPicInclude(false);
 
                         txtPicData.Text = this.openFDlg.FileName;
@@ -333,7 +333,7 @@ namespace IDListMgr
                 {
                     if (chkPicInclude.Checked == true)
                     {
-                        if (idItem.getPicNo() == -1 && File.Exists(txtPicData.Text) == false)
+                        if (idItem.getPicNo() == CPicData.PIC_NO_NONE && File.Exists(txtPicData.Text) == false)
                         {
                             chkPicInclude.CheckedChanged -= new EventHandler(chkPicInclude_CheckedChanged);
                             chkPicInclude.Checked = false;
@@ -341,7 +341,7 @@ namespace IDListMgr
                             return;
                         }
 
-                        CPicData picData = this.m_PicMgr.GetPictureData(idItem.getPicNo());// 이전에 포함시킨 사진 정보가 있으면
+                        CPicData picData = this.m_PicMgr.GetPictureData(idItem.getPicNo());// 以前に同梱した画像の情報があれば
                         if (picData == null)
                         {
                             picData = new CPicData();
@@ -381,7 +381,7 @@ namespace IDListMgr
                                 picData.setPicState(CPicData.PIC_STATE_INCLUDED);
                             else
                             {
-                                idItem.SetPicNo(-1);
+                                idItem.SetPicNo(CPicData.PIC_NO_NONE);
                                 picData.setPicState(CPicData.PIC_STATE_EXCLUDED);
                             }
                             idItem.setData(strFullData);
@@ -418,7 +418,7 @@ namespace IDListMgr
                             picData.SetFileName(this.saveFDlg.FileName);
                             idItem.SetPicInclude(chkPicInclude.Checked);
                             idItem.setData(this.saveFDlg.FileName);
-                            idItem.SetPicNo(-1);
+                            idItem.SetPicNo(CPicData.PIC_NO_NONE);
                             picData.setPicInclude(chkPicInclude.Checked);
                             picData.setPicState(CPicData.PIC_STATE_EXCLUDED);
                             txtPicData.Text = this.saveFDlg.FileName;
@@ -481,7 +481,7 @@ namespace IDListMgr
                     TextBox txtFileData = (TextBox)panelFile_parent.Controls[6];
 
                     long givenFileNo = idItem.getFileNo();
-                    if (givenFileNo != -1)   //  포함시킨 파일 정보가 있으면
+                    if (givenFileNo != CFileData.FILE_NO_NONE)   //  同梱したファイルの情報があれば
                     {
                         CFileData fileData = this.m_FileMgr.GetFileData(givenFileNo);
 
@@ -509,7 +509,7 @@ namespace IDListMgr
                                 chkFileInclude.Checked = false;
                                 chkFileInclude.CheckedChanged += new EventHandler(chkFileInclude_CheckedChanged);
                                 idItem.setData(this.saveFDlg.FileName);
-                                idItem.setFileNo(-1);
+                                idItem.setFileNo(CFileData.FILE_NO_NONE);
                                 idItem.setFileInclude(false);
 
                                 fileData.SetFileName(this.saveFDlg.FileName);
@@ -527,7 +527,7 @@ namespace IDListMgr
                             chkFileInclude.Checked = false;
                             chkFileInclude.CheckedChanged += new EventHandler(chkFileInclude_CheckedChanged);
                             idItem.setData("");
-                            idItem.setFileNo(-1);
+                            idItem.setFileNo(CFileData.FILE_NO_NONE);
                             idItem.setFileInclude(false);
                             idItem.setData("");
 
@@ -558,10 +558,10 @@ namespace IDListMgr
 
                         txtFileData.Text = strShortName;
                     }
-                    else    //  File을 포함시키지 않으면
+                    else    //  ファイルを同梱しないとき
                     {
                         idItem.setData(this.openFDlg.FileName);
-                        idItem.setFileNo(-1);
+                        idItem.setFileNo(CFileData.FILE_NO_NONE);
                         idItem.setFileInclude(false);
 
                         txtFileData.Text = this.openFDlg.FileName;
@@ -588,7 +588,7 @@ namespace IDListMgr
                 {
                     if (chkFileInclude.Checked == true)
                     {
-                        if (idItem.getFileNo() == -1 && File.Exists(txtFile.Text) == false)
+                        if (idItem.getFileNo() == CFileData.FILE_NO_NONE && File.Exists(txtFile.Text) == false)
                         {
                             chkFileInclude.CheckedChanged -= new EventHandler(chkFileInclude_CheckedChanged);
                             chkFileInclude.Checked = false;
@@ -612,7 +612,7 @@ namespace IDListMgr
                         if (fileData != null)
                         {
                             fileData.setFileInclude(chkFileInclude.Checked);
-                            //지정한 파일에 대한 정보로 변경된 것을 표시함.
+                            //指定したファイルの情報に変わったことを表示する
                             idItem.setData(Path.GetFileName(fileData.GetFileName()));
                             fileData.setFileState(CFileData.FILE_STATE_PLAN_INCLUDE);
 
@@ -635,7 +635,7 @@ namespace IDListMgr
                                 fileData.setFileState(CFileData.FILE_STATE_INCLUDED);
                             else
                             {
-                                idItem.setFileNo(-1);
+                                idItem.setFileNo(CFileData.FILE_NO_NONE);
                                 fileData.setFileState(CFileData.FILE_STATE_EXCLUDED);
                             }
                             idItem.setData(strFullData);
@@ -667,12 +667,12 @@ namespace IDListMgr
 
                             fileData.SetFileName(this.saveFDlg.FileName);
                             idItem.setData(this.saveFDlg.FileName);
-                            idItem.setFileNo(-1);
+                            idItem.setFileNo(CFileData.FILE_NO_NONE);
                             idItem.setFileInclude(chkFileInclude.Checked);
                             idItem.setData(this.saveFDlg.FileName);
-                            idItem.setFileNo(-1);
+                            idItem.setFileNo(CFileData.FILE_NO_NONE);
                             fileData.setFileInclude(chkFileInclude.Checked);
-                            fileData.setFileState(20);
+                            fileData.setFileState(CFileData.FILE_STATE_PLAN_EXCLUDE);
                             txtFile.Text = this.saveFDlg.FileName;
                             this.m_FileMgr.RemoveAtFile(fileData);
                             m_bChange = true;
@@ -704,7 +704,7 @@ namespace IDListMgr
                 TextBox txtFile = (TextBox)panelFile_parent.Controls[6];
                 try
                 {
-                    if (idItem.isFileInclude() == true)    //  파일을 포함시키는 경우
+                    if (idItem.isFileInclude() == true)    //  ファイルを同梱するとき
                     {
                         byte[] rawData = CFileMgr.GetFileRawDataFromDB(this.m_IDDataMgr.GetDBFullPath(), this.m_IDDataMgr.getPass(), idItem.getFileNo());
 
@@ -723,7 +723,7 @@ namespace IDListMgr
                     {
                         Process proc = Process.Start(strFilePath);    // 既に動いているアプリが開くときは null
 
-                        if (proc != null && idItem.isFileInclude() == true)   //  파일을 포함시키는 경우
+                        if (proc != null && idItem.isFileInclude() == true)   //  ファイルを同梱するとき
                         {
                             // 待つ間も画面を止めず、閉じたら画面のスレッドで一時ファイルを消す
                             proc.SynchronizingObject = this;
