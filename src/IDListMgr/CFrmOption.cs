@@ -357,13 +357,13 @@ namespace IDListMgr
                     iddata.setID(this.m_lIDNew);
                     iddata.setName("ID修正済み");
                     this.m_IDDataMgr.AddIDDataFromFile(iddata);
-                    foreach (var item in this.m_lstIDDataListError)
+                    foreach (var IDDataError in this.m_lstIDDataListError)
                     {
                         
-                        if (-1 < item.getID() && item.getID() < 10000)
+                        if (-1 < IDDataError.getID() && IDDataError.getID() < 10000)
                         {
-                            item.setID(BitConverter.ToInt64(Guid.NewGuid().ToByteArray(), 0));
-                            item.setParent(iddata);
+                            IDDataError.setID(BitConverter.ToInt64(Guid.NewGuid().ToByteArray(), 0));
+                            IDDataError.setParent(iddata);
                         }
                     }
                     this.m_bIDErrorRepaired = true;
