@@ -79,9 +79,9 @@ namespace IDListMgr
 
 		private void CFrmTmplItemTypeAdd_Load(object sender, EventArgs e)
 		{
-			foreach (CTmplItemTypeInsert current in this.m_AppDataAll.GetTmplMgr().GetTmplItemTypeInsertList())
+			foreach (CTmplItemTypeInsert TmplItemTypeInsert in this.m_AppDataAll.GetTmplMgr().GetTmplItemTypeInsertList())
 			{
-				this.cmbTmplTypeInsert.Items.Add(current.getName());
+				this.cmbTmplTypeInsert.Items.Add(TmplItemTypeInsert.getName());
 			}
 			this.cmbTmplTypeInsert.SelectedIndex = 0;
 			if (!this.m_bNew)
@@ -106,8 +106,8 @@ namespace IDListMgr
 			{
 				this.m_TmplItem = new CTmplItem();
 			}
-			string text = this.txtTmplName.Text;
-			if (text.Length < 1)
+			string strName = this.txtTmplName.Text;
+			if (strName.Length < 1)
 			{
 				MessageBox.Show(Resources.Msg_Error_TmplItem_Name_None, Resources.Title_Error, MessageBoxButtons.OK, MessageBoxIcon.Hand);
 				this.m_bOK = false;
@@ -115,7 +115,7 @@ namespace IDListMgr
 			}
 			CTmplItemTypeInsert tmplItemTypeInsert = this.m_AppDataAll.GetTmplMgr().GetTmplItemTypeInsertByIndex(this.cmbTmplTypeInsert.SelectedIndex);
 			this.m_TmplItem.setItemType(tmplItemTypeInsert.getID());
-			this.m_TmplItem.setName(text);
+			this.m_TmplItem.setName(strName);
 			this.m_TmplItem.setData(this.txtTmplData.Text);
 			this.m_TmplItem.setNoEditName(this.chkNoEditName.Checked);
 			this.m_TmplItem.setNoEditData(this.chkNoEditData.Checked);

@@ -660,40 +660,40 @@ namespace IDListMgr.ClsGen
                 for (int i = 0; i < iDataCount; i++)
                 {
                     // テンプレートデータ
-                    CTmplData TmplData2 = new CTmplData();
+                    CTmplData TmplData = new CTmplData();
 
                     // CTmplDataのID
-                    TmplData2.setID(MyCrypt.ReadLong(fisData));
+                    TmplData.setID(MyCrypt.ReadLong(fisData));
 
                     // ParentID
-                    TmplData2.setParentID(MyCrypt.ReadLong(fisData));
+                    TmplData.setParentID(MyCrypt.ReadLong(fisData));
 
                     // カテゴリー
-                    TmplData2.setCat(MyCrypt.ReadLong(fisData));
+                    TmplData.setCat(MyCrypt.ReadLong(fisData));
 
                     // データパス
-                    TmplData2.setDataPath(MyCrypt.ReadString(fisData));
+                    TmplData.setDataPath(MyCrypt.ReadString(fisData));
 
                     // フォルダーかどうか
-                    TmplData2.setFolder(MyCrypt.ReadBool(fisData));
+                    TmplData.setFolder(MyCrypt.ReadBool(fisData));
 
                     // 削除禁止
-                    TmplData2.setNoDel(MyCrypt.ReadBool(fisData));
+                    TmplData.setNoDel(MyCrypt.ReadBool(fisData));
 
                     // アイコン番号
-                    TmplData2.setIconNo(MyCrypt.ReadLong(fisData));
+                    TmplData.setIconNo(MyCrypt.ReadLong(fisData));
 
                     // テンプレート名
-                    TmplData2.setName(MyCrypt.ReadString(fisData));
+                    TmplData.setName(MyCrypt.ReadString(fisData));
 
                     // アイコンファイル名
                     if (SAVE_DATA_TMPL_VER <= TmplFileHead.iVer)
                     {
-                        TmplData2.SetIconFileName(MyCrypt.ReadString(fisData));
+                        TmplData.SetIconFileName(MyCrypt.ReadString(fisData));
                     }
 
                     // 生成日
-                    TmplData2.setDateCreated(MyCrypt.ReadDate(fisData));
+                    TmplData.setDateCreated(MyCrypt.ReadDate(fisData));
 
                     // 更新日時
                     int iModCount = MyCrypt.ReadInt(fisData);
@@ -704,7 +704,7 @@ namespace IDListMgr.ClsGen
                         {
                             dtMods[iMod] = MyCrypt.ReadDate(fisData);
                         }
-                        TmplData2.setDateMod(dtMods);
+                        TmplData.setDateMod(dtMods);
                     }
 
                     // テンプレートアイテム数
@@ -786,12 +786,12 @@ namespace IDListMgr.ClsGen
                         // 生成日
                         TmplItem.setDateCreated(MyCrypt.ReadDate(fisData));
 
-                        TmplItem.setTmplDataParent(TmplData2);
-                        TmplData2.AddItem(TmplItem); 
+                        TmplItem.setTmplDataParent(TmplData);
+                        TmplData.AddItem(TmplItem); 
                     }
 
                     // テンプレートデータ
-                    AddTmplDataFromFile(TmplData2);
+                    AddTmplDataFromFile(TmplData);
                 }
 
                 // Parentを更新する

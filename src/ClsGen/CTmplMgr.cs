@@ -194,11 +194,11 @@ namespace IDListMgr.ClsGen
         // セーブ
         public void SaveTmpl()
         {
-            String sfn = GetTmplFileName();
-            if (sfn.Length < 1)
+            String strFileName = GetTmplFileName();
+            if (strFileName.Length < 1)
             {   // テンプレートファイルが無いとき、次に空いているテンプレートファイルを選択
-                sfn = GetTmplDefFileName();
-                SetTmplFileName(sfn);
+                strFileName = GetTmplDefFileName();
+                SetTmplFileName(strFileName);
             }
             if (!WriteTmplMgr(GetTmplDataFullPath()))     // ファイル更新
             {
